@@ -1,0 +1,22 @@
+using Xamarin.Forms;
+
+using LanraVia.Portal;
+
+
+namespace BraroTec.Find
+{
+    class DownloadToursPage
+    {
+        static Page _instance;
+
+        internal static Page Instance()
+        {
+            if (_instance == null)
+            {
+                _instance = new FindControl(eSearchMode.Online, null) { Title = "Download Pois/Tours" };
+                (_instance as ITabbedPageControl).InitView();
+            }
+            return _instance;
+        }  
+    }
+}

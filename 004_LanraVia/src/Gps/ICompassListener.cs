@@ -1,0 +1,9 @@
+namespace LanraVia.Gps
+{
+	public interface ICompassListener
+	{
+		bool HasCompass { get; }
+		event CompassNorthChangedDelegate NorthChanged;
+		bool Active { set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace LanraVia.Helper
+{
+	public delegate void TimerCallback ( object state );
+}

@@ -1,0 +1,4 @@
+namespace LanraVia.Live.Cloud
+{
+	public enum ConnectionStatus { Disconnected, Connected, Error };
+}

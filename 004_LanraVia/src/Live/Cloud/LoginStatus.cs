@@ -1,0 +1,7 @@
+namespace LanraVia.Live.Cloud
+{
+	public enum LoginStatus
+	{
+		KeepOpen, OkClose, ErrorClose
+	}
+}

@@ -1,0 +1,7 @@
+namespace LanraVia.Live.Cloud
+{
+	public enum Providers
+	{
+		None, DropBox, OneDrive, GoogleDrive, Box, Ftp, Amazon
+	}
+}

@@ -1,0 +1,25 @@
+using System.Threading.Tasks;
+using System.Collections.Generic;
+using LanraVia.Db;
+
+
+namespace LanraVia.Live
+{
+	public interface ILiveLocation
+	{
+		Task<bool> UpdateWaypoint(WaypointEx wp, ReportProgressDelegate reportprogress);
+
+		Task<List<Waypoint>> GetAllShared(string key, ReportProgressDelegate reportprogress);
+
+		string GetLabel(Waypoint wp);
+	}
+
+	public enum eLiveLocationServer
+	{
+		None,
+		QVM_Azure,
+		Spot,
+		QV_TrackingGateway,
+		InReach,
+	}
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+namespace LanraVia
+{
+    public class MyHttpClient
+    {
+        static HttpClient _client;
+        static HttpClient _clientShort;
+
+        /// Generic HttpClientFactory
+        public delegate HttpClient CreateHttpClientDelegate(bool autodecompress);
+
+        private static CreateHttpClientDelegate _clientCreateFunc = DefaultCreateHttpClientFunc;
+
+        public static void InitNative(CreateHttpClientDelegate nativecreateclientfunc)
+        {
+            _clientCreateFunc = nativecreateclientfunc;
+        }
+
+        public static void WebException(Exception ex)
+        {
+        }
+
+        public static HttpClient GetInstance(AuthenticationHeaderValue authorisation = null)
+        {
+            if (_client == null)
+            {
+                _client = CreateClient();
+            }
+            _client.DefaultRequestHeaders.Authorization = authorisation;
+            return _client;
+        }
+
+        public static HttpClient GetInstanceShortTimeout()
+        {
+            if (_clientShort == null)
+            {
+                _clientShort = CreateClient();
+                _clientShort.Timeout = TimeSpan.FromSeconds(20);
+            }
+            return _clientShort;
+        }
+
+        private static HttpClient CreateClient()
+        {
+            HttpClient client = _clientCreateFunc(false);
+            client.DefaultRequestHeaders.UserAgent.Clear();
+            if (PlatformDependant.IsLanraVia)
+                
+                client.DefaultRequestHeaders.UserAgent.Add(new ProductInfoHeaderValue("LANRAVIA", "1.0.0"));
+            else if (PlatformDependant.IsQv7)
+                client.DefaultRequestHeaders.UserAgent.Add(new ProductInfoHeaderValue("QV", "7.3.0"));
+            else
+                client.DefaultRequestHeaders.UserAgent.Add(new ProductInfoHeaderValue("QVM", "3.0.0"));
+            return client;
+        }
+
+        private static HttpClient DefaultCreateHttpClientFunc(bool autodecompress)
+        {
+            return new HttpClient(new HttpClientHandler
+            {
+                AutomaticDecompression = DecompressionMethods.Deflate | DecompressionMethods.GZip
+            });
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanraVia.Sketch
+{
+	public enum eSketchType
+	{
+		Point, Line, Lines, Polyline, Labels
+	}
+}

@@ -1,0 +1,25 @@
+#pragma warning disable 1591
+
+using System.Xml.Serialization;
+
+namespace LanraVia.Xml.Kml.v2_1
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://earth.google.com/kml/2.1")]
+    [System.Xml.Serialization.XmlRootAttribute("StyleMap", Namespace="http://earth.google.com/kml/2.1", IsNullable=false)]
+    public class StyleMapType : StyleSelectorType {
+        
+        private StyleMapPairType[] pairField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Pair")]
+        public StyleMapPairType[] Pair {
+            get {
+                return this.pairField;
+            }
+            set {
+                this.pairField = value;
+            }
+        }
+    }
+}

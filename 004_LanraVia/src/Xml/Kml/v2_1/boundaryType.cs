@@ -1,0 +1,23 @@
+#pragma warning disable 1591
+
+using System.Xml.Serialization;
+
+namespace LanraVia.Xml.Kml.v2_1
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://earth.google.com/kml/2.1")]
+    public class boundaryType {
+        
+        private LinearRingType linearRingField;
+        
+        public LinearRingType LinearRing {
+            get {
+                return this.linearRingField;
+            }
+            set {
+                this.linearRingField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace LanraVia.Xy
+{
+    public class DiagramPart
+    {
+        public double Left { get; private set; }
+        public double Top { get; private set; }
+        public double Width { get; private set; }
+        public double Height { get; private set; }
+
+        public DiagramPart(double left, double top, double width, double height)
+        {
+            Left = left;
+            Top = top;
+            Width = width;
+            Height = height;
+        }
+    }
+}

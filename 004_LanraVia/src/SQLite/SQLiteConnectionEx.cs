@@ -260,17 +260,16 @@ namespace SQLite
             lock (_lock)
             {
                 // When the query contains an asterisk, every asterisk is replaced by the type's
-                // column list and DeferredQueryFAST runs it without args, so placeholders in such
-                // queries get no values. Other types use the normal mapper with args.
+                // column list and DeferredQueryFAST runs it. Other types use the normal mapper.
                 if (typeof(T) == typeof(Trackpoint) && query.ContainsCaseInvariant("*"))
                 {
                     string sql = query.Replace("*", Trackpoint.SqlSelectAll);
-                    return _nativeConnection.DeferredQueryFAST<T>(sql);
+                    return _nativeConnection.DeferredQueryFAST<T>(sql, args);
                 }
                 else if (typeof(T) == typeof(Waypoint) && query.ContainsCaseInvariant("*"))
                 {
                     string sql = query.Replace("*", Waypoint.SqlSelectAll);
-                    return _nativeConnection.DeferredQueryFAST<T>(sql);
+                    return _nativeConnection.DeferredQueryFAST<T>(sql, args);
                 }
                 else
                 {
@@ -294,17 +293,17 @@ namespace SQLite
                     if (typeof(T) == typeof(Trackpoint) && sql.ContainsCaseInvariant("*"))
                     {
                         string sql2 = sql.Replace("*", Trackpoint.SqlSelectAll);
-                        return _nativeConnection.DeferredQueryFAST<T>(sql2);
+                        return _nativeConnection.DeferredQueryFAST<T>(sql2, args);
                     }
                     else if (typeof(T) == typeof(PoiMark) && sql.ContainsCaseInvariant("*"))
                     {
                         string sql2 = sql.Replace("*", PoiMark.SqlSelectAllPoi);
-                        return _nativeConnection.DeferredQueryFAST<T>(sql2);
+                        return _nativeConnection.DeferredQueryFAST<T>(sql2, args);
                     }
                     else if (typeof(T) == typeof(Waypoint) && sql.ContainsCaseInvariant("*"))
                     {
                         string sql2 = sql.Replace("*", Waypoint.SqlSelectAll);
-                        return _nativeConnection.DeferredQueryFAST<T>(sql2);
+                        return _nativeConnection.DeferredQueryFAST<T>(sql2, args);
                     }
                     else
                     {
@@ -454,7 +453,7 @@ namespace SQLite
             AutoCloseReset();
             lock (_lock)
             {
-                return _nativeConnection.CreateTable<T>();
+                return (int)_nativeConnection.CreateTable<T>();
             }
         }
 

@@ -79,7 +79,7 @@ namespace SQLite
             TableItem table = _connection.GetTables().ToList().Find(t => t.name == "Waypoint");
             if (table != null)
             {
-                var columns = _connection.GetTableInfo(table.name);
+                var columns = _connection.GetTableInfoWithTypes(table.name);
                 _connection.Execute(BuildTriggerInsertCommand(table.name));
                 _connection.Execute(BuildTriggerUpdateCommand(columns, table.name));
                 _connection.Execute(BuildTriggerDeleteCommand(columns, table.name));
@@ -115,7 +115,7 @@ namespace SQLite
                                   INSERT INTO undolog VALUES(3,NULL,CURRENT_TIMESTAMP,
                                                              'INSERT INTO {0} ({1}) VALUES ({2})');
                                 END;";
-            return string.Format(delete, tablename, GetNames(columns), GetSets(columns));
+            return string.Format(delete, tablename, GetNames(columns), GetValues(columns));
         }
         string GetSets(List<SQLiteConnection.ColumnInfo> columns)
         {
@@ -124,6 +124,10 @@ namespace SQLite
             List<string> lst = columns.Select(c => string.Format((c.ColumnType == "varchar" || c.ColumnType == "blob") ? set_quote : set_normal, c.Name)).ToList();
             lst.Remove("Id");
             return string.Join(",", lst);
+        }
+        string GetValues(List<SQLiteConnection.ColumnInfo> columns)
+        {
+            return string.Join(",", columns.Where(c => c.Name != "Id").Select(c => string.Format("'||quote(old.{0})||'", c.Name)));
         }
         string GetNames(List<SQLiteConnection.ColumnInfo> columns)
         {

@@ -201,4 +201,59 @@ namespace LanraVia.Live.InReach.Xml
             }
         }
     }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.opengis.net/kml/2.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.opengis.net/kml/2.2", IsNullable = false)]
+    public class kml
+    {
+        public kmlDocument Document { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.opengis.net/kml/2.2")]
+    public class kmlDocumentStyle
+    {
+        public kmlDocumentStyleIconStyle IconStyle { get; set; }
+
+        public kmlDocumentStyleLineStyle LineStyle { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string id { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.opengis.net/kml/2.2")]
+    public class kmlDocumentStyleIconStyleIcon
+    {
+        public string href { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.opengis.net/kml/2.2")]
+    public class kmlDocumentFolder
+    {
+        public string name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("Placemark")]
+        public kmlDocumentFolderPlacemark[] Placemark { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.opengis.net/kml/2.2")]
+    public class kmlDocumentFolderPlacemark
+    {
+        public string name { get; set; }
+
+        public string description { get; set; }
+
+        [System.Xml.Serialization.XmlArrayItemAttribute("Data", IsNullable = false)]
+        public kmlDocumentFolderPlacemarkData[] ExtendedData { get; set; }
+
+        public kmlDocumentFolderPlacemarkPoint Point { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.opengis.net/kml/2.2")]
+    public class kmlDocumentFolderPlacemarkData
+    {
+        public string value { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string name { get; set; }
+    }
 }

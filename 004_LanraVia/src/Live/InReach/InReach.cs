@@ -1,4 +1,3 @@
-using HelperWeb;
 using LanraVia.Db;
 using LanraVia.Live.InReach.Xml;
 using System;
@@ -41,7 +40,7 @@ namespace LanraVia.Live.InReach
                 var surl = System.Uri.EscapeUriString(string.Format(url, conn.MapshareId));
 
                 var up = "user:" + conn.Password;
-                var z = await HelperWeb.HelperWeb.DownloadAsyncResult(surl, eWhat.text, up);
+                var z = await HelperWeb.DownloadAsyncResult(surl, HelperWeb.eWhat.text, up);
                 if (z.IsOk)
                 {
                     var kml = HelperX.DeserialiseXmlString<kml>(z.ResultAsString, out var ex);

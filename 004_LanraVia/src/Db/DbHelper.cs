@@ -423,7 +423,7 @@ namespace LanraVia.Db
 			if (mark == null) return;
 
 			// if custom symbol already defined nothing to do
-			if (HelperX.IsFlagSet(mark.Flagstyle, (int)eFlagstyle.Custom)) return;
+			if (HelperX.IsFlagSet(mark.Flagstyle, (int)EnumsConsts.eFlagsStyle.UseBitmapColors)) return;
 
 			EnumsConsts.eDatatypes dt = DbHelper.Datatype(mark as IMark);
 			bool isblack = (mark.Color1 == 0) || (mark.Color1 == black0) || (HelperX.Color2Alpha(mark.Color1) == 0);

@@ -142,4 +142,18 @@ namespace LanraVia.Db
             Segmentcolors = SegmentcolorsAltitude | SegmentcolorsSpeed | SegmentcolorsSurface | UseBitmapColors | PlainLine | PlainPoints,
         }
     }
+
+    /// <summary>
+    /// Older names of the map flags (MapItem), on the bits of EnumsConsts.eFlagsMap; an internal
+    /// map carries the sign bit like every internal layer.
+    /// </summary>
+    public enum SourceTypeFlags
+    {
+        UseServerAutomatic = (int)EnumsConsts.eFlagsMap.MapNeedsRegularyRefresh,
+        DontUseCache = (int)EnumsConsts.eFlagsMap.MapDontUseCache,
+        DontUseServer = (int)EnumsConsts.eFlagsMap.MapDontUseServer,
+        UseCache = (int)EnumsConsts.eFlagsMap.CacheRasterTiles,
+        IsOnlinePoiLayer = (int)EnumsConsts.eFlagsMap.OnlinePois,
+        IsInternal = (int)EnumsConsts.InternalLayer.Internal,
+    }
 }

@@ -32,6 +32,7 @@ namespace LanraVia.Db
             return $"TrackEx: {Mark?.Name}";
         }
 
+        public TrackEx(Track track) : this(track, null) { }
         public TrackEx(Track track, ViewModel viewmodel)
         {
             Viewmodel = viewmodel;

@@ -8,6 +8,7 @@
 using System;
 using System.Linq;
 using LanraVia.Geo;
+using LanraVia.Maps;
 using LanraVia.Geo.Pointfinder;
 
 namespace LanraVia.Db

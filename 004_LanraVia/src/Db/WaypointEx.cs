@@ -71,6 +71,7 @@ namespace LanraVia.Db
 
         public long ID { get; set; }
 
+        public WaypointEx(IMark wp) : this(wp, null) { }
         public WaypointEx(IMark wp, ViewModel viewmodel)
         {
             Viewmodel = viewmodel;

@@ -175,7 +175,7 @@ namespace LanraVia.Exif
 
         public static bool NeedSave(Db.IMark mark)
         {
-            return mark.Links != null && HelperX.IsFlagSet(mark.Flags, (long)Enums.eMarkFlags.save_coos_to_image);
+            return mark.Links != null && HelperX.IsFlagSet(mark.Flags, (long)Db.EnumsConsts.eFlags.SyncGeoExif);
         }
 
         public static bool TrySaveCoordinate(Db.IMark mark)

@@ -5,6 +5,7 @@
 using System;
 using LanraVia.Db;
 using LanraVia.Geo;
+using LanraVia.Maps;
 
 namespace LanraVia.Gps
 {
@@ -30,6 +31,10 @@ namespace LanraVia.Gps
         public long ID { get; set; }
         public LocationVector Vector { get; set; }
         public void SetVectorStart(Coordinate coo) { }
+        public IMarkEx Clone => new GpsDeviceListEx(Mark as GpsDeviceListItem);
+        public Coordinate Startpoint => null;
+        public MouseHit MouseHit { get; set; }
+        public void Save(bool full_save) { }
 
         public override string ToString()
         {
@@ -61,6 +66,20 @@ namespace LanraVia.Gps
         public ViewModel Viewmodel { get; set; }
         public IMark Mark { get; set; }
         public long ID { get; set; }
+        public Segments Track { get; set; }
+        public LocationArea BoundingBox { get; }
+        public bool Hidden { get; set; }
+        public string Name2 { get; set; }
+        public bool NeedRecalc { get; set; }
+        public LocationVector Vector { get; set; }
+        public void SetVectorStart(Coordinate coo) { }
+        public IMarkEx Clone => new GpsDeviceEx(Mark as GpsDevice);
+        public Coordinate Startpoint => null;
+        public MouseHit MouseHit { get; set; }
+        /// <summary>
+        /// A device entry is read-only, so there is nothing to save.
+        /// </summary>
+        public void Save(bool full_save) { }
     }
 
     /// <summary>

@@ -65,7 +65,7 @@ namespace LanraVia.Portal
 
 			if (whichdbs == eSearchInWhichDbs.Destinations)
 			{
-				where = string.Format (" ([flags]&{0})={0} ", (int)eMarkFlags.FmDestination);
+				where = string.Format (" ([flags]&{0})={0} ", (int)EnumsConsts.eFlags.IsDestination);
 				sort = eSortResult.LastUsed;
 			}
 			else if (whichdbs == eSearchInWhichDbs.Favourites)

@@ -97,7 +97,7 @@ namespace LanraVia.Portal
                     if (wp.Symbol.IsWebUrl())
                     {
                         await MarkStyleFactory<string>.LoadWebIconAsBase64(wp);
-                        wp.Flagstyle = FlagStyle.markimage;
+                        wp.Flagstyle = (int)EnumsConsts.eFlagsStyle.UseBitmapColors;
                     }
                 }
             }

@@ -95,7 +95,7 @@ namespace LanraVia.Db.Style
             if (UserStyles == null)
                 UserStyles = new Dictionary<StyleTypes, IMarkStyle>();
 
-            UserStyles[defaultstyletype] = new MarkStyle(markstyle);
+            UserStyles[defaultstyletype] = new MarkStyle(markstyle as IMarkStyle);
         }
 
         public static void ChangeDefaultStyle(IMark mark)

@@ -97,7 +97,7 @@ public class CalibrationInfo
 				Name = "P " + (index + 1).ToString(),
 				Pos = index
 			};
-			point.Flags = MarkFlags.IsHideLabels | MarkFlags.IsTemporary;
+			point.Flags = (int)EnumsConsts.InternalLayer.Calpoint;
 			DefaultStyles.ApplyDefaultStyle(DefaultStyles.StyleTypes.CalpointStyle, point);
 			return point;
 		}

@@ -7,7 +7,6 @@ using Android.Runtime;
 
 namespace DropboxSync.Android {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxFileInfo']"
-	[global::Android.Runtime.Register ("com/dropbox/sync/android/DbxFileInfo", DoNotGenerateAcw=true)]
 	public sealed partial class DBFileInfo : global::Java.Lang.Object, global::Java.Lang.IComparable {
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxFileInfo']/method[@name='compareTo' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
 		public int CompareTo (global::Java.Lang.Object target)

@@ -8,7 +8,6 @@ using Android.Runtime;
 
 namespace DropboxSync.Android {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxPath']"
-	[global::Android.Runtime.Register ("com/dropbox/sync/android/DbxPath", DoNotGenerateAcw=true)]
 	public sealed partial class DBPath : global::Java.Lang.Object, global::Java.Lang.IComparable {
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxPath']/method[@name='compareTo' and count(parameter)=1 and parameter[1][@type='java.lang.Object']]"
 		public int CompareTo (global::Java.Lang.Object target)

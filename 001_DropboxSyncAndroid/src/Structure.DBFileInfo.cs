@@ -11,7 +11,6 @@ using Android.Runtime;
 
 namespace DropboxSync.Android {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxFileInfo']"
-	[global::Android.Runtime.Register ("com/dropbox/sync/android/DbxFileInfo", DoNotGenerateAcw=true)]
 	public sealed partial class DBFileInfo : global::Java.Lang.Object, global::Java.Lang.IComparable {
 		/// <summary>
 		/// Holds the JNI field ID for iconName; IntPtr.Zero until the first get or set resolves it

@@ -7,7 +7,6 @@ using Android.Runtime;
 
 namespace DropboxSync.Android {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxPath']"
-	[global::Android.Runtime.Register ("com/dropbox/sync/android/DbxPath", DoNotGenerateAcw=true)]
 	public sealed partial class DBPath : global::Java.Lang.Object, global::Java.Lang.IComparable {
 		static IntPtr ROOT_jfieldId;
 

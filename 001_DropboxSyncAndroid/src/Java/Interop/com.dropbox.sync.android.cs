@@ -1,12 +1,10 @@
 /*
- * Maps Java class names from two Java packages to the managed wrapper types that represent them,
+ * Maps Java class names from three Java packages to the managed wrapper types that represent them,
  * so the runtime can pick the right managed type when a Java object crosses into managed code.
  * RegisterPackages hands the runtime each package prefix together with a converter delegate. When
  * the runtime meets a class from one of those packages, it calls the matching converter. The
  * converter builds its mapping table on first use and passes it to the shared Lookup helper.
- * Lookup turns the mapped name into a Type. The second namespace declares the managed view of the
- * Java DbxThrowable interface, whose Cause, Message and Rethrow members are each bound to a Java
- * method through a Register attribute.
+ * Lookup turns the mapped name into a Type.
  */
 using System;
 using Android.Runtime;
@@ -28,6 +26,10 @@ namespace Java.Interop {
 		/// table.
 		/// </summary>
 		static string[] package_com_dropbox_sync_android_mappings;
+		/// <summary>
+		/// Mapping table for the analytics package, filled lazily like the others.
+		/// </summary>
+		static string[] package_com_dropbox_sync_android_analytics_mappings;
 
 		/// <summary>
 		/// Must run before the runtime can resolve these Java classes. Calling it only registers
@@ -36,12 +38,12 @@ namespace Java.Interop {
 		/// </summary>
 		public static void RegisterPackages ()
 		{
-			// The two arrays are paired by position. The first prefix goes with the first
+			// The arrays are paired by position. The first prefix goes with the first
 			// converter and the second with the second, so reordering one array without the other
 			// would send lookups to the wrong table.
 			TypeManager.RegisterPackages (
-					new [] { "com/dropbox/client2/android", "com/dropbox/sync/android" },
-					new Converter<string, Type>[] {	lookup_com_dropbox_client2_android_package, lookup_com_dropbox_sync_android_package	});
+					new [] { "com/dropbox/client2/android", "com/dropbox/sync/android", "com/dropbox/sync/android/analytics" },
+					new Converter<string, Type>[] {	lookup_com_dropbox_client2_android_package, lookup_com_dropbox_sync_android_package, lookup_com_dropbox_sync_android_analytics_package	});
 		}
 
 		/// <summary>
@@ -207,34 +209,22 @@ namespace Java.Interop {
 			// Returns null for any sync-package class that has no entry in the table above.
 			return Lookup (package_com_dropbox_sync_android_mappings, klass);
 		}
-	}
-}
 
+		/// <summary>
+		/// Converter for the analytics package, which holds the HTTP request events.
+		/// </summary>
+		static global::System.Type lookup_com_dropbox_sync_android_analytics_package (string klass)
+		{
+			if (package_com_dropbox_sync_android_analytics_mappings == null) {
+				package_com_dropbox_sync_android_analytics_mappings = new string [] {
+						"com/dropbox/sync/android/analytics/HttpRequestEvents:Com.Dropbox.Sync.Android.Analytics.HttpRequestEvents",
+						"com/dropbox/sync/android/analytics/HttpRequestEvents$Completed:Com.Dropbox.Sync.Android.Analytics.HttpRequestEvents/Completed",
+						"com/dropbox/sync/android/analytics/HttpRequestEvents$Error:Com.Dropbox.Sync.Android.Analytics.HttpRequestEvents/Error",
+						"com/dropbox/sync/android/analytics/HttpRequestEvents$HttpMethod:Com.Dropbox.Sync.Android.Analytics.HttpRequestEvents/HttpMethod",
+				};
+			}
 
-namespace DropboxSync.Android {
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.dropbox.sync.android']/interface[@name='DbxThrowable']"
-	[global::Android.Runtime.Register ("com/dropbox/sync/android/DbxThrowable", "", "DropboxSync.Android.IDBThrowableInvoker")]
-	public interface IDBThrowable : IJavaObject {
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.dropbox.sync.android']/interface[@name='DbxThrowable']/method[@name='getCause' and count(parameter)=0]"
-		Java.Lang.Throwable Cause {
-			// The attribute names the Java method getCause, with the JNI signature
-			// "()Ljava/lang/Throwable;" meaning no arguments and a Throwable result. The connector
-			// string points the runtime at GetGetCauseHandler on IDBThrowableInvoker.
-			[global::Android.Runtime.Register ("getCause", "()Ljava/lang/Throwable;", "GetGetCauseHandler:DropboxSync.Android.IDBThrowableInvoker, DropboxSync.Android")] get;
+			return Lookup (package_com_dropbox_sync_android_analytics_mappings, klass);
 		}
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.dropbox.sync.android']/interface[@name='DbxThrowable']/method[@name='getMessage' and count(parameter)=0]"
-		string Message {
-			// The JNI signature "()Ljava/lang/String;" describes a call that takes no arguments
-			// and returns a Java String, which is surfaced here as a managed string. The call is
-			// routed through GetGetMessageHandler on the same invoker type.
-			[global::Android.Runtime.Register ("getMessage", "()Ljava/lang/String;", "GetGetMessageHandler:DropboxSync.Android.IDBThrowableInvoker, DropboxSync.Android")] get;
-		}
-
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.dropbox.sync.android']/interface[@name='DbxThrowable']/method[@name='rethrow' and count(parameter)=0]"
-		[global::Android.Runtime.Register ("rethrow", "()V", "GetRethrowHandler:DropboxSync.Android.IDBThrowableInvoker, DropboxSync.Android")]
-		void Rethrow ();
-
 	}
 }

@@ -15,6 +15,12 @@ namespace Java.Lang {
 			SetHandle (handle, transfer);
 		}
 
+		/// <summary>A wrapper nobody holds any more lets go of its global reference.</summary>
+		~Object ()
+		{
+			JNIEnv.DeleteGlobalRef (handle);
+		}
+
 		public IntPtr Handle {
 			get { return handle; }
 		}
@@ -77,6 +83,11 @@ namespace Java.Lang {
 		public Throwable (IntPtr handle, JniHandleOwnership transfer)
 		{
 			SetHandle (handle, transfer);
+		}
+
+		~Throwable ()
+		{
+			JNIEnv.DeleteGlobalRef (handle);
 		}
 
 		internal static IntPtr class_ref {

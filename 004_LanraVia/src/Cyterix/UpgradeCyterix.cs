@@ -20,7 +20,7 @@ namespace LanraVia.Cyterix
 				if (toversion == 10003) { success = To10003(_conn, reportprogress); }
 				if (success) { _conn.Execute("PRAGMA user_version=" + toversion); }
 				_conn.Dispose();
-				return new SQLiteConnectionEx(path, readonly_: true);
+				return new SQLiteConnectionEx(path, open_readonly: true);
 			}
 			catch (Exception ex)
 			{

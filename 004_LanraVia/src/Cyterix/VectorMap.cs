@@ -6,12 +6,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.IO;
 using static LanraVia.Db.EnumsConsts;
-using static LanraVia.Db.MapItemExtensions;
 using static LanraVia.Db.DbExtensions;
 using LanraVia.Geo;
 using LanraVia.Packages;
 using LanraVia.Localization;
-using static LanraVia.Logbook.Qv;
 using LanraVia.Cyterix.Xml.MapsForge;
 using DbDef = LanraVia.Db;
 

@@ -1,5 +1,4 @@
 using System;
-using LanraVia.DataProviders;
 using LanraVia.Geo;
 using LanraVia.Maps;
 using LanraVia.Cyterix;

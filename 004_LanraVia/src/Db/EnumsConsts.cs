@@ -93,6 +93,7 @@ namespace LanraVia.Db
             ActiveRoute = 0x00001000,
             RouteWPDontShow = 0x00040000,
             RouteDontAutoCalc = 0x00100000,
+            IsAuto = 0x00200000,
 
             IntermediatePoint = 0x00400000, 
             StartpointRoundtrip = 0x00800000,
@@ -103,6 +104,15 @@ namespace LanraVia.Db
             SharedShowSpeed = 0x00080000,
 
             SyncGeoExif = 0x00002000,
+        }
+        /// <summary>
+        /// Older names of mark flags: together they give 6 (SharedLocation | SaveTracklog), the flags every live
+        /// source sets on a fetched location.
+        /// </summary>
+        public static class MarkFlags
+        {
+            public const int Readonly = (int)eFlags.SharedLocation;
+            public const int Editable = (int)eFlags.SaveTracklog;
         }
         [Flags]
         public enum eFlagsMap

@@ -12,6 +12,11 @@ namespace LanraVia.Db
 {
     public class MapEx : IMarkEx, IComparable
     {
+        /// <summary>
+        /// Cache setting of a map as MapItem.CacheModeOptionPicker offers it.
+        /// </summary>
+        public enum CacheMode { undefined, online, onlineAndCache, offline, cached }
+
         public IMark Mark { get; set; }
         public ViewModel Viewmodel { get; set; }
 

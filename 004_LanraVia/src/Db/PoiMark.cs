@@ -6,7 +6,6 @@
 using System;
 using LanraVia;
 using LanraVia.Cyterix;
-using LanraVia.Graph;
 using SQLite;
 using LanraVia.Db.Style;
 

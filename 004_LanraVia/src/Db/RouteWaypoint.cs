@@ -8,7 +8,6 @@
 using Newtonsoft.Json;
 using LanraVia;
 using LanraVia.Geo;
-using LanraVia.Graph;
 using SQLite;
 using System;
 using System.ComponentModel;

@@ -5,7 +5,6 @@
  * full Save stores the mark first, then rewrites all of its points with new numbers.
  */
 using LanraVia.Geo;
-using LanraVia.Geo.Pointfinder;
 using LanraVia.Maps;
 
 namespace LanraVia.Db

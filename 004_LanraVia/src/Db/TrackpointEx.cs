@@ -9,7 +9,6 @@ using System;
 using System.Linq;
 using LanraVia.Geo;
 using LanraVia.Maps;
-using LanraVia.Geo.Pointfinder;
 
 namespace LanraVia.Db
 {

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using SQLite;
 using LanraVia._Db;
 using LanraVia.Geo;
-using LanraVia.Geo.Units;
+using static LanraVia.Geo.Units;
 using LanraVia.Db;
 using LanraVia;
 using LanraVia.Localization;

@@ -9,14 +9,10 @@ using System;
 using System.Collections.Generic;
 using LanraVia.Geo;
 using LanraVia.Cyterix;
-using LanraVia.Geo.Pointfinder;
 using LanraVia.Exif;
 using LanraVia.Live;
 using System.ComponentModel;
 using LanraVia.Maps;
-using LanraVia.Shared.Resource;
-using LanraVia.Db.Text;
-using LanraVia.Db.Table;
 
 namespace LanraVia.Db
 {

@@ -16,6 +16,14 @@ namespace LanraVia.Db
 {
 	public class MapItem : IMark, INotifyPropertyChanged
 	{
+        /// <summary>
+        /// Flags of an online tile layer: Transparency marks an overlay drawn over the base map.
+        /// </summary>
+        public static class TileFlags
+        {
+            public const int Transparency = 0x00000004;
+        }
+
 		#region data  
         [AutoIncrement, PrimaryKey]
         public int Id { get; set; }                                 //interne DB-Id. Kann in DB nach einem Clone  verschieden sein.

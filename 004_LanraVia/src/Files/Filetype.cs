@@ -2,7 +2,7 @@
  * Describes one readable file format by its lowercased extension, display name, subtypes and the
  * data kinds it can hold, so callers can test whether the format offers any kind they need.
  */
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -7,7 +7,7 @@ namespace LanraVia.Geo
 {
     public class DouglasPeuckerSegment
     {
-        public static SilverMap.Segment.Segment Reduce(SilverMap.Segment.Segment points,
+        public static Segment Reduce(Segment points,
             double tolerance, out double milliseconds)
         {
             int min_count = 5;
@@ -42,7 +42,7 @@ namespace LanraVia.Geo
             double tolearance_pow2 = tolerance * tolerance;
             DoReduce(points, firstPoint, lastPoint, tolearance_pow2, ref pointIndexsToKeep);
 
-            SilverMap.Segment.Segment returnPoints = new SilverMap.Segment.Segment();
+            Segment returnPoints = new Segment();
             pointIndexsToKeep.Sort();
 
             foreach (int index in pointIndexsToKeep)
@@ -56,7 +56,7 @@ namespace LanraVia.Geo
             return returnPoints;
         }
 
-        private static void DoReduce(SilverMap.Segment.Segment points, int firstPoint, int lastPoint, double tolearance_pow2, 
+        private static void DoReduce(Segment points, int firstPoint, int lastPoint, double tolearance_pow2, 
             ref List<int> pointIndexsToKeep)
         {
             double maxDistance = 0;

@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using LanraVia.Db;
-using LanraVia.Log;
 using LanraVia.Cyterix;
-using LanraVia.Text;
 
 namespace LanraVia.Geo
 {

@@ -8,11 +8,9 @@
 using System;
 using System.Collections.Generic;
 using Ser = System.Xml.Serialization;
-using LanraVia.Flags;
 using LanraVia.Db;
 using LanraVia.Db.Style;
 using LanraVia.Geo;
-using LanraVia.Utils;
 using LanraVia.Maps.Projection;
 
 namespace LanraVia.Maps;

@@ -1,7 +1,6 @@
 /*
  * Holds a single public constant key string for Google API requests.
  */
-using LanraVia.Drawing;
 using LanraVia.Geo;
 
 namespace LanraVia.Navi

@@ -9,7 +9,6 @@
 using System;
 using LanraVia.Db;
 using LanraVia.Db.Style;
-using LanraVia.Drawing;
 
 namespace LanraVia.Navi
 {

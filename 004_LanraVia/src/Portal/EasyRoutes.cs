@@ -116,7 +116,7 @@ namespace LanraVia.Portal
                     throw exception;
                 }
 
-                foreach (track track in data.tracks)
+                foreach (var track in data.tracks)
                 {
                     var route = new Route
                     {

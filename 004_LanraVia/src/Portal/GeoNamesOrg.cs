@@ -74,8 +74,8 @@ namespace LanraVia.Portal
 						{
 							Name = r.name,
 							Info = info.ToString(),
-							Lat = r.lat,
-							Lon = r.lng,
+							Lat = (double)r.lat,
+							Lon = (double)r.lng,
 							Source = "@geonames",
 						};
 						temp.Marks.Add(new WaypointEx(wps, null));

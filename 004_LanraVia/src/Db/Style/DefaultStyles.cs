@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using KartDb;
 
 namespace LanraVia.Db.Style
 {

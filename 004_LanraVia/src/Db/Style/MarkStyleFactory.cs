@@ -1,4 +1,3 @@
-using KartDb;
 using LanraVia.Files;
 using LanraVia.Localization;
 using LanraVia.Cyterix;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using LanraVia.Db;
 using LanraVia.Files;
 
-using LanraVia.Declares.Clouds;
+using static LanraVia.Declares.Clouds;
 
 namespace LanraVia.Live.Cloud
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static HelperEmail.MailBoxX;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace LanraVia.Live.InReach

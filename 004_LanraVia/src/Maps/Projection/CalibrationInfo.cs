@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using Ser = System.Xml.Serialization;
 using LanraVia.Db;
+using LanraVia.Db.Style;
 using LanraVia.Geo;
 using LanraVia.Localization;
 using static LanraVia.Maps.Projection.CalibrationInfo;

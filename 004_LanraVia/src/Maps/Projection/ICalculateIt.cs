@@ -2,7 +2,7 @@ using LanraVia.Geo;
 
 namespace LanraVia.Maps.Projection
 {
-	public enum CalMode { SimpleLatLon, Proj4 }
+	public enum CalMode { SimpleLatLon, Proj4, Qv7 }
 
 	public interface IMapProjection
 	{

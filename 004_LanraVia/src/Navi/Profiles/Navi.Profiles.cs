@@ -9,8 +9,6 @@
  */
 using System;
 using Xml = System.Xml.Serialization;
-using Coords;
-using LanraVia.Flags;
 using LanraVia.Localization;
 
 namespace LanraVia.Navi.Profiles;

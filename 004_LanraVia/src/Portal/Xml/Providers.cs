@@ -10,19 +10,14 @@ namespace LanraVia.Portal.Xml
 
     #region GPSIES
     /// <summary>
-    /// example:
-    ///https://www.gpsies.com/api.do?key=YOUR_API_KEY&lat=47.267222&lon=11.392778
+    /// The GPSies answer itself is read through the schema classes gpsies/track in
+    /// LanraVia_Portal_GeoNamesOrg.cs; easyroutes answers in the same layout, its items in &lt;track&gt;.
     /// </summary>
-    public class gpsies
-    {
-        public meta meta;
-        public List<track> tracks;
-    }
-
     public class easyroutes
     {
         public meta meta;
-        public List<track> tracks;
+        [XmlArrayItem("track")]
+        public List<easyroutesTrack> tracks;
     }
 
     /// <example>
@@ -88,7 +83,7 @@ namespace LanraVia.Portal.Xml
     /// tourMessage   "".
     /// image "Ehrwald_-_Mösern_-_Alpspitze_-_Panorama.jpg".
     /// </example>
-    public class track
+    public class easyroutesTrack
     {
         public string title;
         public string fileId;

@@ -585,7 +585,7 @@ namespace LanraVia.Navi
                                         Name = "rwp_" + count,
                                         Lat = step.start_location.lat,
                                         Lon = step.start_location.lng,
-                                        Flags = (int)eFlags.RouteWPDontShow,
+                                        Flags = (int)eFlags.IsAuto,
                                     };
                                     rp.Info = GetInstruction(step.html_instructions);
                                     rp.Maneuver =(int) GetManeuverSymbol(step.maneuver, rp.Info);

@@ -228,7 +228,7 @@ namespace LanraVia.Navi
 									Name = "rwp_" + arraycounter,
 									Lat = _routingResult.paths[0].points.coordinates[instruction.interval[0]][1],
 									Lon = _routingResult.paths[0].points.coordinates[instruction.interval[0]][0],
-									Flags = (int)eFlags.RouteWPDontShow
+									Flags = (int)eFlags.IsAuto
 								};
 							}
 							currend.TotalMeters = distance;

@@ -339,7 +339,7 @@ namespace LanraVia.Navi
                                         Name = "rwp_" + t,
                                         Lat = step.geometry.coordinates[0][1],
                                         Lon = step.geometry.coordinates[0][0],
-                                        Flags = (int)EnumsConsts.eFlags.RouteWPDontShow,
+                                        Flags = (int)EnumsConsts.eFlags.IsAuto,
                                     };
                                 }
                                 rwp.TotalMeters = total_meters;

@@ -184,7 +184,7 @@ namespace LanraVia.Live.Azure
             Waypoint w = new Waypoint
             {
                 IdCat = idcat,
-                Flags = (int)(Db.EnumsConsts.eFlags.SharedLocation | Db.EnumsConsts.eFlags.SaveTracklog),
+                Flags = Db.EnumsConsts.MarkFlags.Editable | Db.EnumsConsts.MarkFlags.Readonly,
                 Symbol = "g16a_arrow2",
                 Source = loc.Id + "," + key,
                 Color1 = HelperX.Argb2Color(255, 255, 0, 0),

@@ -80,9 +80,10 @@ namespace SQLite
         extension(SQLiteConnection.ColumnInfo column)
         {
             /// <summary>
-            /// The declared type (e.g. varchar, integer, blob) of a column read by GetTableInfoWithTypes.
+            /// The declared type of a column read by GetTableInfoWithTypes, in lower case (varchar,
+            /// integer, float, bigint, blob) as SQLite compares type names without case.
             /// </summary>
-            public string ColumnType => _columnTypes.TryGetValue(column, out var type) ? type : null;
+            public string ColumnType => _columnTypes.TryGetValue(column, out var type) ? type?.ToLowerInvariant() : null;
         }
     }
 }

@@ -109,9 +109,9 @@ namespace LanraVia.Geo
         }
 
         /// <summary>
-        /// Numbers all points from 1 in order, gives them the parent and sets Fp on the first point
-        /// of every segment, so that the list splits into the same segments again; returns them in
-        /// one list.
+        /// Numbers all points from 0 in order, as the database numbers new points, gives them the
+        /// parent and sets Fp on the first point of every segment, so that the list splits into the
+        /// same segments again; returns them in one list.
         /// </summary>
         public List<Trackpoint> GetRenumberedList(int idparent)
         {
@@ -120,7 +120,7 @@ namespace LanraVia.Geo
                 for (int i = 0; i < seg.Count; i++)
                 {
                     seg[i].IdParent = idparent;
-                    seg[i].Pos = list.Count + 1;
+                    seg[i].Pos = list.Count;
                     seg[i].Fp = i == 0;
                     list.Add(seg[i]);
                 }

@@ -228,9 +228,9 @@ namespace LanraVia
             return Units.FormatDouble7US(d);
         }
 
-        public static string ToStringDist(this double meter, bool no_unit, bool rounded, bool speech, bool no_small_unit)
+        public static string ToStringDist(this double meter, bool no_unit, bool rounded, bool small_unit_only, bool more_decimals)
         {
-            return Units.ToStringDist(meter, no_unit, rounded, speech, no_small_unit);
+            return Units.ToStringDist(meter, no_unit, rounded, small_unit_only, more_decimals);
         }
 
         public static string ToStringDuration(this TimeSpan span)

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using static LanraVia.Db.EnumsConsts;
 using static LanraVia.Db.DbHelper;
 using static LanraVia.Geo.Units;
-using static LanraVia.Navi.Profiles;
+using LanraVia.Navi.Profiles;
 using static LanraVia.Db.Route;
 using static LanraVia.Db.RouteEx;
 using LanraVia.Db;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using static LanraVia.Geo.Units;
-using static LanraVia.Navi.Profiles;
+using LanraVia.Navi.Profiles;
 using static LanraVia.Db.Route;
 using LanraVia.Db;
 using LanraVia.Geo;

@@ -230,13 +230,13 @@ public class Profile
 	/// <summary>
 	/// Excluded from XmlSerializer output, so it is false again after a profile is loaded from XML.
 	/// </summary>
-	[Xml.XmlIgnore]
+	[System.Xml.Serialization.XmlIgnore]
 	public bool QmrContracted { get; set; }
 
 	/// <summary>
 	/// Also excluded from XML serialization and false after loading.
 	/// </summary>
-	[Xml.XmlIgnore]
+	[System.Xml.Serialization.XmlIgnore]
 	public bool QuickCalc { get; set; }
 
 	/// <summary>

@@ -81,7 +81,7 @@ namespace LanraVia
 								seg[i].Alt = rootobject.resourceSets.FirstOrDefault().resources.FirstOrDefault().elevations[i];
 							}
 						};
-						if (!await HelperWeb.DownloadAsyncJsonPost(BASEURL, action, points, "text/plain"))
+						if (!await HelperWeb.DownloadAsyncJsonPost(string.Format(BASEURL, ""), action, points, "text/plain"))
 							return false;
 					}
 				}

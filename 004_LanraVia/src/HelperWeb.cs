@@ -31,7 +31,7 @@ namespace LanraVia
         /// </summary>
         public static async Task<DownloadResult> DownloadAsyncResult(string url, eWhat what, string userPassword = null)
         {
-            var request = new HttpRequestMessage(HttpMethod.Get, url);
+            var request = new HttpRequestMessage(HttpMethod.Get, MyHttpClient.ServiceUri(url));
             if (userPassword != null)
                 request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(userPassword)));
             return await Send(request, what);
@@ -52,7 +52,7 @@ namespace LanraVia
         /// </summary>
         public static async Task<bool> DownloadAsyncJsonPost(string url, Action<DownloadResult> action, string content, string mediaType)
         {
-            var request = new HttpRequestMessage(HttpMethod.Post, url)
+            var request = new HttpRequestMessage(HttpMethod.Post, MyHttpClient.ServiceUri(url))
             {
                 Content = new StringContent(content, Encoding.UTF8, mediaType)
             };
@@ -68,7 +68,7 @@ namespace LanraVia
         /// </summary>
         public static async Task<bool> DownloadFile(string url, Stream destination, ReportProgressDelegate progress)
         {
-            using (var response = await MyHttpClient.GetInstance().GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+            using (var response = await MyHttpClient.GetInstance().GetAsync(MyHttpClient.ServiceUri(url), HttpCompletionOption.ResponseHeadersRead))
             {
                 response.EnsureSuccessStatusCode();
                 long total = response.Content.Headers.ContentLength ?? 0;
@@ -102,13 +102,13 @@ namespace LanraVia
         {
             try
             {
-                using (var request = new HttpRequestMessage(HttpMethod.Head, url))
+                using (var request = new HttpRequestMessage(HttpMethod.Head, MyHttpClient.ServiceUri(url)))
                 using (var response = await MyHttpClient.GetInstance().SendAsync(request))
                 {
                     if (response.IsSuccessStatusCode && response.Content.Headers.ContentLength.HasValue)
                         return response.Content.Headers.ContentLength.Value;
                 }
-                using (var response = await MyHttpClient.GetInstance().GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+                using (var response = await MyHttpClient.GetInstance().GetAsync(MyHttpClient.ServiceUri(url), HttpCompletionOption.ResponseHeadersRead))
                 {
                     if (response.IsSuccessStatusCode)
                         return response.Content.Headers.ContentLength ?? 0;

@@ -24,6 +24,29 @@ namespace LanraVia
         {
         }
 
+        /// <summary>
+        /// Base address of a local stand-in for the web services (e.g. "http://127.0.0.1:5080"), set
+        /// by the start; null or empty: requests go to the services themselves.
+        /// </summary>
+        public static string ServicesUrl { get; set; }
+
+        /// <summary>
+        /// url with scheme and host replaced by ServicesUrl, the host kept as first path segment:
+        /// "https://host/path?q" becomes "ServicesUrl/host/path?q". Unchanged without ServicesUrl.
+        /// </summary>
+        public static string ServiceUri(string url)
+        {
+            if (string.IsNullOrEmpty(ServicesUrl) || url == null || url.StartsWith(ServicesUrl))
+                return url;
+            int start = url.IndexOf("://");
+            if (start < 0)
+                return url;
+            int end = url.IndexOfAny(new[] { '/', '?' }, start + 3);
+            string host = end < 0 ? url.Substring(start + 3) : url.Substring(start + 3, end - start - 3);
+            string rest = end < 0 ? "/" : (url[end] == '?' ? "/" : "") + url.Substring(end);
+            return ServicesUrl.TrimEnd('/') + "/" + host + rest;
+        }
+
         public static HttpClient GetInstance(AuthenticationHeaderValue authorisation = null)
         {
             if (_client == null)

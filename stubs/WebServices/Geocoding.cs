@@ -77,7 +77,7 @@ namespace WebServices
             }
             var hits = Find(q, Contains, n, s, w, e).Where(p => !exclude.Contains(p.Id.ToString())).Take(limit).ToList();
             var shown = exclude.Concat(hits.Select(p => p.Id.ToString()));
-            var more = "http://nominatim.openstreetmap.org/search?q=" + Uri.EscapeDataString(q) + "&format=xml&limit=" + limit +
+            var more = "http://nominatim.openstreetmap.org/search?q=" + q.Replace(" ", "+") + "&format=xml&limit=" + limit +
                        "&exclude_place_ids=" + string.Join(",", shown) + (vb != null ? "&viewbox=" + vb + "&bounded=" + r.Q("bounded") : "");
             var sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\" ?>\n");

@@ -167,9 +167,10 @@ namespace LanraVia.Navi
                 else if (profile.HasFlag(OptionFlags.VehicleBicycle)) qv_vehicle = "bike";
 
                 var server = SERVER;
+                string weighting = "";
                 if (profile.HasFlag(OptionFlags.VehicleShortest))
                 {
-                    qv_vehicle += "&weighting=shortest";
+                    weighting = "&weighting=shortest";
                 }
 
                 string exclude = "";
@@ -187,7 +188,7 @@ namespace LanraVia.Navi
                 HelperWeb.DownloadResult downloadResult;
                 string url;
 
-                url = string.Format(server + "/route/v1/{0}/{1}?overview=false&steps=true&geometries=geojson&annotations=duration,distance" + exclude,
+                url = string.Format(server + "/route/v1/{0}/{1}?overview=false&steps=true&geometries=geojson&annotations=duration,distance" + exclude + weighting,
                             qv_vehicle, string.Join(";", points));
                 downloadResult = await HelperWeb.DownloadAsyncResult(url, HelperWeb.eWhat.text);
 

@@ -34,7 +34,7 @@ namespace LanraVia.Live.Azure
 
         public AzureRestClient()
         {
-            this.appUrl = appUrlQvmDefault;
+            this.appUrl = MyHttpClient.ServiceUri(appUrlQvmDefault);
             this.appKey = appKeyQvmDefault;
             this.appTable = tableQvmDefault;
         }
@@ -45,7 +45,7 @@ namespace LanraVia.Live.Azure
         /// </summary>
         public AzureRestClient(string appurl, string appkey)
         {
-            this.appUrl = appurl;
+            this.appUrl = MyHttpClient.ServiceUri(appurl);
             this.appKey = appkey;
             this.appTable = tableQvmDefault;
         }

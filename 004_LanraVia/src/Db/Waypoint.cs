@@ -131,6 +131,13 @@ namespace LanraVia.Db
     [Ignore]
     public object Tag { get; set; }
 
+    /// <summary>
+    /// Not stored: set on a new man-over-board waypoint named with the next MOB number, so that
+    /// saving it advances that number.
+    /// </summary>
+    [Ignore]
+    public bool MobSaveAutoIncrement { get; set; }
+
     [Ignore]
     public bool IsSharedLocation { get { return HelperX.IsFlagSet(Flags, (int)EnumsConsts.eFlags.SharedLocation); } }
 

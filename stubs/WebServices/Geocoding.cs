@@ -134,14 +134,16 @@ namespace WebServices
             if (!r.Path.Contains("/geocode/")) return Answer.NotFound(r.Path);
             if (string.IsNullOrEmpty(r.Q("key")))
                 return Answer.Json(JsonSerializer.Serialize(new { error_message = "You must use an API key to authenticate each request.", results = new object[0], status = "REQUEST_DENIED" }));
-            double n = 90, s = -90, w = -180, e = 180;
+            var hits = Find(r.Q("address"), Contains).ToList();
             var b = r.Q("bounds");
             if (b != null)
-            {   // bounds=south,west|north,east; LanraVia sends south|west|north|east
-                var v = b.Split('|', ',').Select(Geo.P).ToArray();
-                s = v[0]; w = v[1]; n = v[2]; e = v[3];
+            {   // bounds=south,west|north,east: places inside come first
+                var corners = b.Split('|');
+                if (corners.Length != 2 || corners.Any(c => c.Split(',').Length != 2))
+                    return Answer.Json(JsonSerializer.Serialize(new { error_message = "Invalid request. Invalid 'bounds' parameter.", results = new object[0], status = "INVALID_REQUEST" }));
+                var v = string.Join(",", corners).Split(',').Select(Geo.P).ToArray();
+                hits = hits.OrderBy(p => p.Lat >= v[0] && p.Lon >= v[1] && p.Lat <= v[2] && p.Lon <= v[3] ? 0 : 1).ToList();
             }
-            var hits = Find(r.Q("address"), Contains, n, s, w, e).ToList();
             var results = hits.Select(p => new
             {
                 formatted_address = p.DisplayName,

@@ -614,9 +614,9 @@ namespace LanraVia.Portal
             {
                 var area = new Geo.LocationArea(search.Center, search.Radius_meter);
                 // Adds a bounds box built from the center and radius, written as
-                // south|west|north|east via FormatDouble5US. When the radius is zero or the center
+                // south,west|north,east via FormatDouble5US. When the radius is zero or the center
                 // is not valid, this is skipped and the search runs without bounds.
-                url += $"&bounds={area.South.FormatDouble5US()}|{area.West.FormatDouble5US()}|{area.North.FormatDouble5US()}|{area.East.FormatDouble5US()}";
+                url += $"&bounds={area.South.FormatDouble5US()},{area.West.FormatDouble5US()}|{area.North.FormatDouble5US()},{area.East.FormatDouble5US()}";
             }
 
             // EscapeUriString escapes the assembled URL; for example, a space in the phrase

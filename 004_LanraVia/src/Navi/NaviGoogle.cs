@@ -574,7 +574,7 @@ namespace LanraVia.Navi
                                     station++;
                                     rp = _stations[station];
                                     rp.Info = GetInstruction(step.html_instructions);
-                                    rp.Maneuver = (int)eManeuver.Via;
+                                    rp.Maneuver = (int)eManeuver.ViaPoint;
                                 }
                                 else
                                 {
@@ -609,7 +609,7 @@ namespace LanraVia.Navi
                                     rp.Info = AppResources.NaviTextDest;
                                     rp.TotalMeters = disttotal;
                                     rp.TotalSeconds = secondstotal;
-                                    rp.Maneuver = (int)eManeuver.Dest;
+                                    rp.Maneuver = (int)eManeuver.Destination;
                                     _resultDirectons.Add(rp);
                                 }
                             }

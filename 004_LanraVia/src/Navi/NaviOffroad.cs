@@ -35,6 +35,7 @@ namespace LanraVia.Navi
                 _status.ResultSummary = route.Summary;
                 ResultDirectons = rwps;
                 _resultTrack = new Segment(route.Navitrack);
+                _totaldistmeter = route.LengthMeters;
             }
         }
 

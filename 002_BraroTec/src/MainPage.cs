@@ -1,4 +1,5 @@
 using LanraVia;
+using Localization = LanraVia.Localization;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -6,9 +6,7 @@ using LanraVia;
 using LanraVia.Db;
 using LanraVia.Geo;
 using LanraVia.Localization;
-using QvmUwp;
 using LanraVia.Portal;
-using LanraVia.Exchange;
 
 namespace BraroTec.Db
 {
@@ -49,7 +47,7 @@ Bitte ersetzen Sie zuerst das Wort MY_TICKET_NO durch Ihre Abo-Nummer (im Feld U
 
         public async void DeleteMark(IMarkEx markex)
         {
-            if (markex.Datatype == EnumsConsts.eDatatypes.Maps)
+            if (markex.Datatype == EnumsConsts.eDatatypes.Map)
             {
                 MapItem mi = (MapItem)markex.Mark;
                 string file = App.AllMyData.FilenameInData(mi.Url);

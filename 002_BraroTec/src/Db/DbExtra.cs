@@ -5,20 +5,12 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using LanraVia.Db;
 using LanraVia.Tiles;
-using Location = LanraVia.Core.Tps.Location;
 using BraroTec.Helper;
 using LanraVia;
-using BraroTec.Platform;
 using Image = Xamarin.Forms.Image;
 using BraroTec.Maps;
-using LanraVia.ConnectionX;
-using LanraVia.Core;
-using LanraVia.Db.Artifacts;
-using LanraVia.Fuegos;
 using LanraVia.Localization;
-using LanraVia.Utils;
-using BraroTec.Icons;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 
 namespace BraroTec.Db
 {
@@ -229,7 +221,7 @@ namespace BraroTec.Db
                 {
                     Title = AppResources.TextDbWps,
                     Icon = HelperXF.IconFileName("wps"),
-                    Content = new DbTableRecord(eDatatypes.Wp, this),
+                    Content = new DbTableRecord(eDatatypes.Waypoint, this),
                 };
 
             pviMaps = new ContentPage
@@ -265,7 +257,7 @@ namespace BraroTec.Db
             CurrentPage = Children.FirstOrDefault();
             switch (markex.Datatype)
             {
-            case eDatatypes.Wp: CurrentPage = pviWps; break;
+            case eDatatypes.Waypoint: CurrentPage = pviWps; break;
             case eDatatypes.Track: CurrentPage = pviTracks; break;
             case eDatatypes.Route: CurrentPage = pviRoutes; break;
             case eDatatypes.Map: CurrentPage = pviMaps; break;

@@ -1,10 +1,7 @@
 using LanraVia.Db;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 using LanraVia.Localization;
-using LanraVia.LocationsServices;
 using BraroTec.Helper;
-using BraroTec.Impl;
-using BraroTec.Json;
 using BraroTec.Maps;
 using Xamarin.Forms;
 

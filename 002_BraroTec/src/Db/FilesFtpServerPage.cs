@@ -159,7 +159,7 @@ namespace BraroTec.Db
             }
             catch (Exception ex)
             {
-                ShowMessage(HelperX.CreateExeptionMessage(ex, false), eReportStatus.error);
+                ShowMessage(HelperX.CreateExeptionMessage(ex, false), eReportStatus.Error);
             }
         }
 
@@ -173,7 +173,7 @@ namespace BraroTec.Db
             }
             catch (Exception ex)
             {
-                ShowMessage(HelperX.CreateExeptionMessage(ex, false), eReportStatus.error);
+                ShowMessage(HelperX.CreateExeptionMessage(ex, false), eReportStatus.Error);
             }
         }
 

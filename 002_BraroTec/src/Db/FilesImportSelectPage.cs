@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using LanraVia.Geo;
-using QvmUwp;
 using LanraVia;
 using Xamarin.Forms;
 using LanraVia.Db;
@@ -31,7 +30,7 @@ namespace BraroTec.Db
             _cat = cat;
 
             if (cat == null) _filter = new List<string>() { ".qvmdb", ".qmp", ".qmr" };
-            else if (cat.Datatype == EnumsConsts.eDatatypes.Maps)
+            else if (cat.Datatype == EnumsConsts.eDatatypes.Map)
             {
                 _filter = new List<string>() { ".qmz", ".cyterix", ".mbtiles", ".qmr", ".qmp" };
             }
@@ -153,11 +152,11 @@ namespace BraroTec.Db
             }
         }
 
-        bool ShowMessage(string message, eReportStatus status=eReportStatus.Message, int percent=0)
+        bool ShowMessage(string message, eReportStatus status=eReportStatus.Info, int percent=0)
         {
             Device.BeginInvokeOnMainThread(() =>
             {
-                if (status == eReportStatus.Start)
+                if (status == eReportStatus.Busy)
                 {
                     this.btnStart.IsEnabled = false;
                     _busyIndicator.SetRunning(true);

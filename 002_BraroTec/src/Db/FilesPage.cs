@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 using LanraVia;
 using LanraVia.Db;
-using LanraVia.Declares.Clouds;
+using static LanraVia.Declares.Clouds;
 using LanraVia.Helper;
 using LanraVia.Live.Cloud;
 using LanraVia.Localization;
@@ -101,11 +101,11 @@ namespace BraroTec.Db
 			_cancel = true;
 		}
 
-		bool ShowMessage(string message, eReportStatus status = eReportStatus.Ok, int percent=0)
+		bool ShowMessage(string message, eReportStatus status = eReportStatus.Done, int percent=0)
 		{
 			Device.BeginInvokeOnMainThread (() => 
 			{
-				if (status == eReportStatus.Working)
+				if (status == eReportStatus.Busy)
 				{
 					btnStart.IsEnabled = false;
 					_busyIndicator.SetRunning(true);
@@ -127,7 +127,7 @@ namespace BraroTec.Db
 
 		async Task UrlInfo()
 		{
-			ShowMessage("Checking filesize", eReportStatus.Working);
+			ShowMessage("Checking filesize", eReportStatus.Busy);
 			long bytes = await HelperWeb.DownloadFileSize(_fileOrUrl);
 			ShowMessage(string.Empty, eReportStatus.Done);
 			lblInfo.Text += "Size of download: " + LanraVia.Geo.Units.FormatSizeMem(bytes) + "\n";
@@ -293,7 +293,7 @@ namespace BraroTec.Db
 					if (App.AllMyData.GetFileExists(path))
 						ShowMessage(AppResources.TextSuccess + " " + path, eReportStatus.Done);
 					else
-						ShowMessage("Error exporting " + path, eReportStatus.Failed);
+						ShowMessage("Error exporting " + path, eReportStatus.Error);
 				}
 				else if (dest == eExportDest.Itunes)
 				{
@@ -301,7 +301,7 @@ namespace BraroTec.Db
 					if (App.AllMyData.GetFileExists(path))
 						ShowMessage(string.Format(AppResources.TextSuccessItunes, System.IO.Path.GetFileName(path)), eReportStatus.Done);
 					else
-						ShowMessage("Error exporting " + path, eReportStatus.Failed);
+						ShowMessage("Error exporting " + path, eReportStatus.Error);
 				}
 				else
 					ShowMessage("todo: " + dest.ToString(), eReportStatus.Done);

@@ -31,7 +31,7 @@ namespace BraroTec.Db
         {
             _destViewmodel = destviewmodel;
             _cat = cat;
-            _datatype = (_cat == null) ? EnumsConsts.eDatatypes.all : _cat.Datatype;
+            _datatype = (_cat == null) ? EnumsConsts.eDatatypes.All : _cat.Datatype;
             _reportProgress = reportprogress;
             _page = page;
         }
@@ -63,12 +63,12 @@ namespace BraroTec.Db
             try
             {
                 var ok = false;
-                _reportProgress("Connecting " + url, eReportStatus.information);
+                _reportProgress("Connecting " + url, eReportStatus.Info);
 
                 if (use_existing && App.AllMyData.GetFileExists(destfile))
                 {
                     ok = true;
-                    _reportProgress("Using already existing file " + destfile, eReportStatus.success);
+                    _reportProgress("Using already existing file " + destfile, eReportStatus.Done);
                 }
                 else
                 {
@@ -78,11 +78,11 @@ namespace BraroTec.Db
 
                         if (ok)
                         {
-                            _reportProgress("Downloaded to " + destfile, eReportStatus.success);
+                            _reportProgress("Downloaded to " + destfile, eReportStatus.Done);
                         }
                         else
                         {
-                            _reportProgress("Cancelled", eReportStatus.success);
+                            _reportProgress("Cancelled", eReportStatus.Done);
                         }
                     }
                 }
@@ -97,7 +97,7 @@ namespace BraroTec.Db
             catch (Exception ex)
             {
                 HelperXF.Message(HelperX.CreateExeptionMessage(ex, true, url), "");
-                _reportProgress(ex.Message, eReportStatus.error);
+                _reportProgress(ex.Message, eReportStatus.Error);
                 return false;
             }
         }
@@ -106,7 +106,7 @@ namespace BraroTec.Db
         {
             try
             {
-                _reportProgress(string.Format(AppResources.Importing, Path.GetFileName(file)), eReportStatus.information);
+                _reportProgress(string.Format(AppResources.Importing, Path.GetFileName(file)), eReportStatus.Info);
                 if (DbHelper.IsDbFile(file))
                 {
                     ImportDB(file, copy_to_qvmdata);
@@ -133,13 +133,13 @@ namespace BraroTec.Db
                 }
                 else
                 {
-                    _reportProgress(string.Format(AppResources.ImportUnknown, Path.GetFileName(file)), eReportStatus.error);
+                    _reportProgress(string.Format(AppResources.ImportUnknown, Path.GetFileName(file)), eReportStatus.Error);
                     return;
                 }
             }
             catch (Exception ex)
             {
-                _reportProgress(HelperX.CreateExeptionMessage(ex, false, file), eReportStatus.error);
+                _reportProgress(HelperX.CreateExeptionMessage(ex, false, file), eReportStatus.Error);
             }
         }
 
@@ -153,12 +153,12 @@ namespace BraroTec.Db
                 if (copy_to_qvmdata)
                 {
                     App.AllMyData.CopyFile(sourcefile, destfolder, true, true);
-                    _reportProgress(string.Format(AppResources.ImportSuccessful, destfile), eReportStatus.success);
+                    _reportProgress(string.Format(AppResources.ImportSuccessful, destfile), eReportStatus.Done);
                 }
                 else
                 {
                     RoutingFiles.AddExternalFile(sourcefile);
-                    _reportProgress(string.Format(AppResources.ImportSuccessful, sourcefile), eReportStatus.success);
+                    _reportProgress(string.Format(AppResources.ImportSuccessful, sourcefile), eReportStatus.Done);
                 }
             }
         }
@@ -204,7 +204,7 @@ namespace BraroTec.Db
                 {
                     if (DbHelper.IsMapFile(file) && !string.IsNullOrEmpty(table))
                     {
-                        var catid = _destViewmodel.GetOrCreateCategorieId(table, EnumsConsts.eDatatypes.map);
+                        var catid = _destViewmodel.GetOrCreateCategorieId(table, EnumsConsts.eDatatypes.Map);
                         _cat = _destViewmodel.GetCategorie(catid);
                         var task = Task.Run(async () => await ImportMap(file, qmp.Info.CloseAllMaps));
                         task.Wait();
@@ -233,16 +233,16 @@ namespace BraroTec.Db
                 if (qmp.Info.MapZoomLevel > 0 && qmp.Info.MapZoomLevel < 20)
                     App.Settings.MapZoomlevel = qmp.Info.MapZoomLevel;
 
-                _reportProgress("deleting " + qmp_file, eReportStatus.undefined);
+                _reportProgress("deleting " + qmp_file, eReportStatus.Info);
                 qmp.Dispose();
                 App.AllMyData.DeleteFile(qmp_file);
 
                 _reportProgress(string.Format(AppResources.ImportSuccessful, destfolder)
-                    + " in " + _destViewmodel.Name + ((_cat  != null)? "\\" + _cat.Name : ""), eReportStatus.success);
+                    + " in " + _destViewmodel.Name + ((_cat  != null)? "\\" + _cat.Name : ""), eReportStatus.Done);
             }
             catch (Exception e)
             {
-                _reportProgress(HelperX.CreateExeptionMessage(e, false, qmp_file), eReportStatus.error);
+                _reportProgress(HelperX.CreateExeptionMessage(e, false, qmp_file), eReportStatus.Error);
                 return false;
             }
             finally
@@ -278,7 +278,7 @@ namespace BraroTec.Db
                         var errmsg = await vecmap.ImportSetUser(App.Settings.QvShopUser);
                         if (!string.IsNullOrEmpty(errmsg))
                         {
-                            _reportProgress(errmsg, eReportStatus.error);
+                            _reportProgress(errmsg, eReportStatus.Error);
                             HelperXF.Message(errmsg, "");
                             return false;
                         }
@@ -310,8 +310,8 @@ namespace BraroTec.Db
                 return false;
             }
 
-            if (_cat == null || _cat.Datatype != EnumsConsts.eDatatypes.map)
-                newmap.IdCat = _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.map);
+            if (_cat == null || _cat.Datatype != EnumsConsts.eDatatypes.Map)
+                newmap.IdCat = _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.Map);
             else
                 newmap.IdCat = _cat.Id;
 
@@ -325,7 +325,7 @@ namespace BraroTec.Db
                 newmap.Visible = savedmap.Visible;
             }
             _destViewmodel.SaveMap(newmap);
-            _reportProgress(string.Format(AppResources.ImportSuccessful, newmap.Name), eReportStatus.success);
+            _reportProgress(string.Format(AppResources.ImportSuccessful, newmap.Name), eReportStatus.Done);
 
             DatabasePage.UpdateListsIfChanges(DbHelper.NewMarkEx(newmap, _destViewmodel));
 
@@ -342,11 +342,11 @@ namespace BraroTec.Db
             _newdb = App.AllMyData.Import(file);
             if (_newdb == null)
             {
-                _reportProgress(string.Format(AppResources.ImportError, file), eReportStatus.error);
+                _reportProgress(string.Format(AppResources.ImportError, file), eReportStatus.Error);
                 return false;
             }
 
-            _reportProgress(string.Format(AppResources.ImportSuccessful, _newdb.Name), eReportStatus.success);
+            _reportProgress(string.Format(AppResources.ImportSuccessful, _newdb.Name), eReportStatus.Done);
             return true;
         }
 
@@ -372,18 +372,18 @@ namespace BraroTec.Db
         {
             if (markexlist == null)
             {
-                _reportProgress("markexlist is null!", eReportStatus.error);
+                _reportProgress("markexlist is null!", eReportStatus.Error);
                 return false;
             }
 
             if (_destViewmodel == null || _cat == null)
             {
-                _destViewmodel = App.AllMyData.CreateStandardDb(Path.GetFileNameWithoutExtension(file), EnumsConsts.eDatatypes.all);
+                _destViewmodel = App.AllMyData.CreateStandardDb(Path.GetFileNameWithoutExtension(file), EnumsConsts.eDatatypes.All);
             }
 
-            var points_catid    = (_cat != null)? _cat.Id : _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.point);
-            var lines_catid     = (_cat != null)? _cat.Id : _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.route);
-            var polygons_catid  = (_cat != null)? _cat.Id : _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.polygon);
+            var points_catid    = (_cat != null)? _cat.Id : _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.Waypoint);
+            var lines_catid     = (_cat != null)? _cat.Id : _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.Route);
+            var polygons_catid  = (_cat != null)? _cat.Id : _destViewmodel.NewItemCategorieId(EnumsConsts.eDatatypes.Track);
 
             var counter_points      = 0;
             var counter_polygons    = 0;
@@ -391,20 +391,20 @@ namespace BraroTec.Db
             IMarkEx lastmarkex=null;
             foreach (var markex in markexlist)
             {
-                if (markex.Datatype != _datatype && _datatype != EnumsConsts.eDatatypes.all)
+                if (markex.Datatype != _datatype && _datatype != EnumsConsts.eDatatypes.All)
                     continue;
 
-                if (markex.Datatype == EnumsConsts.eDatatypes.point)
+                if (markex.Datatype == EnumsConsts.eDatatypes.Waypoint)
                 {
                     markex.Mark.IdCat = points_catid;
                     counter_points++;
                 }
-                else if (markex.Datatype == EnumsConsts.eDatatypes.polygon)
+                else if (markex.Datatype == EnumsConsts.eDatatypes.Track)
                 {
                     markex.Mark.IdCat = polygons_catid;
                     counter_polygons++;
                 }
-                else if (markex.Datatype == EnumsConsts.eDatatypes.route)
+                else if (markex.Datatype == EnumsConsts.eDatatypes.Route)
                 {
                     markex.Mark.IdCat =  lines_catid;
                     counter_lines++;
@@ -419,18 +419,18 @@ namespace BraroTec.Db
 
             var msg = "";
             if (counter_points > 0)
-                HelperX.AddToString(ref msg, ", ", DbHelper.CountRecords(EnumsConsts.eDatatypes.point, counter_points));
+                HelperX.AddToString(ref msg, ", ", DbHelper.CountRecords(EnumsConsts.eDatatypes.Waypoint, counter_points));
             if (counter_polygons > 0)
-                HelperX.AddToString(ref msg, ", ", DbHelper.CountRecords(EnumsConsts.eDatatypes.polygon, counter_polygons));
+                HelperX.AddToString(ref msg, ", ", DbHelper.CountRecords(EnumsConsts.eDatatypes.Track, counter_polygons));
             if (counter_lines > 0)
-                HelperX.AddToString(ref msg, ", ", DbHelper.CountRecords(EnumsConsts.eDatatypes.route, counter_lines));
+                HelperX.AddToString(ref msg, ", ", DbHelper.CountRecords(EnumsConsts.eDatatypes.Route, counter_lines));
 
             if (!string.IsNullOrEmpty(msg))
                 msg = string.Format(AppResources.ImportSuccessful, msg);
             else
                 msg = AppResources.ImportedNothing;
 
-            _reportProgress(msg, eReportStatus.success);
+            _reportProgress(msg, eReportStatus.Done);
             return true;
         }
 

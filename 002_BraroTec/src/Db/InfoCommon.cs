@@ -6,7 +6,7 @@ using Xamarin.Forms;
 using LanraVia;
 using LanraVia.Localization;
 using LanraVia.Db;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 
 namespace BraroTec.Db
 {
@@ -149,7 +149,7 @@ namespace BraroTec.Db
                 {
                     _markInfo = new InfoTrack() { Markex = Markex };
                 }
-                else if (Markex.Datatype == eDatatypes.MapItem)
+                else if (Markex.Datatype == eDatatypes.Map)
                 {
                     _markInfo = new InfoMap(Markex);
                 }

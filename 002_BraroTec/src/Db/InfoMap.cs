@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using LanraVia;
 using LanraVia.Localization;
 using LanraVia.Db;
-using LanraVia.WidePreview;
 using LanraVia.Geo;
 using BraroTec.Navi;
 using LanraVia.Cyterix;

@@ -65,7 +65,7 @@ namespace BraroTec.Db
         {
             txtCoordinate.Text=LanraVia.Geo.Coordinatesystems.ToStringCoo(_rwp.Coordinate);
             txtAlt.Text = LanraVia.Geo.Units.ToStringAlt(_rwp.Coordinate.Altitude,false);
-            chkRwpVia.Checked = LanraVia.HelperX.IsFlagSet(_rwp.Flags, (int)eRouteWpFlags.WithDistanceMarker);
+            chkRwpVia.Checked = LanraVia.HelperX.IsFlagSet(_rwp.Flags, (int)EnumsConsts.eFlags.IntermediatePoint);
         }
 
 
@@ -75,12 +75,12 @@ namespace BraroTec.Db
             {
                 // flags
                 int flags = _rwp.Flags;
-                bool chk = HelperX.IsFlagSet(flags, (int)eRouteWpFlags.WithDistanceMarker);
+                bool chk = HelperX.IsFlagSet(flags, (int)EnumsConsts.eFlags.IntermediatePoint);
                 if (chk != chkRwpVia.Checked)
                 {
                     _rwp.Symbol = chkRwpVia.Checked ? "g16a_circle" : "g16a_square";
-                    HelperX.FlagSet(ref flags, (int)eRouteWpFlags.WithDistanceMarker, chkRwpVia.Checked);
-                    HelperX.FlagSet(ref flags, (int)eRouteWpFlags.Hidden, chkRwpVia.Checked);
+                    HelperX.FlagSet(ref flags, (int)EnumsConsts.eFlags.IntermediatePoint, chkRwpVia.Checked);
+                    HelperX.FlagSet(ref flags, (int)EnumsConsts.eFlags.RouteWPDontShow, chkRwpVia.Checked);
                     _rwp.Flags = flags;
                 }
 
@@ -198,7 +198,7 @@ namespace BraroTec.Db
             var rwp = value as RouteWaypoint;
             if (rwp!=null)
             {
-                if (rwp.Flags.IsFlagSet((int)eRouteWpFlags.HideName))
+                if (rwp.Flagstyle.IsFlagSet((int)EnumsConsts.eFlagsStyle.HideName))
                 {
                     return false;
                 }

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using LanraVia.Db;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 
 namespace BraroTec.Db
 {
@@ -54,7 +54,7 @@ namespace BraroTec.Db
                     newmark = new Track() { IdCat = cat.Id };
                     break;
 
-                case eDatatypes.MapItem:
+                case eDatatypes.Map:
                     newmark = new MapItem() { IdCat = cat.Id, Url = string.Empty };
                     break;
 

@@ -9,7 +9,7 @@ using BraroTec.Navi;
 
 using LanraVia.Localization;
 using LanraVia.Db;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 
 namespace BraroTec.Db
 {
@@ -44,7 +44,7 @@ namespace BraroTec.Db
             this.Children.Add(_infoCommon);
 
             // 1 Style
-            if (_markex.Datatype != eDatatypes.MapItem)
+            if (_markex.Datatype != eDatatypes.Map)
             {
                 this.Children.Add(new StyleControl(_markex));
             }
@@ -89,7 +89,7 @@ namespace BraroTec.Db
                 if (pointidx >= 0)
                     this.CurrentPage = rwp;
             }
-            else if (_markex.Datatype == eDatatypes.MapItem)
+            else if (_markex.Datatype == eDatatypes.Map)
             {
                 // 2 MapCacheControl
                 this.Children.Add(new MapCacheControl() { Markex = _markex });
@@ -122,7 +122,7 @@ namespace BraroTec.Db
                 bar03.Clicked += btnDelete_Clicked;
                 this.ToolbarItems.Add(bar03);
 
-                if (_markex.Datatype != eDatatypes.MapItem)
+                if (_markex.Datatype != eDatatypes.Map)
                 {
                     ToolbarItem bar04 = new ToolbarItem()
                     {

@@ -36,13 +36,13 @@ namespace BraroTec.Db
                 slScroll.Padding = new Thickness(10);
 
                 chkSavetracklog = new ImageTextCheckbox(AppResources.SaveTracklog, "checked_");
-                chkSavetracklog.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, cFlags.SharedTrk);
+                chkSavetracklog.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, (int)EnumsConsts.eFlags.SaveTracklog);
                 chkCenter = new ImageTextCheckbox(AppResources.CenterOnNewLocation, "checked_");
-                chkCenter.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, cFlags.CenterMap);
+                chkCenter.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, (int)EnumsConsts.eFlags.CenterLocation);
                 chkSpeed = new ImageTextCheckbox(AppResources.ParameterSpeed, "checked_");
-                chkSpeed.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, cFlags.Speed);
+                chkSpeed.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, (int)EnumsConsts.eFlags.SharedShowSpeed);
                 chkSayName = new ImageTextCheckbox(AppResources.SharedNewLocationSayName, "checked_");
-                chkSayName.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, cFlags.Sayname);
+                chkSayName.Checked = HelperX.IsFlagSet(Markex.Mark.Flags, (int)EnumsConsts.eFlags.SharedNewLocationSayName);
                 chkSayName.OnCheckedChanged += ChkSayName_OnCheckedChanged;
                 slScroll.Children.Add(chkSavetracklog);
                 slScroll.Children.Add(chkCenter);
@@ -71,7 +71,7 @@ namespace BraroTec.Db
 
         async void btnUpdate_Clicked(object sender, System.EventArgs e)
         {
-            ShowMessage (string.Format (AppResources.ShareUpdating, _wp.Name), eReportStatus.Running);
+            ShowMessage (string.Format (AppResources.ShareUpdating, _wp.Name), eReportStatus.Busy);
             ILiveLocation server = LiveLocation.GetServer (_wp.Source);
             WaypointEx wpex = Markex as WaypointEx;
             bool ok = await server.UpdateWaypoint (wpex, ShowMessage);
@@ -88,7 +88,7 @@ namespace BraroTec.Db
         }
         public void Show()
         {
-            ShowMessage (_wp.Source + "\n" + string.Format (AppResources.TextLastPosition, _wp.DatetimeLocal, Units.ToStringAge (_wp.Datetime)) + "\n" + _wp.Info, eReportStatus.Ok);
+            ShowMessage (_wp.Source + "\n" + string.Format (AppResources.TextLastPosition, _wp.DatetimeLocal, Units.ToStringAge (_wp.Datetime)) + "\n" + _wp.Info, eReportStatus.Done);
         }
 
         public async Task<bool> Save ()
@@ -96,10 +96,10 @@ namespace BraroTec.Db
             if (Content != null)
             {
                 int flags = Markex.Mark.Flags;
-                HelperX.FlagSet(ref flags, cFlags.SharedTrk, chkSavetracklog.Checked);
-                HelperX.FlagSet(ref flags, cFlags.CenterMap, chkCenter.Checked);
-                HelperX.FlagSet(ref flags, cFlags.Sayname, chkSayName.Checked);
-                HelperX.FlagSet(ref flags, cFlags.Speed, chkSpeed.Checked);
+                HelperX.FlagSet(ref flags, (int)EnumsConsts.eFlags.SaveTracklog, chkSavetracklog.Checked);
+                HelperX.FlagSet(ref flags, (int)EnumsConsts.eFlags.CenterLocation, chkCenter.Checked);
+                HelperX.FlagSet(ref flags, (int)EnumsConsts.eFlags.SharedNewLocationSayName, chkSayName.Checked);
+                HelperX.FlagSet(ref flags, (int)EnumsConsts.eFlags.SharedShowSpeed, chkSpeed.Checked);
                 Markex.Mark.Flags = flags;
             }
             return true;
@@ -109,7 +109,7 @@ namespace BraroTec.Db
         {
             Device.BeginInvokeOnMainThread(() =>
                 {
-                    if (status == eReportStatus.Running) 
+                    if (status == eReportStatus.Busy) 
                     {
                         _busyIndicator.SetRunning (true);
                         message += "...";

@@ -161,7 +161,7 @@ namespace BraroTec.Db
                 {
                     return (Markex.Mark as Waypoint).Sketch;
                 }
-                if (Markex.Datatype == EnumsConsts.eDatatypes.RouteWaypoint)
+                if (Markex.Datatype == EnumsConsts.eDatatypes.RouteWP)
                 {
                     return (Markex.Mark as RouteWaypoint).Sketch;
                 }
@@ -175,7 +175,7 @@ namespace BraroTec.Db
                      (Markex.Mark as Waypoint).Sketch = value;
                     return;
                 }
-                if (Markex.Datatype == EnumsConsts.eDatatypes.RouteWaypoint)
+                if (Markex.Datatype == EnumsConsts.eDatatypes.RouteWP)
                 {
                      (Markex.Mark as RouteWaypoint).Sketch = value;
                 }

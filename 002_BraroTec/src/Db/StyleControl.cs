@@ -44,14 +44,14 @@ namespace BraroTec.Db
                 string xmlDefaultStyle = string.Empty;
                 switch (Markex.Datatype)
                 {
-                    case eDatatypes.WP:
-                    case eDatatypes.WPL:
+                    case eDatatypes.Waypoint:
+                    case eDatatypes.Poi:
                         xmlDefaultStyle = App.Settings.DefaultStyleNewWaypoints;
                         break;
-                    case eDatatypes.RTE:
+                    case eDatatypes.Route:
                         xmlDefaultStyle = App.Settings.DefaultStyleNewRoutes;
                         break;
-                    case eDatatypes.TRK:
+                    case eDatatypes.Track:
                         xmlDefaultStyle = App.Settings.DefaultStyleNewTracks;
                         break;
                 }
@@ -72,14 +72,14 @@ namespace BraroTec.Db
             string xmlDefaultStyle = HelperX.SerialiseXmlString (new MarkStyle (_style), out ex);
             switch (Markex.Datatype)
             {
-                case eDatatypes.WP:
-                case eDatatypes.WPL:
+                case eDatatypes.Waypoint:
+                case eDatatypes.Poi:
                     App.Settings.DefaultStyleNewWaypoints= xmlDefaultStyle;
                     break;
-                case eDatatypes.RTE:
+                case eDatatypes.Route:
                     App.Settings.DefaultStyleNewRoutes = xmlDefaultStyle;
                     break;
-                case eDatatypes.TRK:
+                case eDatatypes.Track:
                     App.Settings.DefaultStyleNewTracks = xmlDefaultStyle;
                     break;
             }
@@ -89,7 +89,7 @@ namespace BraroTec.Db
         {
             if (Content == null)
             {
-                _isWp = Markex.Datatype == eDatatypes.WP || Markex.Datatype == eDatatypes.WPL;
+                _isWp = Markex.Datatype == eDatatypes.Waypoint || Markex.Datatype == eDatatypes.Poi;
                 StackLayout slScroll = new StackLayout{ Orientation = StackOrientation.Vertical, };
                 slScroll.Padding = new Thickness(10);
                 slScroll.Spacing = 5;
@@ -125,7 +125,7 @@ namespace BraroTec.Db
 
 
                 chkShowname = new ImageTextCheckbox(AppResources.MarksShowname, "checked_");
-                chkShowname.Checked = HelperX.IsFlagNotSet(_style.Flagstyle, cFlags.Noname);
+                chkShowname.Checked = HelperX.IsFlagNotSet(_style.Flagstyle, (int)EnumsConsts.eFlagsStyle.HideName);
                 chkDefault = new ImageTextCheckbox(AppResources.MarksSetAsDefault, "checked_");
                 chkDefault.Checked = false;
                 if (_isWp)
@@ -143,7 +143,7 @@ namespace BraroTec.Db
                 {
                     l1.Text = AppResources.TextLine;
                     btnColor2.Text = "  "+AppResources.TextOutline+"  ";
-                    chkShowname.IsVisible = (Markex.Datatype == eDatatypes.RTE) ;
+                    chkShowname.IsVisible = (Markex.Datatype == eDatatypes.Route) ;
                 }
                 slScroll.Children.Add(slColor);
                 slScroll.Children.Add(slTransparency);
@@ -221,7 +221,7 @@ namespace BraroTec.Db
             if (Content != null)
             {
                 int flagstyle = _style.Flagstyle;
-                HelperX.FlagSet(ref flagstyle, cFlags.Noname, !chkShowname.Checked);
+                HelperX.FlagSet(ref flagstyle, (int)EnumsConsts.eFlagsStyle.HideName, !chkShowname.Checked);
                 (Markex.Mark as IMarkStyle).Flagstyle = flagstyle;
                 if (chkDefault.Checked)
                     SaveDefaultStyle();

@@ -487,7 +487,7 @@ namespace BraroTec.Find
                 }
             }
 
-            ShowMessage("Done saving", eReportStatus.Complete, 0);
+            ShowMessage("Done saving", eReportStatus.Done, 0);
         }
 
         internal async Task ShowInMap()
@@ -511,7 +511,7 @@ namespace BraroTec.Find
                 }
             }
             else
-                Helper.HelperXF.Message("Select an item from the list first.", "");
+                HelperXF.Message("Select an item from the list first.", "");
         }
 
         internal async Task Goto()
@@ -588,7 +588,7 @@ namespace BraroTec.Find
 
             if (_results.HasError)
             {
-                ShowMessage(_results.ErrorMessage, eReportStatus.Critical);
+                ShowMessage(_results.ErrorMessage, eReportStatus.Error);
             }
             else
             {
@@ -603,7 +603,7 @@ namespace BraroTec.Find
 
                     UpdateToolbar();
                 });
-                ShowMessage(_results.Status + _results.Suffix, eReportStatus.Complete);
+                ShowMessage(_results.Status + _results.Suffix, eReportStatus.Done);
             }
         }
 

@@ -1,6 +1,7 @@
 using Xamarin.Forms;
 using LanraVia.Db;
 using BraroTec.Db;
+using BraroTec.Helper;
 
 namespace BraroTec.Find
 {

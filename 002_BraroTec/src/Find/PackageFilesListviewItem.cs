@@ -11,7 +11,7 @@ namespace BraroTec.Find
             {
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 LineBreakMode = LineBreakMode.CharacterWrap,
-                Style = Styles.JalsalixTextNormalStyle
+                Style = Styles.QvmTextNormalStyle
             };
             nameLabel.SetBinding(Label.TextProperty, "Name");
 
@@ -20,7 +20,7 @@ namespace BraroTec.Find
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 LineBreakMode = LineBreakMode.WordWrap,
-                Style = Styles.JalsalixTextLabelStyle
+                Style = Styles.QvmTextLabelStyle
             };
             info1Label.SetBinding(Label.TextProperty, "DateCatSize");
 
@@ -29,7 +29,7 @@ namespace BraroTec.Find
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 LineBreakMode = LineBreakMode.WordWrap,
-                Style = Styles.JalsalixTextLabelStyle
+                Style = Styles.QvmTextLabelStyle
             };
             info2Label.SetBinding(Label.TextProperty, "Info");
 

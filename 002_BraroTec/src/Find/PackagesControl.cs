@@ -189,7 +189,7 @@ namespace BraroTec.Find
 			}
 
 			lstHits.ItemsSource = fl;
-			ShowMessage(_filelist.Info+" "+DbHelper.CountRecords (LanraVia.Db.EnumsConsts.eDatatypes.tabmodel_packages, fl.Count), eReportStatus.Okay);
+			ShowMessage(_filelist.Info+" "+DbHelper.CountRecords (LanraVia.Db.EnumsConsts.eDatatypes.Package, fl.Count), eReportStatus.Done);
 		}
 
 		QvFiles.FileList _filelist;
@@ -357,7 +357,7 @@ namespace BraroTec.Find
 				}
 				else
 				{
-					ShowMessage (string.Format(AppResources.RecordsDeleted,qmpfile.Name),eReportStatus.Okay);
+					ShowMessage (string.Format(AppResources.RecordsDeleted,qmpfile.Name),eReportStatus.Done);
 				}
 			}
 		}
@@ -376,7 +376,7 @@ namespace BraroTec.Find
 			}
 			else
 			{
-				ShowMessage (string.Format ("Please find {0} on Database-Page.", qmpfile.Name), eReportStatus.InfoShort);
+				ShowMessage (string.Format ("Please find {0} on Database-Page.", qmpfile.Name), eReportStatus.Info);
 			}
 		}
 

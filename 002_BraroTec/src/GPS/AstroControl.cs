@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using LanraVia;
 using LanraVia.Geo;
+using LanraVia.Db;
 using BraroTec.Helper;
 
 namespace BraroTec.GPS
@@ -99,7 +100,7 @@ namespace BraroTec.GPS
                 if (App.Settings.CursorLocation.IsOk)
                     position = App.Settings.CursorLocation;
                 else
-                    ShowMessage(LanraVia.Localization.AppResources.MessageSetCursor, eReportStatus.OK);
+                    ShowMessage(LanraVia.Localization.AppResources.MessageSetCursor, eReportStatus.Done);
             }
             else if (pickWhere.SelectedItem == 2)
             {
@@ -111,24 +112,24 @@ namespace BraroTec.GPS
                 {
                     position = App.Settings.MyLastLocation;
                     if (!position.IsOk)
-                        ShowMessage(LanraVia.Localization.AppResources.TextNoGpsPosition, eReportStatus.OK);
+                        ShowMessage(LanraVia.Localization.AppResources.TextNoGpsPosition, eReportStatus.Done);
                 }
             }
             if (position.IsOk)
             {
                 lstAstro.ItemsSource = null;
-                System.Collections.Generic.List<Astro.AstroResult> layer = new System.Collections.Generic.List<Astro.AstroResult>();          
+                System.Collections.Generic.List<SunMonnRiseSet.RiseSetResult> layer = new System.Collections.Generic.List<Astro.AstroResult>();          
                 double timezone = pickTZ.SelectedItem;
 
-                layer.Add(Astro.CalcAstro(Astro.eAstro.Update, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));
+                layer.Add(SunMonnRiseSet.CalcAstro(SunMonnRiseSet.SolarObject.Dawn, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));
 
-                layer.Add(Astro.CalcAstro(Astro.eAstro.Moon, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));
+                layer.Add(SunMonnRiseSet.CalcAstro(SunMonnRiseSet.SolarObject.Moon, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));
 
-                layer.Add(Astro.CalcAstro(Astro.eAstro.Sun, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));
+                layer.Add(SunMonnRiseSet.CalcAstro(SunMonnRiseSet.SolarObject.Sun, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));
 
                 lstAstro.ItemsSource = layer;
 
-                ShowMessage(Coordinatesystems.ToStringCoo(position), eReportStatus.OK);
+                ShowMessage(Coordinatesystems.ToStringCoo(position), eReportStatus.Done);
             }
         }
 

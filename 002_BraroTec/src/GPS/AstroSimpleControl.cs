@@ -62,7 +62,7 @@ namespace BraroTec.GPS
                 if (App.Settings.CursorLocation.IsOk)
                     coo = App.Settings.CursorLocation;
                 else
-                    ShowMessage(AppResources.MessageSetCursor, eReportStatus.Ok);
+                    ShowMessage(AppResources.MessageSetCursor, eReportStatus.Done);
             }
             else if (pickWhere.SelectedItem == 2)
             {
@@ -72,16 +72,16 @@ namespace BraroTec.GPS
                 {
                     coo = App.Settings.MyLastLocation;
                     if (coo.IsOk == false)
-                        ShowMessage(AppResources.TextNoGpsPosition, eReportStatus.Ok);
+                        ShowMessage(AppResources.TextNoGpsPosition, eReportStatus.Done);
                 }
             }
 
             // location ok?
             if (coo.IsOk)
             {
-                string aa = LanraVia.Geo.Astro.CalcSunMoon(coo.Latitude, coo.Longitude, dateAstro.Date.Date, (DateTime.Now - DateTime.UtcNow).TotalHours);
+                string aa = LanraVia.Geo.SunMonnRiseSet.CalcSunMoon(coo.Latitude, coo.Longitude, dateAstro.Date.Date, (DateTime.Now - DateTime.UtcNow).TotalHours);
                 string message = LanraVia.Geo.Coordinatesystems.ToStringCoo(coo) + "\n\n" + aa;
-                ShowMessage(message, eReportStatus.Ok);
+                ShowMessage(message, eReportStatus.Done);
             }
         }
 

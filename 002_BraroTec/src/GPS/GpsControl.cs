@@ -5,9 +5,7 @@ using Xamarin.Forms;
 using LanraVia;
 using LanraVia.Geo;
 using LanraVia.Db;
-using LanraVia.Network.REST;
 using LanraVia.Live.Azure;
-using BraroTec.Services;
 using BraroTec.Helper;
 
 namespace BraroTec.GPS
@@ -197,7 +195,7 @@ namespace BraroTec.GPS
                     {
                         App.Settings.ShareMyUID = result.NewRecordId;
                     }
-                ShowMessage(App.GpsListener.MyLocation.ShareClient.LastResult.Status + "\n" + App.Settings.ShareMyUID, eReportStatus.Undefined); 
+                ShowMessage(App.GpsListener.MyLocation.ShareClient.LastResult.Status + "\n" + App.Settings.ShareMyUID, eReportStatus.Info); 
             };
 
             string keys = App.Settings.SharedKeys;

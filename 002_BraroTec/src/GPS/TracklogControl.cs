@@ -6,7 +6,7 @@ using LanraVia;
 using LanraVia.Db;
 using LanraVia.Geo;
 using LanraVia.Localization;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 
 
 namespace BraroTec.GPS
@@ -72,22 +72,22 @@ namespace BraroTec.GPS
                 tswTracklog = new Switch { IsToggled = App.Settings.TracklogActive };
                 mailContent.Children.Add (tswTracklog, 1, ++row);
                 mailContent.Children.Add (new Label {
-                    Style = Styles.JalsalixTextLabelStyle,
+                    Style = Styles.QvmTextLabelStyle,
                     Text = AppResources.AppBarTracklogActivate + ":   ",
                     VerticalOptions = LayoutOptions.Center,
                 }, 0, row);
 
                 
-                txtTracklogName = new Label { Style = Styles.JalsalixTextNormalStyle, Text = "-"  };
+                txtTracklogName = new Label { Style = Styles.QvmTextNormalStyle, Text = "-"  };
                 mailContent.Children.Add (txtTracklogName, 1, ++row);
-                mailContent.Children.Add (new Label { Style = Styles.JalsalixTextLabelStyle, Text = "Name" }, 0, row);
+                mailContent.Children.Add (new Label { Style = Styles.QvmTextLabelStyle, Text = "Name" }, 0, row);
 
                 
-                txtTracklogSummary = new Label { Style = Styles.JalsalixTextNormalStyle, Text = "-"  };
+                txtTracklogSummary = new Label { Style = Styles.QvmTextNormalStyle, Text = "-"  };
                 mailContent.Children.Add (txtTracklogSummary, 1, ++row);
-                mailContent.Children.Add (new Label { Style = Styles.JalsalixTextLabelStyle, Text = "Start" }, 0, row);
+                mailContent.Children.Add (new Label { Style = Styles.QvmTextLabelStyle, Text = "Start" }, 0, row);
 
-                txtTracklogInfo = new Label { Style = Styles.JalsalixTextNormalStyle, Text = "-"  };
+                txtTracklogInfo = new Label { Style = Styles.QvmTextNormalStyle, Text = "-"  };
                 mailContent.Children.Add (txtTracklogInfo, 0, ++row);
                 
                 btnTracklogDelete = new Button { Text = AppResources.AppBarDeleteButtonText, WidthRequest = 120, HorizontalOptions = LayoutOptions.Start };
@@ -137,7 +137,7 @@ namespace BraroTec.GPS
         {
             IMarkEx markEx = new TrackEx(App.AllMyData.GpsOnlineLogs.GetOnlineTrack(null, false), App.AllMyData.GpsOnlineLogs).Clone;
             markEx.Viewmodel = App.AllMyData.ActiveDb;
-            markEx.Mark.IdCat = App.AllMyData.ActiveDb.GetOrCreateCategorieId(null, EnumsConsts.eDatatypes.Tracklog);
+            markEx.Mark.IdCat = App.AllMyData.ActiveDb.GetOrCreateCategorieId(null, EnumsConsts.eDatatypes.Track);
             markEx.Save(true);
             await Db.MarkInfo.EditMark(markEx);
             

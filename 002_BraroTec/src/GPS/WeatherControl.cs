@@ -8,8 +8,7 @@ using Xamarin.Forms;
 using LanraVia;
 using LanraVia.Localization;
 using LanraVia.Geo;
-using LanraVia.Utilities;
-using LanraVia.WeatherOnline;
+using static LanraVia.WeatherOnline;
 using LanraVia.Db;
 
 using BraroTec.Helper;
@@ -118,7 +117,7 @@ namespace BraroTec.GPS
                 if (App.Settings.CursorLocation.IsOk)
                     coo = App.Settings.CursorLocation;
                 else
-                    ShowMessage(AppResources.MessageSetCursor, eReportStatus.Ok);
+                    ShowMessage(AppResources.MessageSetCursor, eReportStatus.Done);
             }
             else if (place == eMode.MyLocationOld || place == eMode.MyLocationNow)
             {
@@ -128,13 +127,13 @@ namespace BraroTec.GPS
                 {
                     coo = App.Settings.MyLastLocation;
                     if (coo.IsOk == false)
-                        ShowMessage(AppResources.TextNoGpsPosition, eReportStatus.Ok);
+                        ShowMessage(AppResources.TextNoGpsPosition, eReportStatus.Done);
                 }
             }
 
             if (coo.IsOk)
             {
-                ShowMessage("requesting weather", eReportStatus.Working);
+                ShowMessage("requesting weather", eReportStatus.Busy);
                 lstWeather.ItemsSource = null;
                 var wev = await OpenWeathermapOrg.GetWeather(coo, place);
                 if (string.IsNullOrEmpty(wev.error))
@@ -151,7 +150,7 @@ namespace BraroTec.GPS
         {
             Device.BeginInvokeOnMainThread(() =>
             {
-                if (status == eReportStatus.Working)
+                if (status == eReportStatus.Busy)
                 {
                     _busyIndicator.SetRunning(true);
                     message += "...";

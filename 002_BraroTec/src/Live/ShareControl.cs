@@ -124,7 +124,7 @@ namespace BraroTec.Live
                 //
                 lblMessage = new Label { Style = Styles.QvmTextLabelStyleAccent };
                 layoutMain.Children.Add(lblMessage, 0, 2, ++iRow, ++iRow);
-                ShowMessage(App.GpsListener?.MyLocation.ShareClient.LastResult.Status + "\n" + App.Settings.ShareMyUID, eReportStatus.None);
+                ShowMessage(App.GpsListener?.MyLocation.ShareClient.LastResult.Status + "\n" + App.Settings.ShareMyUID, eReportStatus.Info);
                 this.Content = layoutMain;
             }
         }
@@ -143,7 +143,7 @@ namespace BraroTec.Live
                 {
                     App.Settings.ShareMyUID = result.NewRecordId;
                 }
-                ShowMessage(App.GpsListener.MyLocation.ShareClient.LastResult.Status + "\n" + App.Settings.ShareMyUID, eReportStatus.None);
+                ShowMessage(App.GpsListener.MyLocation.ShareClient.LastResult.Status + "\n" + App.Settings.ShareMyUID, eReportStatus.Info);
             };
 
             string shared = txtShared.Text;

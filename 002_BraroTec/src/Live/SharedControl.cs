@@ -155,7 +155,7 @@ namespace BraroTec.Live
                 string sKey = txtId.Text;
                 ILiveLocation server = LiveLocation.GetServer(opickServer.SelectedItem, sKey);
                 int iAdded = 0;
-                ShowMessage(string.Format(LanraVia.Localization.AppResources.ShareConnecting, opickServer.SelectedItem), eReportStatus.Started, 0);
+                ShowMessage(string.Format(LanraVia.Localization.AppResources.ShareConnecting, opickServer.SelectedItem), eReportStatus.Busy, 0);
                 List<Waypoint> sharedwps = await server.GetAllShared(sKey, ShowMessage);
                 if (sharedwps == null)
                 {                    
@@ -186,7 +186,7 @@ namespace BraroTec.Live
                     }
                     if (bNew == true)                                                      //  neue Loacation
                     {
-                        newwp.IdCat = App.AllMyData.SharedLocations.GetOrCreateCategorieId(LanraVia.Localization.AppResources.TextShared, LanraVia.Db.EnumsConsts.eDatatypes.Locations);
+                        newwp.IdCat = App.AllMyData.SharedLocations.GetOrCreateCategorieId(LanraVia.Localization.AppResources.TextShared, LanraVia.Db.EnumsConsts.eDatatypes.SharedLocation);
                         existingwps.Add(newwp);
                         iAdded++;
                     }
@@ -198,7 +198,7 @@ namespace BraroTec.Live
                 }
                 else
                 {
-                    ShowMessage(string.Format(LanraVia.Localization.AppResources.SharedAdded, iAdded), eReportStatus.Succeeded);
+                    ShowMessage(string.Format(LanraVia.Localization.AppResources.SharedAdded, iAdded), eReportStatus.Done);
                 }
                 FillList(existingwps);
             }
@@ -221,7 +221,7 @@ namespace BraroTec.Live
                 List<Waypoint> existingwps = App.AllMyData.SharedLocations.SharedWaypoints().ToList();
                 foreach (Waypoint wp in existingwps)
                 {
-                    ShowMessage(string.Format(LanraVia.Localization.AppResources.ShareUpdating,wp.Name), eReportStatus.Started, 0);
+                    ShowMessage(string.Format(LanraVia.Localization.AppResources.ShareUpdating,wp.Name), eReportStatus.Busy, 0);
                     ILiveLocation server = LiveLocation.GetServer(wp.Source);
                     WaypointEx wpex = new WaypointEx(wp, App.AllMyData.SharedLocations);
                     if (await server.UpdateWaypoint(wpex, ShowMessage) == true)
@@ -238,7 +238,7 @@ namespace BraroTec.Live
                         }
                     }
                 }
-                ShowMessage(string.Format(LanraVia.Localization.AppResources.SharedUpdated, iUpdated), eReportStatus.Succeeded);
+                ShowMessage(string.Format(LanraVia.Localization.AppResources.SharedUpdated, iUpdated), eReportStatus.Done);
                 FillList(existingwps);
             }
             catch (Exception ex)
@@ -278,7 +278,7 @@ namespace BraroTec.Live
             Device.BeginInvokeOnMainThread(
                 () =>
                 {
-                    if (status == eReportStatus.Started)
+                    if (status == eReportStatus.Busy)
                     {
                         _busyIndicator.SetRunning(true);
                         message = message + "...";

@@ -186,7 +186,7 @@ namespace BraroTec.Maps
 						r_meter = 10;
 
 					LanraVia.Geo.Segment marks = new LanraVia.Geo.Segment();
-					foreach (LanraVia.Db.IMarkEx mex in MapPage.GetLoadedMarks(LanraVia.Db.EnumsConsts.eDatatypes.WAYPOINT, false))
+					foreach (LanraVia.Db.IMarkEx mex in MapPage.GetLoadedMarks(LanraVia.Db.EnumsConsts.eDatatypes.Waypoint, false))
 						marks.Add(mex.Mark as LanraVia.Db.Waypoint);
 					if (marks.Count > 0)
 					{
@@ -203,9 +203,9 @@ namespace BraroTec.Maps
 
 
 					LanraVia.Geo.Segments lines = new LanraVia.Geo.Segments();
-					foreach (LanraVia.Db.IMarkEx mex in MapPage.GetLoadedMarks(LanraVia.Db.EnumsConsts.eDatatypes.TRACK, false))
+					foreach (LanraVia.Db.IMarkEx mex in MapPage.GetLoadedMarks(LanraVia.Db.EnumsConsts.eDatatypes.Track, false))
 						lines.AddRange((mex as LanraVia.Db.TrackEx).Track);
-					foreach (LanraVia.Db.IMarkEx mex in MapPage.GetLoadedMarks(LanraVia.Db.EnumsConsts.eDatatypes.ROUTE, false))
+					foreach (LanraVia.Db.IMarkEx mex in MapPage.GetLoadedMarks(LanraVia.Db.EnumsConsts.eDatatypes.Route, false))
 						lines.AddRange((mex as LanraVia.Db.RouteEx).Track);
 					foreach (LanraVia.Geo.Segment track in lines)
 					{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using LanraVia.Db;
-using LanraVia.Db.EnumsConsts;
+using static LanraVia.Db.EnumsConsts;
 using BraroTec.Helper;
 using BraroTec.Db;
 using LanraVia.Localization;
@@ -204,7 +204,7 @@ namespace BraroTec.Maps
             eDatatypes datatype;
             var dots = "...";
             //Markpoints
-            datatype=eDatatypes.Markpoint;
+            datatype=eDatatypes.Waypoint;
             list = MapPage.GetLoadedMarks(datatype, true);
             if (list.Count > 0)
             {
@@ -278,7 +278,7 @@ namespace BraroTec.Maps
                     //display Marks/Tracks/Routes/Waypoint as list
                     var datatype = mapex.Datatype;
                     if (datatype == _expandedDatatype)
-                        _expandedDatatype = eDatatypes.Unknown;
+                        _expandedDatatype = eDatatypes.None;
                     else
                         _expandedDatatype = datatype;
                     InitMarkList();

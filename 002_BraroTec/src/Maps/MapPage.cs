@@ -131,7 +131,7 @@ namespace BraroTec.Maps
         internal static async Task UpdateMark(IMarkEx markex)
         {
             if (_instance == null) { return; }
-            if (markex.Datatype == EnumsConsts.eDatatypes.rwp) { markex = (markex as RouteWaypointEx).ParentRoute; }
+            if (markex.Datatype == EnumsConsts.eDatatypes.RouteWP) { markex = (markex as RouteWaypointEx).ParentRoute; }
             _instance._map.RemoveMark(markex);
             if (markex.Mark.Visible)
             {
@@ -501,7 +501,7 @@ namespace BraroTec.Maps
         
         private bool HasVisibleCyterix()
         {
-            foreach (MapEx m in MapPage.GetLoadedMarks(EnumsConsts.eDatatypes.map))
+            foreach (MapEx m in MapPage.GetLoadedMarks(EnumsConsts.eDatatypes.Map))
             {
                 if (!m.Hidden && m.VectorMap != null) { return true; }
             }
@@ -510,7 +510,7 @@ namespace BraroTec.Maps
         private async Task CheckPoisAtPoint(LanraVia.Geo.Coordinate coo)
         {
             double offset = MapPage._instance._map.CurrentVisibleMapDetail.HeightInDegree / Height * 20;
-            foreach (MapEx qmvmark in MapPage.GetLoadedMarks(EnumsConsts.eDatatypes.map))
+            foreach (MapEx qmvmark in MapPage.GetLoadedMarks(EnumsConsts.eDatatypes.Map))
             {
                 if (qmvmark.Hidden) { continue; }
                 if (qmvmark.VectorMap == null) { continue; }
@@ -526,7 +526,7 @@ namespace BraroTec.Maps
                         var styletags = qmvmark.VectorMap.GetStyle(pois[i].StyleId).Tags;
                         if (TagMappingEx.CheckTagShowInPopup(styletags)) { allpois[i] += ", " + styletags; }
                     }
-                    string action = await DisplayActionSheet(DbHelper.CountRecords(EnumsConsts.eDatatypes.poi, pois.Count), LanraVia.Localization.AppResources.DialogCancel, null, allpois);
+                    string action = await DisplayActionSheet(DbHelper.CountRecords(EnumsConsts.eDatatypes.Poi, pois.Count), LanraVia.Localization.AppResources.DialogCancel, null, allpois);
                     for (int i = 0; i < pois.Count; i++)
                     {
                         if (allpois[i] == action)
@@ -556,11 +556,11 @@ namespace BraroTec.Maps
         private async void _map_OnMarkClicked(IMarkEx markex, Coordinate coo, int segment_index, double px, double py, object marker)
         {
             if (markex == null) { return; }
-            bool isrouteline = markex.Datatype == EnumsConsts.eDatatypes.rte;
-            bool istrackline = markex.Datatype == EnumsConsts.eDatatypes.trk;
-            bool issharedLocation = markex.Datatype == EnumsConsts.eDatatypes.wpt && (markex as WaypointEx).IsSharedLocation;
-            bool isrwp = markex.Datatype == EnumsConsts.eDatatypes.rwp;
-            bool ispoi = markex.Datatype == EnumsConsts.eDatatypes.wpt;
+            bool isrouteline = markex.Datatype == EnumsConsts.eDatatypes.Route;
+            bool istrackline = markex.Datatype == EnumsConsts.eDatatypes.Track;
+            bool issharedLocation = markex.Datatype == EnumsConsts.eDatatypes.Waypoint && (markex as WaypointEx).IsSharedLocation;
+            bool isrwp = markex.Datatype == EnumsConsts.eDatatypes.RouteWP;
+            bool ispoi = markex.Datatype == EnumsConsts.eDatatypes.Waypoint;
             bool maphasdbdata = markex.Viewmodel != null;
             RouteEx routeex = isrwp ? (markex as RouteWaypointEx).ParentRoute : null;
             RouteWaypoint rwp = isrwp ? (RouteWaypoint)markex.Mark : null;
@@ -660,7 +660,7 @@ namespace BraroTec.Maps
             }
             else if (action == "Info XY")
             {
-                await MarkInfo.EditMark(markex.Mark, markex.Viewmodel, segment_index, (int)MarkInfoListView.ViewType.XY);
+                await MarkInfo.EditMark(markex.Mark, markex.Viewmodel, segment_index, 4);
             }
             else if (action == LanraVia.Localization.AppResources.AppBarDeleteButtonText)
             {
@@ -868,13 +868,13 @@ namespace BraroTec.Maps
         #endregion infoview
         private bool UpdateProgress(string message, eReportStatus status, int percent = 0)
         {
-            if (status == eReportStatus.cyterixMapLoaded && !App.Settings.MapSettingDebugInfo) { message = string.Empty; }
+            if (status == eReportStatus.DebugInfo && !App.Settings.MapSettingDebugInfo) { message = string.Empty; }
             Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
             {
-                bool bBusy = status == eReportStatus.Running;
+                bool bBusy = status == eReportStatus.Busy;
                 _busyIndicator.SetRunning(bBusy);
-                if (status == eReportStatus.ErrorNoInternet) { message = App.Settings.TileDownloadNeedWifi ? LanraVia.Localization.AppResources.TextNoInternetWifi : LanraVia.Localization.AppResources.TextNoInternet; }
-                if (status == eReportStatus.cyterixMapZoom) { lblZoom.Text = message; } else { lblMapStatusbar.Text = message; }
+                if (status == eReportStatus.NoInternetForTiles) { message = App.Settings.TileDownloadNeedWifi ? LanraVia.Localization.AppResources.TextNoInternetWifi : LanraVia.Localization.AppResources.TextNoInternet; }
+                if (status == eReportStatus.PinchZoom) { lblZoom.Text = message; } else { lblMapStatusbar.Text = message; }
             });
             return true;
         }

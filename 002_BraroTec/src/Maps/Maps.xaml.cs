@@ -46,7 +46,7 @@ namespace BraroTec.Maps
                 RowSpacing = 0,
                 Padding = 4,
             };
-            lefttop.GestureRecognizers.Add(new TapGestureRecognizer { Tapped = (s, e) => { MapPage.SetCursorAndCenter(_cursor.Location, false); } }); // click to center
+            var tapCenter = new TapGestureRecognizer(); tapCenter.Tapped += (s, e) => { MapPage.SetCursorAndCenter(_cursor.Location, false); }; lefttop.GestureRecognizers.Add(tapCenter); // click to center
             lefttop.Children.Add(txtLocation = new Label { Text = " ", Style = Styles.QvmTextNormalStyleBlack, }, 0, 0);
             lefttop.Children.Add(txtDist = new Label { Text = " ", Style = Styles.QvmTextNormalStyleBlack, }, 0, 1);
 

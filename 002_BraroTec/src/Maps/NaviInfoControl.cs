@@ -139,13 +139,13 @@ namespace BraroTec.Maps
             };
             imgNavisym.GestureRecognizers.Add(click2);
 
-            gridAllUp.Children.Add(txtInfo_1_1, 0, row: 0);
-            gridAllUp.Children.Add(txtInfo_1_2, 1, row: 0);
-            gridAllUp.Children.Add(txtInfo_1_3, 2, row: 0);
+            gridAllUp.Children.Add(txtInfo_1_1, 0, 0);
+            gridAllUp.Children.Add(txtInfo_1_2, 1, 0);
+            gridAllUp.Children.Add(txtInfo_1_3, 2, 0);
 
-            gridInfo2.Children.Add(gridAllUp, 0, row: 0);
-            gridInfo2.Children.Add(txtInfo_2_1, column: 0, row: 1);
-            gridInfo2.Children.Add(txtInfo_2_2, column: 0, row: 2);
+            gridInfo2.Children.Add(gridAllUp, 0, 0);
+            gridInfo2.Children.Add(txtInfo_2_1, 0, 1);
+            gridInfo2.Children.Add(txtInfo_2_2, 0, 2);
 
             gridSym.Children.Add(imgNavisym, 0, 0);
 

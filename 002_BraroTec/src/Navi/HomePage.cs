@@ -137,13 +137,13 @@ namespace BraroTec.Navi
 
         private void GetHomeWp()
         {
-            _wpHome = App.AllMyData.GpsOnlineLogs.FindFirstMark("Home", EnumsConsts.eDatatypes.Wp) as Waypoint;
+            _wpHome = App.AllMyData.GpsOnlineLogs.FindFirstMark("Home", EnumsConsts.eDatatypes.Waypoint) as Waypoint;
             if (_wpHome == null)
             {
                 _wpHome = new Waypoint()
                 {
                     Name = "Home",
-                    IdCat = App.AllMyData.GpsOnlineLogs.NewItemCategorieId(EnumsConsts.eDatatypes.Wp),
+                    IdCat = App.AllMyData.GpsOnlineLogs.NewItemCategorieId(EnumsConsts.eDatatypes.Waypoint),
                     Visible = true,
                     Symbol = "g16a_residence"
                 };

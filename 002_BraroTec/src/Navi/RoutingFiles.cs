@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LanraVia;
 using LanraVia.Db;
 using System.IO;
-using LanraVia.Streams;
 using BraroTec.Db;
 using Xamarin.Forms;
 

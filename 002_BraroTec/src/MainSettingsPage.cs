@@ -48,7 +48,7 @@ namespace BraroTec
             UnitsSection();
             GpsSection();
             NaviSection();
-            FindSection(LanraVia.Portal.eSearchMode.Fast);
+            FindSection(LanraVia.Portal.eSearchMode.Map);
             MapSection();
             KeySection();
             NewWpsSection();
@@ -112,9 +112,9 @@ namespace BraroTec
             vRadius.OnNewValue += (newvalue) => { App.Settings.FindRadiusMeter = newvalue * 1000; };
 
             var vWhich = new BraroTec.Helper.OptionPicker<LanraVia.Portal.eSearchDbFieldsFlags>(LanraVia.Localization.AppResources.FindWhichFields, w1, w2);
-            // "Name + Info" is paired with NameOrInfo by its position in the Values list below.
+            // "Name + Info" is paired with Name | Info by its position in the Values list below.
             vWhich.ValueLabels = new List<string> { "Name", "Info", "Name + Info" };
-            vWhich.Values = new List<eSearchDbFieldsFlags> { eSearchDbFieldsFlags.Name, eSearchDbFieldsFlags.Info, eSearchDbFieldsFlags.NameOrInfo };
+            vWhich.Values = new List<eSearchDbFieldsFlags> { eSearchDbFieldsFlags.Name, eSearchDbFieldsFlags.Info, eSearchDbFieldsFlags.Name | eSearchDbFieldsFlags.Info };
             vWhich.SelectedItem = App.Settings.SearchDbFlags;
             vWhich.OnNewValue += (newvalue) => { App.Settings.SearchDbFlags = newvalue; };
 
@@ -129,13 +129,13 @@ namespace BraroTec
             var de = new OptionPicker<LanraVia.Portal.eSearchInWhichDbsMappage>(LanraVia.Localization.AppResources.FindWhere, w1, w2);
             // The four labels are paired by index with All, Databases, OnlineOsm and CurrentMap.
             de.ValueLabels = new List<string> { LanraVia.Localization.AppResources.TextAll, LanraVia.Localization.AppResources.DatabasesText, "Online OSM", LanraVia.Localization.AppResources.CurrentMap };
-            de.Values = new List<eSearchInWhichDbsMappage> { eSearchInWhichDbsMappage.All, eSearchInWhichDbsMappage.Databases, eSearchInWhichDbsMappage.OnlineOsm, eSearchInWhichDbsMappage.CurrentMap };
+            de.Values = new List<eSearchInWhichDbsMappage> { eSearchInWhichDbsMappage.All, eSearchInWhichDbsMappage.LocalDbs, eSearchInWhichDbsMappage.OnlinePortal, eSearchInWhichDbsMappage.CurrentMap };
             de.SelectedItem = App.Settings.FindDbFilterMappage;
             de.OnNewValue += (newvalue) => { App.Settings.FindDbFilterMappage = newvalue; };
 
             var vs = new BraroTec.Helper.OptionPicker<eSearchRegion>("Region", w1, w2);
             vs.ValueLabels = new List<string> { LanraVia.Localization.AppResources.FindAreaMapdetail, LanraVia.Localization.AppResources.FindAreaCursor, LanraVia.Localization.AppResources.FindAreaLocation };
-            vs.Values = new List<eSearchRegion> { eSearchRegion.MapScreen, eSearchRegion.Cursor, eSearchRegion.MyLocation };
+            vs.Values = new List<eSearchRegion> { eSearchRegion.CurrentMapDetail, eSearchRegion.RadiusAroundMapCursor, eSearchRegion.RadiusAroundMyLocation };
             vs.SelectedItem = App.Settings.FindRegionFilterMap;
             vs.OnNewValue += (newvalue) => { App.Settings.FindRegionFilterMap = newvalue; };
 

@@ -13,7 +13,7 @@ namespace BraroTec.Find
         {
             if (_instance == null)
             {
-                _instance = new FindControl(eSearchMode.Online, null) { Title = "Download Pois/Tours" };
+                _instance = new FindControl(eSearchMode.Portal, null) { Title = "Download Pois/Tours" };
                 (_instance as ITabbedPageControl).InitView();
             }
             return _instance;

@@ -50,7 +50,7 @@ namespace BraroTec.Find
 
             switch (_mode)
             {
-                case eSearchMode.Location:
+                case eSearchMode.Address:
                     Title = AppResources.TextAddress;
                     base.Icon = (FileImageSource)HelperXF.IconFileName("adresse");
                     InitToolbar();
@@ -60,12 +60,12 @@ namespace BraroTec.Find
                     base.Icon = (FileImageSource)HelperXF.IconFileName("db");
                     InitToolbar();
                     break;
-                case eSearchMode.Pois:
+                case eSearchMode.Portal:
                     Title = "Pois/Tours";
                     base.Icon = (FileImageSource)HelperXF.IconFileName("poitours");
                     InitToolbar();
                     break;
-                case eSearchMode.Online:
+                case eSearchMode.Map:
                     Title = null;
                     InitView();
                     break;
@@ -124,10 +124,10 @@ namespace BraroTec.Find
 
                 switch (_mode)
                 {
-                    case eSearchMode.Location:
+                    case eSearchMode.Address:
                         var pickRegion = new OptionPicker<eSearchRegion>("Region", p_height, p_width);
                         pickRegion.ValueLabels = new List<string> { AppResources.FindAreaWorld, AppResources.FindAreaCursor, AppResources.FindAreaLocation };
-                        pickRegion.Values = new List<eSearchRegion> { eSearchRegion.World, eSearchRegion.FocusCursor, eSearchRegion.FocusGps };
+                        pickRegion.Values = new List<eSearchRegion> { eSearchRegion.World, eSearchRegion.RadiusAroundMapCursor, eSearchRegion.RadiusAroundMyLocation };
                         pickRegion.SelectedItem = App.Settings.FindRegionFilter;
                         pickRegion.OnNewValue += newvalue => App.Settings.FindRegionFilter = newvalue;
 
@@ -141,19 +141,19 @@ namespace BraroTec.Find
                     case eSearchMode.Database:
                         var pickRegion2 = new OptionPicker<eSearchRegion>("Region", p_height, p_width);
                         pickRegion2.ValueLabels = new List<string> { AppResources.FindAreaWorld, AppResources.FindAreaCursor, AppResources.FindAreaLocation };
-                        pickRegion2.Values = new List<eSearchRegion> { eSearchRegion.World, eSearchRegion.FocusCursor, eSearchRegion.FocusGps };
+                        pickRegion2.Values = new List<eSearchRegion> { eSearchRegion.World, eSearchRegion.RadiusAroundMapCursor, eSearchRegion.RadiusAroundMyLocation };
                         pickRegion2.SelectedItem = App.Settings.FindRegionFilter;
                         pickRegion2.OnNewValue += (newvalue) =>
                         {
                             App.Settings.FindRegionFilter = newvalue;
                             // a local search only works in waypoints or cyterix's
-                            if (newvalue != eSearchRegion.World && pickDb.SelectedItem != eSearchInWhichDbs.Wps && pickDb.SelectedItem != eSearchInWhichDbs.Qmvdbs)
+                            if (newvalue != eSearchRegion.World && pickDb.SelectedItem != eSearchInWhichDbs.Wps && pickDb.SelectedItem != eSearchInWhichDbs.Qmvs)
                                 pickDb.SelectedItem = eSearchInWhichDbs.Wps;
                         };
 
                         pickDb = new OptionPicker<eSearchInWhichDbs>(AppResources.FindWhere, p_height, p_width);
                         pickDb.ValueLabels = new List<string> { AppResources.TextAll /* 124 */, AppResources.NaviTextDests /* 1 */, AppResources.TextFavourites /* 2 */ , AppResources.TextDbWps /* 4  */, AppResources.TextDbTracks /* 8  */ , AppResources.TextDbRoutes /* 16 */, AppResources.TextDbMaps /* 32 */, "My QMVs" /* 64 */};
-                        pickDb.Values = new List<eSearchInWhichDbs> { eSearchInWhichDbs.All, eSearchInWhichDbs.NaviDests, eSearchInWhichDbs.Favourites, eSearchInWhichDbs.Wps, eSearchInWhichDbs.Tracks, eSearchInWhichDbs.Routes, eSearchInWhichDbs.Mapdbs, eSearchInWhichDbs.Qmvdbs};
+                        pickDb.Values = new List<eSearchInWhichDbs> { eSearchInWhichDbs.All, eSearchInWhichDbs.Destinations, eSearchInWhichDbs.Favourites, eSearchInWhichDbs.Wps, eSearchInWhichDbs.Tracks, eSearchInWhichDbs.Routes, eSearchInWhichDbs.Maps, eSearchInWhichDbs.Qmvs};
                         pickDb.SelectedItem = App.Settings.FindDbFilter;
                         pickDb.OnNewValue += (newvalue) => { App.Settings.FindDbFilter = newvalue; };
 
@@ -165,10 +165,10 @@ namespace BraroTec.Find
                         lblMessage.Text = "Offline in meinen qvmdb's und cyterix's nach Namen und Infos suchen";
                         break;
 
-                    case eSearchMode.Pois:
+                    case eSearchMode.Portal:
                         var pickRegion3 = new OptionPicker<eSearchRegion>("Region", p_height, p_width);
                         pickRegion3.ValueLabels = new List<string> { AppResources.FindAreaCursor, AppResources.FindAreaLocation };
-                        pickRegion3.Values = new List<eSearchRegion> { eSearchRegion.FocusCursor, eSearchRegion.FocusGps };
+                        pickRegion3.Values = new List<eSearchRegion> { eSearchRegion.RadiusAroundMapCursor, eSearchRegion.RadiusAroundMyLocation };
                         pickRegion3.SelectedItem = App.Settings.FindRegionFilter;
                         pickRegion3.OnNewValue += (newvalue) => { App.Settings.FindRegionFilter = newvalue; };
 
@@ -221,7 +221,7 @@ namespace BraroTec.Find
                         gridSearch.Children.Add(btnHide, 2, 0);
                         break;
 
-                    case eSearchMode.Online:
+                    case eSearchMode.Map:
                         // no pickers -> no search settings-page.
                         txtSearch.Placeholder = AppResources.FindAddressHint1;
 
@@ -288,7 +288,7 @@ namespace BraroTec.Find
 
         private void lstHits_ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            if (_mode == eSearchMode.Online)
+            if (_mode == eSearchMode.Map)
             {
                 // zoom to _waypoint
                 if (SelectedItem != null)
@@ -308,7 +308,7 @@ namespace BraroTec.Find
 
         private void UpdateToolbar()
         {
-            if (_mode == eSearchMode.Online) return;
+            if (_mode == eSearchMode.Map) return;
 
             var tbi = _page.ToolbarItems;
             tbi.Clear();
@@ -531,7 +531,7 @@ namespace BraroTec.Find
             lstHits.SelectedItem = null;
             lstHits.ItemsSource = null;
             lblMessage.Text = "";
-            if (_mode == eSearchMode.Online)
+            if (_mode == eSearchMode.Map)
             {
                 lstHits.HeightRequest = 0;
                 lstHits.IsVisible = false;
@@ -555,12 +555,12 @@ namespace BraroTec.Find
 
                     break;
 
-                case eSearchMode.Location:
-                    _results = await SeachAddressOnline(_searchText, App.Settings.FindRegionFilter, App.Settings.FindRadiusMeter, App.Settings.CursorLocation, App.GpsListener.MyLocation.Location, eSearchWhere.GpsMidCursorInt);
+                case eSearchMode.Address:
+                    _results = await SeachAddressOnline(_searchText, App.Settings.FindRegionFilter, App.Settings.FindRadiusMeter, App.Settings.CursorLocation, App.GpsListener.MyLocation.Location, eSearchWhere.Nominatim);
 
                     break;
 
-                case eSearchMode.Online:
+                case eSearchMode.Map:
                     {
                         Coordinate coord = null;
                         if (Coordinatesystems.TryParse(_searchText, ref coord))
@@ -570,9 +570,9 @@ namespace BraroTec.Find
                         }
                         else
                         {
-                            var mdbs = _searchPois ? eSearchInWhichDbsMappage.Mapdbs : App.Settings.FindDbFilterMappage;
-                            var moverlays = mdbs.HasFlag(eSearchInWhichDbsMappage.Mapdbs) ? MapPage.GetLoadedMarks(eDatatypes.Map, false) : null;
-                            var flagsDb = _searchPois ? eSearchDbFieldsFlags.Pois : App.Settings.SearchDbFlags;
+                            var mdbs = _searchPois ? eSearchInWhichDbsMappage.CurrentMap : App.Settings.FindDbFilterMappage;
+                            var moverlays = mdbs.HasFlag(eSearchInWhichDbsMappage.CurrentMap) ? MapPage.GetLoadedMarks(eDatatypes.Map, false) : null;
+                            var flagsDb = _searchPois ? eSearchDbFieldsFlags.Style : App.Settings.SearchDbFlags;
 
                             _results = await SeachMap(_searchText, App.Settings.FindRegionFilterMap, App.Settings.FindRadiusMeter, App.Settings.CursorLocation, App.GpsListener.MyLocation.Location, mdbs, flagsDb, App.Settings.FindDbFilter, MapPage.CurrentVisibleMapDetail, App.AllMyData.AllDBs.ToList(), moverlays);
                         }
@@ -580,8 +580,8 @@ namespace BraroTec.Find
 
                     break;
 
-                case eSearchMode.Pois:
-                    string tfabo = _searchWhere == eSearchWhere.TfEasyRoutes ? App.Settings.FindEasyroutesAbos : null; /* could be multiple separated by ; */
+                case eSearchMode.Portal:
+                    string tfabo = _searchWhere == eSearchWhere.easyROUTES ? App.Settings.FindEasyroutesAbos : null; /* could be multiple separated by ; */
                     _results = await SeachPortalOnline(_searchText, App.Settings.FindRegionFilter, App.Settings.FindRadiusMeter, App.Settings.CursorLocation, App.GpsListener.MyLocation.Location, tfabo, _categorie, _searchWhere);
                     break;
             }
@@ -595,7 +595,7 @@ namespace BraroTec.Find
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     lstHits.ItemsSource = _results.Marks;
-                    if (_mode == eSearchMode.Online)
+                    if (_mode == eSearchMode.Map)
                     {
                         lstHits.HeightRequest = _results.HasResult ? _results.Marks.Count * 50 : 0;
                         lstHits.IsVisible = true;

@@ -21,8 +21,8 @@ namespace BraroTec.Find
         {
             base.Title = LanraVia.Localization.AppResources.TextFind;
 
-            this.Children.Add(new FindControl(LanraVia.Portal.eSearchMode.Openportals, this));
-            this.Children.Add(new FindControl(LanraVia.Portal.eSearchMode.Geocaches, this));
+            this.Children.Add(new FindControl(LanraVia.Portal.eSearchMode.Portal, this));
+            this.Children.Add(new FindControl(LanraVia.Portal.eSearchMode.Address, this));
             if (App.Settings.FindPageLastPivot > 0) App.Settings.FindPageLastPivot = 0;
 
             this.CurrentPage = this.Children[App.Settings.FindPageLastPivot];

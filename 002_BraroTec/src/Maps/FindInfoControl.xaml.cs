@@ -26,7 +26,7 @@ namespace BraroTec.Maps
         RowSpacing = 0
       };
 
-      var findcontrol = new FindControl(eSearchMode.LocalMarks, HelperXF.CurrentPage);
+      var findcontrol = new FindControl(eSearchMode.Map, HelperXF.CurrentPage);
       grInfoBg.Children.Add(findcontrol.Content, 0, 0);
 
       var grBtns = new Grid

@@ -417,7 +417,7 @@ namespace BraroTec.Maps
         {
             if (_cursor == null)
             {
-                _cursor = new MapCursor() { RequestCursorAddressSearchEngine = LanraVia.PlatformDependant.IsUWP ? eSearchWhere.TabAddress : eSearchWhere.Local };
+                _cursor = new MapCursor() { RequestCursorAddressSearchEngine = LanraVia.PlatformDependant.IsUWP ? eSearchWhere.NominatimReverse : eSearchWhere.NominatimReverse };
                 _cursor.SetLocation(App.Settings.CursorLocation);
                 _map.Center = _setCursorAndCenter ?? App.Settings.MapCenter; // MapCenter manchmal Fehler wenn mit Trackinspector zu fernen Strecken gezoomt wurde
                 _map.Zoom = App.Settings.MapZoomlevel;

@@ -210,7 +210,7 @@ namespace BraroTec.Navi
         private async void InfoHome(Coordinate home)
         {
             lblCurrentHome.Text = string.Format(AppResources.Home2, home.ToString5s());
-            var r = await MultiSearch.AsyncSearchJob(new SearchJob(eSearchWhere.OnlineHere) { Center = home, Phrase = null });
+            var r = await MultiSearch.AsyncSearchJob(new SearchJob(eSearchWhere.NominatimReverse) { Center = home, Phrase = null });
             if (r.HasResult)
             {
                 lblCurrentHome.Text += ", " + r.Address.Long;

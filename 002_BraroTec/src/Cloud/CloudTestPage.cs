@@ -26,7 +26,7 @@ namespace BraroTec.Cloud
 			if (this.Content != null) return;
 
 			Button btn1 = new Button() { Text = "DropBox", HorizontalOptions = LayoutOptions.Start };
-			btn1.Clicked += (s, e) => LoginCloud(Providers.Dropbox);
+			btn1.Clicked += (s, e) => LoginCloud(Providers.DropBox);
 
 			Button btn2 = new Button() { Text = "OneDrive", HorizontalOptions = LayoutOptions.Start };
 			btn2.Clicked += (s, e) => LoginCloud(Providers.OneDrive);

@@ -294,10 +294,10 @@ namespace BraroTec.Db
         {
           var ordervalue = App.Settings.TableOrderBy;
           string sort = await _page.DisplayActionSheet(AppResources.Sort, AppResources.DialogCancel, null,
-            Sorting.ModeLabel(Sorting.Mode.kUpward, ordervalue), 
-            Sorting.ModeLabel(Sorting.Mode.kDownward, ordervalue), 
-            Sorting.ModeLabel(Sorting.Mode.upward, ordervalue),
-            Sorting.ModeLabel(Sorting.Mode.downward, ordervalue));
+            Sorting.ModeLabel(Sorting.Mode.NameAZ, ordervalue), 
+            Sorting.ModeLabel(Sorting.Mode.NameZA, ordervalue), 
+            Sorting.ModeLabel(Sorting.Mode.TimerOldest, ordervalue),
+            Sorting.ModeLabel(Sorting.Mode.TimeNewest, ordervalue));
           Sorting.Mode mode;
           if (Sorting.TryParse(sort, out mode))
           {

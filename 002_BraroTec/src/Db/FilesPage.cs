@@ -211,7 +211,7 @@ namespace BraroTec.Db
 				VerticalOptions = LayoutOptions.Start};
 			grid.Children.Add(lblMessage, 0,2,++row, row + 1);
 
-			var dests = new List<eExportDest> { Device.OnPlatform(eExportDest.CloudBaidu, eExportDest.CloudBaidu, eExportDest.CloudDropbox), eExportDest.Email };
+			var dests = new List<eExportDest> { Device.OnPlatform(eExportDest.DropBox, eExportDest.DropBox, eExportDest.DropBox), eExportDest.EMail };
 
 			if(_marks == null || _marks.Count == 0)
 			{
@@ -220,16 +220,16 @@ namespace BraroTec.Db
 				else			
 					lbl.Text = "Export " + _viewmodel.Name;
 				if(PlatformDependant.IsIOS)
-					dests.Add(eExportDest.Itunes);
+					dests.Add(eExportDest.iTunesAppFiles);
 
-				opickFormat.Init(new List<eExportFormat>{eExportFormat.Db3}, App.Settings.ExportFormat);
+				opickFormat.Init(new List<eExportFormat>{eExportFormat.QvmDb}, App.Settings.ExportFormat);
 			}
 			else
 			{
 				_datatype = _marks.FirstOrDefault().Datatype();
 				lbl.Text = "Export " + DbHelper.CountRecords(_datatype, _marks.Count);
 				// no Db3 / DataPackage allowed here
-				dests.Add(Device.OnPlatform(eExportDest.Itunes, eExportDest.Local, eExportDest.Local));
+				dests.Add(Device.OnPlatform(eExportDest.iTunesAppFiles, eExportDest.LocalFolder, eExportDest.LocalFolder));
 
 				opickFormat.Init(new List<eExportFormat>{eExportFormat.Gpx}, App.Settings.ExportFormat);
 			}
@@ -253,7 +253,7 @@ namespace BraroTec.Db
 			{
 				if (format == eExportFormat.Gpx)
 					return await CreateGpxFile();
-				else if(format == eExportFormat.Db3)
+				else if(format == eExportFormat.QvmDb)
 					return _viewmodel.Path;
 				ShowMessage("ToDo " + format.ToString(), eReportStatus.Done);
 				return null;
@@ -269,33 +269,33 @@ namespace BraroTec.Db
 		{
 			try
 			{
-				if (dest == eExportDest.CloudBaidu)
+				if (dest == eExportDest.DropBox)
 				{
-					if (await _cloud.Init(eExport.CloudBaidu, ShowMessage))
+					if (await _cloud.Init(eExport.DestDropBox, ShowMessage))
 						await _cloud.Upload(path);
 				}
-				else if (dest == eExportDest.CloudDropbox)
+				else if (dest == eExportDest.DropBox)
 				{
-					if (await _cloud.Init(eExport.CloudDropbox, ShowMessage))
+					if (await _cloud.Init(eExport.DestDropBox, ShowMessage))
 						await _cloud.Upload(path);
 				}
-				else if (dest == eExportDest.CloudOneDrive)
+				else if (dest == eExportDest.OneDrive)
 				{
-					if (await _cloud.Init(eExport.CloudOneDrive, ShowMessage))
+					if (await _cloud.Init(eExport.DestOneDrive, ShowMessage))
 						await _cloud.Upload(path);
 				}
-				else if (dest == eExportDest.Email)
+				else if (dest == eExportDest.EMail)
 				{
 					App.HelperOS.CreateEmail("", AppResources.EmailSubject, AppResources.EmailBody, path, ShowMessage);
 				}
-				else if (dest == eExportDest.Local)
+				else if (dest == eExportDest.LocalFolder)
 				{
 					if (App.AllMyData.GetFileExists(path))
 						ShowMessage(AppResources.TextSuccess + " " + path, eReportStatus.Done);
 					else
 						ShowMessage("Error exporting " + path, eReportStatus.Error);
 				}
-				else if (dest == eExportDest.Itunes)
+				else if (dest == eExportDest.iTunesAppFiles)
 				{
 					App.AllMyData.CopyFile(path, PlatformDependant.AppDataRootFolder, false, true);
 					if (App.AllMyData.GetFileExists(path))

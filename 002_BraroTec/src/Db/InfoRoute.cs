@@ -70,7 +70,7 @@ namespace BraroTec.Db
 
         public async Task<bool> DoCommand(eTabbedPageCommand cmd)
         {
-            if (cmd == eTabbedPageCommand.OnMarkChanged)
+            if (cmd == eTabbedPageCommand.UpdateSummary)
             {
                 this.Show();
                 return true;

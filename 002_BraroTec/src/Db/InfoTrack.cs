@@ -38,7 +38,7 @@ namespace BraroTec.Db
 		{
 			switch (cmd)
 			{
-				case eTabbedPageCommand.ReShow:
+				case eTabbedPageCommand.UpdateSummary:
 					Show();
 					return true;
 			}

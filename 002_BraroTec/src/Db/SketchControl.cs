@@ -98,7 +98,7 @@ namespace BraroTec.Db
                 {
                     Color = App.Settings.SketchColor,
                     Size = _width,
-                    Type = eSketchType.line
+                    Type = eSketchType.Line
                 };
                 _sketchElement.Points.Add(new Point(x, y));
                 _image.Renderer.Sketch.Add(_sketchElement);

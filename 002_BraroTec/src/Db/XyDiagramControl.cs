@@ -334,7 +334,7 @@ namespace BraroTec.Db
             var points = _diagram.GetCurvePoints(_curve);
             var sketch = new LanraVia.Sketch.Sketch();
 
-            var elts = new SketchElement() { Color = (Markex.Mark as IMarkStyle).Color1, Size = 2, Type = eSketchType.LinePath };
+            var elts = new SketchElement() { Color = (Markex.Mark as IMarkStyle).Color1, Size = 2, Type = eSketchType.Polyline };
             sketch.Add(elts);
             for (int n = 0; n < points.Length / 2; n++)
                 elts.Points.Add(new Point(points[0, n], _imgGraph.Height - points[1, n]));

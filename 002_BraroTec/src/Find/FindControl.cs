@@ -188,15 +188,15 @@ namespace BraroTec.Find
                         btnLogin.Clicked += async (s, e) => { await MainSettingsPage.LoginTF(); };
 
                         var pickServer = new OptionPicker<eServer>("Server", p_height, p_width);
-                        pickServer.Values = new List<eServer> { eServer.Alpstein, eServer.Individual, eServer.Bikemap, eServer.Poiplaza };
+                        pickServer.Values = new List<eServer> { eServer.easyROUTES, eServer.OSM_Pois, eServer.GPSies, eServer.GeoNamesOrg, eServer.Google, eServer.GooglePois, eServer.Wikidata };
                         pickServer.OnNewValue += newvalue =>
                         {
                             int i = (int)newvalue;
                             App.Settings.OnlineSearchPortalServer = i;
-                            _server = CreateInstance(newvalue, ref _searchWhere);
+                            _server = CreateInstance(newvalue, out _searchWhere);
                             pickCategory.Values = _server.Categories;
                             lblMessage.Text = _server.Description;
-                            btnLogin.IsVisible = i == 0; // button for Alpstein-_server
+                            btnLogin.IsVisible = i == 0; // button for the easyROUTES server
 
                             int sel = 0;
                             string[] catsel = App.Settings.OnlineSearchPortalCategories.Split(new char[] { ';' });

@@ -73,7 +73,7 @@ namespace BraroTec.GPS
                 int wid = 0;
                 pickWhen = new OptionPicker<eMode>(AppResources.Weather1, lbl, wid);
                 pickWhen.ValueLabels = new List<string> { AppResources.Weather2, AppResources.Weather4, AppResources.Weather3, AppResources.Weather5 };
-                pickWhen.Values = new List<eMode> { eMode.MyLocationNow, eMode.MyLocationOld, eMode.CursorLocationNow, eMode.CursorLocationOld };
+                pickWhen.Values = new List<eMode> { eMode.Today_at_my_location, eMode.Five_days_at_my_location, eMode.Today_at_mapcursor, eMode.Five_days_at_mapcorsor };
 
                 pickWhen.SelectedItem = App.Settings.WeatherMode;
                 pickWhen.OnNewValue += (eMode v) => { 
@@ -112,14 +112,14 @@ namespace BraroTec.GPS
         {
             Coordinate coo = new Coordinate();
             eMode place = App.Settings.WeatherMode;
-            if (place == eMode.CursorLocationOld || place == eMode.CursorLocationNow)
+            if (place == eMode.Five_days_at_mapcorsor || place == eMode.Today_at_mapcursor)
             {
                 if (App.Settings.CursorLocation.IsOk)
                     coo = App.Settings.CursorLocation;
                 else
                     ShowMessage(AppResources.MessageSetCursor, eReportStatus.Done);
             }
-            else if (place == eMode.MyLocationOld || place == eMode.MyLocationNow)
+            else if (place == eMode.Five_days_at_my_location || place == eMode.Today_at_my_location)
             {
                 if (App.GpsListener.MyLocation.IsOk)
                     coo = App.GpsListener.MyLocation.Location;

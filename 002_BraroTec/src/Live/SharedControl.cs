@@ -58,13 +58,13 @@ namespace BraroTec.Live
 
                 txtId = new EntryEx { Text = "", HorizontalOptions = LayoutOptions.FillAndExpand, MinimumWidthRequest = iWMin };
                 opickServer = new OptionPicker<eLiveLocationServer>("Server", iWidth, 0) { IsVisible = false, HorizontalOptions = LayoutOptions.Start };
-                opickServer.Values = new List<eLiveLocationServer> { eLiveLocationServer.AzureFree, eLiveLocationServer.AzureCustom, eLiveLocationServer.GoogleSheets, eLiveLocationServer.PillowCT };
+                opickServer.Values = new List<eLiveLocationServer> { eLiveLocationServer.QVM_Azure, eLiveLocationServer.Spot, eLiveLocationServer.QV_TrackingGateway, eLiveLocationServer.InReach };
                 opickServer.OnNewValue += (eLiveLocationServer newvalue) =>
                 {
                     txtId.Placeholder = LiveLocation.GetKeyHelp(newvalue);
                     txtId.Text = string.Empty;
                 };
-                opickServer.SelectedItem = eLiveLocationServer.AzureFree;
+                opickServer.SelectedItem = eLiveLocationServer.QVM_Azure;
 
                 Button btnPlus = new Button { Text = "+", FontSize = 30, HorizontalOptions = LayoutOptions.EndAndExpand };
 

@@ -229,7 +229,7 @@ namespace BraroTec.Maps
         async void SaveCursorRoute()
         {
             var mi = await MarkInfo.EditMark(CursorRoute);
-            if (mi != eMarkInfoResult.Escaped)
+            if (mi != eMarkInfoResult.Unchanged)
                 SetRoutemode(false);
         }
 

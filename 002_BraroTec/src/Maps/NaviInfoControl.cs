@@ -232,7 +232,7 @@ namespace BraroTec.Maps
                 {
                     if (status.LostRoute)
                     {
-                        status.Symbol = eManeuver.lostroute;
+                        status.Symbol = eManeuver.CompassRed;
 
                         imgNavisym.Rotation = App.GpsListener.MyLocation.Location.Course;
                         status.NextInfo1 = AppResources.NaviMessRouteLost;
@@ -312,7 +312,7 @@ namespace BraroTec.Maps
                 App.NaviHelper.ActiveRoute.Navi.Status.IsBusy = true;
 
                 var result = await NaviStarter.Goto(App.NaviHelper.ActiveRoute.GetRecalcRoute(), choose_options, true);
-                if (choose_options && result == eMarkInfoResult.cancelled) App.NaviHelper.ActiveRoute.Navi.Status.IsBusy = false;
+                if (choose_options && result == eMarkInfoResult.Unchanged) App.NaviHelper.ActiveRoute.Navi.Status.IsBusy = false;
             }
         }
 

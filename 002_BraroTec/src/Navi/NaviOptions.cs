@@ -47,9 +47,9 @@ namespace BraroTec.Navi
 
       _pickEngine = new OptionPicker<Profile>("Routing", w, w2);
       if (Device.OS == TargetPlatform.Windows)
-        _pickEngine.Values = new List<Profile>() { new Profile(OptionFlags.OsmalaOnline), new Profile(OptionFlags.WindowsOnline), new Profile(OptionFlags.Local) };
+        _pickEngine.Values = new List<Profile>() { new Profile(OptionFlags.EngineOSRM), new Profile(OptionFlags.EngineOnroadMicrosoft), new Profile(OptionFlags.EngineOnroadQMR) };
       else
-        _pickEngine.Values = new List<Profile>() { new Profile(OptionFlags.OsmalaOnline), new Profile(OptionFlags.GraphHopper), new Profile(OptionFlags.Online), new Profile(OptionFlags.Local) };
+        _pickEngine.Values = new List<Profile>() { new Profile(OptionFlags.EngineOSRM), new Profile(OptionFlags.EngineGraphhopper), new Profile(OptionFlags.EngineOnroadGoogle), new Profile(OptionFlags.EngineOnroadQMR) };
       _pickEngine.SelectedItem = _pickEngine.Values.Find(x => x.Engine == _naviRoute.Profile.Engine);
 
       _pickProfile = new OptionPicker<Profile>(lb[0], w, w2);
@@ -203,7 +203,7 @@ namespace BraroTec.Navi
 
     private static void CheckQmr()
     {
-      if (_naviRoute.Profile.HasFlag(OptionFlags.Local))
+      if (_naviRoute.Profile.HasFlag(OptionFlags.EngineOnroadQMR))
       {
         btnOk.IsEnabled = _pickRoutingfile.Values.Count > 0;
         btnDeleteQmr.IsEnabled = btnOk.IsEnabled;

@@ -37,9 +37,9 @@ namespace BraroTec.Navi
           Waypoint wpdest = new Waypoint();
           wpdest.Name = name;
           wpdest.Coordinate = dest_loc;
-          int navi_flags = (int)OptionFlags.WindowsOnline;
-          if (mode=="ms-walk-to") navi_flags |= (int)OptionFlags.PedestrianShortest;
-          else navi_flags |= (int)OptionFlags.CarHikeTour;
+          int navi_flags = (int)OptionFlags.EngineOnroadMicrosoft;
+          if (mode=="ms-walk-to") navi_flags |= (int)(OptionFlags.VehicleWalking | OptionFlags.VehicleShortest);
+          else navi_flags |= (int)OptionFlags.VehicleCar;
 
           var r = new RouteEx(wpdest, App.AllMyData.ActiveDb, navi_flags);
           Goto(r, true,false);

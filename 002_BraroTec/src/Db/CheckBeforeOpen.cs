@@ -59,7 +59,7 @@ Bitte ersetzen Sie zuerst das Wort MY_TICKET_NO durch Ihre Abo-Nummer (im Feld U
             }
 
             // delete mark
-            markex.Viewmodel.DeleteItem(markex.Mark);
+            markex.Viewmodel.DeleteItem(markex.Mark, DeleteMode.Delete);
         }
 
         // check for existing files

@@ -310,7 +310,7 @@ namespace BraroTec.Db
           var del = await _page.DisplayAlert("", string.Format(AppResources.TableDeleteMessage, _cat.Name), AppResources.DialogYes, AppResources.DialogCancel);
           if (del)
           {
-            App.AllMyData.SelectedDb.DeleteCategorie(_cat.Id);
+            App.AllMyData.SelectedDb.DeleteCategorie(_cat, DeleteMode.Delete);
             _cat = null;
             UpdateTables();
             ChangeToolbar();
@@ -339,7 +339,7 @@ namespace BraroTec.Db
       if (_cat != null)
       {
         string whynot = "";
-        var ids = CopyPaste.Paste(App.AllMyData.SelectedDb, _cat, ref whynot);
+        var ids = CopyPaste.Paste(App.AllMyData.SelectedDb, _cat, out whynot);
         if (ids != null)
         {
           UpdateTables();

@@ -121,7 +121,7 @@ namespace BraroTec.Db
             var listentries = new List<ListEntry>();
             if (include_folders)
             {
-                var folders = await App.HelperOS.GetFileList(_currentdir, true);
+                var folders = await App.HelperOS.GetFileList(_currentdir, true, null);
                 foreach (var f in folders) listentries.Add(new ListEntry { Icon = "fs_folder.png", IsDir = true, Name = f });
             }
 

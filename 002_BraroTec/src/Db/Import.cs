@@ -263,7 +263,7 @@ namespace BraroTec.Db
             var newmap = new MapItem();
             if (file.EndsWith(".cyterix", StringComparison.CurrentCultureIgnoreCase))
             {
-                using (var vecmap = new VectorMap(App.AllMyData.OpenNewSqliteDb(file)))
+                using (var vecmap = new VectorMap(App.AllMyData.OpenNewSqliteDb(file, true)))
                 {
                     vecmap.OpenForRead();
                     newmap = vecmap.Map;

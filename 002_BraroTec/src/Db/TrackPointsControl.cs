@@ -108,7 +108,7 @@ namespace BraroTec.Db
                 if (ok)
                 {
                     _pos = trp.Pos - 1;
-                    _trackEx.Viewmodel.DeleteTrackpoint(trp.Id);
+                    _trackEx.Viewmodel.DeleteTrackpoint(trp.Id, DeleteMode.Delete);
                     _trackEx.Viewmodel.NeedRecalcSummary(_trackEx.Mark);
                     _oc.Remove(trp);
                     SelectPoint();

@@ -65,7 +65,7 @@ namespace BraroTec.Maps
 
 			// Zoom
 			int zmin = App.Settings.CacheFillZmin;
-			HelperX.Clip<int>(ref zmin, _map.MinZoomLevel, _map.MaxZoomLevel);
+			HelperX.Clip(ref zmin, _map.MinZoomLevel, _map.MaxZoomLevel);
 			txtMinZoom = new Stepper { Increment = 1, Minimum = _map.MinZoomLevel, Maximum = _map.MaxZoomLevel, Value = zmin, HorizontalOptions = LayoutOptions.Start };
 			txtMinZoom.ValueChanged += (s, e) => { CalculateTiles(); };
 			lblMinZoom = new Label { Style = Styles.QvmTextLabelStyle, VerticalOptions = LayoutOptions.Center };
@@ -74,7 +74,7 @@ namespace BraroTec.Maps
 
 			grd.Children.Add(new Label { Style = Styles.QvmTextLabelStyle, VerticalOptions = LayoutOptions.Center }, 0, rowcnt);
 			int zmax = App.Settings.CacheFillZmax;
-			HelperX.Clip<int>(ref zmax, _map.MinZoomLevel, _map.MaxZoomLevel);
+			HelperX.Clip(ref zmax, _map.MinZoomLevel, _map.MaxZoomLevel);
 			txtMaxZoom = new Stepper { Increment = 1, Minimum = _map.MinZoomLevel, Maximum = _map.MaxZoomLevel, Value = zmax, HorizontalOptions = LayoutOptions.Start };
 			txtMaxZoom.ValueChanged += (s, e) => { CalculateTiles(); };
 			lblMaxZoom = new Label { Style = Styles.QvmTextLabelStyle, VerticalOptions = LayoutOptions.Center };

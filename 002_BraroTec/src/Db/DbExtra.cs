@@ -379,7 +379,7 @@ namespace BraroTec.Db
                         if (s2 == AppResources.TextImExport)
                         {
                             if (_currentlist == null)
-                                await Navigation.PushAsync(new FilesPage(App.AllMyData.SelectedDb), App.Animate);
+                                await Navigation.PushAsync(new FilesPage(App.AllMyData.SelectedDb, null, null, null), App.Animate);
                             else
                                 await _currentlist.OpenFilesPage();
                         }

@@ -252,7 +252,7 @@ namespace BraroTec.Db
           var addrecord = new ToolbarItem()
           {
             Icon = HelperXF.IconFileName("add"),
-            Text = _datatype.NewRecord(),
+            Text = DbHelper.NewRecord(_datatype),
           };
           addrecord.Clicked += OnAddRecordClicked;
           items.Add(addrecord);
@@ -380,7 +380,7 @@ namespace BraroTec.Db
             var deleter = new DeleteMarkFiles();
             foreach (var mark in selectedItems)
             {
-              var markex = mark.NewMarkEx(App.AllMyData.SelectedDb);
+              var markex = DbHelper.NewMarkEx(mark, App.AllMyData.SelectedDb);
               MapPage.RemoveMark(markex);
               deleter.DeleteMark(markex);
             }
@@ -408,7 +408,7 @@ namespace BraroTec.Db
             record.Visible = true;
             App.AllMyData.SelectedDb.SaveMark(record);
           }
-          selectedMarkexs.Add(record.NewMarkEx(App.AllMyData.SelectedDb));
+          selectedMarkexs.Add(DbHelper.NewMarkEx(record, App.AllMyData.SelectedDb));
         }
         MapPage.ShowMarks(selectedMarkexs, true);
         ToolbarNothingSelected();
@@ -482,7 +482,7 @@ namespace BraroTec.Db
             {
               mark.Visible = false;
               App.AllMyData.SelectedDb.SaveMark(mark);
-              MapPage.RemoveMark(mark.NewMarkEx(App.AllMyData.SelectedDb));
+              MapPage.RemoveMark(DbHelper.NewMarkEx(mark, App.AllMyData.SelectedDb));
             }
           }
         }
@@ -494,7 +494,7 @@ namespace BraroTec.Db
             {
               mark.Visible = true;
               App.AllMyData.SelectedDb.SaveMark(mark);
-              await MapPage.UpdateMark(mark.NewMarkEx(App.AllMyData.SelectedDb));
+              await MapPage.UpdateMark(DbHelper.NewMarkEx(mark, App.AllMyData.SelectedDb));
             }
           }
         }

@@ -143,7 +143,7 @@ namespace BraroTec.Db
 			}
 			else
 			{
-				await importer.ImportSingleFile(_fileOrUrl);
+				await importer.ImportSingleFile(_fileOrUrl, true);
 			}
 		}	
 	}
@@ -375,7 +375,7 @@ namespace BraroTec.Db
 				return "Import " + AppResources.MessageNewDatabase;
 			else
 				if (viewmodel != null && cat != null)
-					return "Import in " + viewmodel.Name + "/" + cat.Name + " (" + cat.Datatype.DatatypesToString() + ")";
+					return "Import in " + viewmodel.Name + "/" + cat.Name + " (" + DbHelper.DatatypesToString(cat.Datatype) + ")";
 				else if (viewmodel != null)
 					return "Import in " + viewmodel.Name;
 			return " Active DB is " + App.AllMyData.ActiveDb.Name;

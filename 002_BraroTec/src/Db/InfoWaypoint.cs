@@ -116,7 +116,7 @@ namespace BraroTec.Db
         {
             var wp = (this.Markex as WaypointEx).Mark as Waypoint;
             Coordinate newp = null;
-            if (Coordinatesystems.TryParse(txtCoordinate.Text, ref newp))
+            if (Coordinatesystems.TryParse(txtCoordinate.Text, out newp))
             {
                 wp.Lat = newp.Latitude;
                 wp.Lon = newp.Longitude;
@@ -125,7 +125,7 @@ namespace BraroTec.Db
                 return false;
 
             double alt = 0;
-            if (Units.ParseAlt(txtAlt.Text, ref alt))
+            if (Units.ParseAlt(txtAlt.Text, out alt))
                 wp.Alt = alt;
             else if (!string.IsNullOrEmpty(txtAlt.Text))
                 return false;

@@ -163,24 +163,22 @@ namespace BraroTec.Db
 				//attention: in virgin Forms the app crashes when navigating before switch pages (weird)
 				if (!map.IsOfflineMap)
 				{
-					int flags = map.Flags;
-					HelperX.FlagClear(ref flags, (int)eMarkFlag.mapUseServerAuto);
-					HelperX.FlagClear(ref flags, (int)eMarkFlag.mapUseServer);
-					HelperX.FlagClear(ref flags, (int)eMarkFlag.mapUseCache);
 					if (pickCache.SelectedItem == 1)
 					{
-						HelperX.FlagSet(ref flags, (int)eMarkFlag.mapUseServerAuto);
+						map.CacheModeOptionPicker = (int)MapEx.CacheMode.cached;
 					}
 					else if (pickCache.SelectedItem == 2)
 					{
-						HelperX.FlagSet(ref flags, (int)eMarkFlag.mapUseServer);
+						map.CacheModeOptionPicker = (int)MapEx.CacheMode.online;
 					}
 					else if (pickCache.SelectedItem == 4)
 					{
-						HelperX.FlagSet(ref flags, (int)eMarkFlag.mapUseCache);
+						map.CacheModeOptionPicker = (int)MapEx.CacheMode.offline;
 					}
-
-					map.Flags = flags;
+					else
+					{
+						map.CacheModeOptionPicker = (int)MapEx.CacheMode.onlineAndCache;
+					}
 				}
 
 			}

@@ -186,7 +186,7 @@ namespace BraroTec.Db
             var a = await HelperXF.CurrentPage.DisplayActionSheet(string.Format(AppResources.TextAxis, "Y"), AppResources.DialogCancel, null, new string[] { AppResources.ParameterAlt, AppResources.ParameterSpeed, "Start 0" });
             if (a == AppResources.ParameterAlt)
             {
-                _yMode = YAxisMode.Height;
+                _yMode = YAxisMode.Altitude;
                 Show();
             }
             else if (a == AppResources.ParameterSpeed)

@@ -563,7 +563,7 @@ namespace BraroTec.Find
                 case eSearchMode.Map:
                     {
                         Coordinate coord = null;
-                        if (Coordinatesystems.TryParse(_searchText, ref coord))
+                        if (Coordinatesystems.TryParse(_searchText, out coord))
                         {
                             MapPage.SetCursorAndCenter(coord, false);
                             return;

@@ -342,7 +342,7 @@ namespace BraroTec.Find
 				foreach(IMarkEx mx in list)
 				{
 					MapPage.RemoveMark (mx);
-					mx.Viewmodel.DeleteItem (mx.Mark);
+					mx.Viewmodel.DeleteItem (mx.Mark, DeleteMode.Delete);
 				}
 				// delete files
 				string e= _qmpManager.DeleteFiles (qmpfile.Url);
@@ -490,7 +490,7 @@ namespace BraroTec.Find
 		{
 			public override int Compare(IMarkEx x, IMarkEx y)
 			{
-				return y.Mark.LastUsed.CompareTo (x.Mark.LastUsed);
+				return y.Mark.Modified.CompareTo (x.Mark.Modified);
 			}
 		}
 

@@ -118,7 +118,7 @@ namespace BraroTec.GPS
             if (position.IsOk)
             {
                 lstAstro.ItemsSource = null;
-                System.Collections.Generic.List<SunMonnRiseSet.RiseSetResult> layer = new System.Collections.Generic.List<Astro.AstroResult>();          
+                System.Collections.Generic.List<SunMonnRiseSet.RiseSetResult> layer = new System.Collections.Generic.List<SunMonnRiseSet.RiseSetResult>();          
                 double timezone = pickTZ.SelectedItem;
 
                 layer.Add(SunMonnRiseSet.CalcAstro(SunMonnRiseSet.SolarObject.Dawn, position.Latitude, position.Longitude, dateAstro.Date.Date, timezone));

@@ -253,7 +253,7 @@ namespace BraroTec.GPS
                     txtGpsSpeed.Text = Units.ToStringSpeed(location.Speed, false, false);
                     txtGpsCourse.Text = Units.ToStringCourse(location.Course);
                     txtGpsAltitude.Text = Units.ToStringAlt(location.Altitude, false);
-                    txtGpsAccuracy.Text = location.HorizontalAccuracy.ToString("0m");
+                    txtGpsAccuracy.Text = location.More.HorizontalAccuracy.ToString("0m");
                     txtGpsSat.Text = App.GpsListener.SatStatus;
                     btnGpsShare.IsEnabled = true;
                 }

@@ -628,7 +628,7 @@ namespace BraroTec.Maps
                 if (ask)
                 {
                     (markex as WaypointEx).SharedLocationDest = _cursor.Location;
-                    _map.UpdateMark(markex);
+                    _map.UpdateMark(markex, WhatsChanging.EditInfo);
                 }
             }
             else if (action == LanraVia.Localization.AppResources.CursorDestInfo)
@@ -640,7 +640,7 @@ namespace BraroTec.Maps
                     if (ask2)
                     {
                         (markex as WaypointEx).SharedLocationDest = null;
-                        _map.UpdateMark(markex);
+                        _map.UpdateMark(markex, WhatsChanging.EditInfo);
                     }
                 }
                 else if (action2 == LanraVia.Localization.AppResources.AppBarShowInMap)
@@ -682,7 +682,7 @@ namespace BraroTec.Maps
             }
             else if (action == LanraVia.Localization.AppResources.InsertRwp)
             {
-                _map.AddRouteWpDrag(routeex, coo, segment_index + 1);
+                _map.AddRouteWpDrag(routeex, coo, segment_index + 1, false);
             }
             else if (action == "Undo")
             {
@@ -724,7 +724,7 @@ namespace BraroTec.Maps
             }
             else if (action == nav)
             {
-                var done = await NaviStarter.Goto(new RouteEx(markex.Mark, markex.Viewmodel, App.Settings.NaviOptions));
+                var done = await NaviStarter.Goto(new RouteEx(markex.Mark, markex.Viewmodel, App.Settings.NaviOptions), true);
                 if(done==eMarkInfoResult.Saved) { if (isrouteline) { RemoveMark(markex); } } // on selftouch asked for go there and selected, otherwise remove single waypoint
             }
         }

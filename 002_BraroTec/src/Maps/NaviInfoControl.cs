@@ -470,7 +470,7 @@ namespace BraroTec.Maps
                 // mark this route as "Back". Otherwise we'll have an endless loop here
                 routeback.Mark.Flags |= FlagGotoBack;
 
-                var result = await NaviStarter.Goto(routeback, choosenavi: true, toExternal: false);
+                var result = await NaviStarter.Goto(routeback, true, false);
             }
         }
 

@@ -33,6 +33,10 @@ namespace LanraVia.Db
             MarkStyleEx = style.MarkStyleEx?.Clone;
         }
         #endregion ctors
-         
+
+        /// <summary>
+        /// Copies this style onto the given one.
+        /// </summary>
+        public void SetIMarkStyle(ref IMarkStyle style) => Style.StyleExtensions.CopyStyleToStyle(this, style);
     }
 }

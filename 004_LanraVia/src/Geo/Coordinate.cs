@@ -174,6 +174,24 @@ namespace LanraVia.Geo
             return Latitude.ToString("F4") + " " + Longitude.ToString("F4");
         }
 
+        /// <summary>
+        /// The position as a message: who sends it, the coordinate in the chosen coordinate system,
+        /// the altitude, the local time, and an optional text.
+        /// </summary>
+        public string ToStringCoordinateForSend(string sender, string message)
+        {
+            return sender + ": " + Coordinatesystems.ToStringCoo(this) + ", " + Units.ToStringAlt(Altitude) + ", " + Datetime.ToLocalTime().ToString("g") + message;
+        }
+
+        /// <summary>
+        /// A link that shows the position on the Bing map.
+        /// </summary>
+        public string ToStringCoordinateBing()
+        {
+            var pos = Units.FormatDouble7US(Latitude) + "~" + Units.FormatDouble7US(Longitude);
+            return "https://www.bing.com/maps?cp=" + pos + "&lvl=15&sp=point." + pos.Replace('~', '_');
+        }
+
         #endregion
 
         #endregion

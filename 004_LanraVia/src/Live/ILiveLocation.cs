@@ -12,6 +12,11 @@ namespace LanraVia.Live
 		Task<List<Waypoint>> GetAllShared(string key, ReportProgressDelegate reportprogress);
 
 		string GetLabel(Waypoint wp);
+
+		/// <summary>
+		/// The error of the last request, or null/empty when it went well.
+		/// </summary>
+		string LastError { get; }
 	}
 
 	public enum eLiveLocationServer

@@ -67,6 +67,7 @@ namespace LanraVia.Live.Azure
         /// this object, so a caller holding an older instance does not see later results.
         /// </summary>
         public AzureResult LastResult = new AzureResult();
+        public string LastError => LastResult.Done && !LastResult.Ok ? LastResult.Status : null;
 
 
         /// <summary>

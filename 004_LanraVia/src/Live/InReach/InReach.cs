@@ -10,6 +10,7 @@ namespace LanraVia.Live.InReach
 {
     public class InReach : ILiveLocation
     {
+        public string LastError { get; private set; }
         Dictionary<string, InReachSource> _allSources = new();
 
         public InReach()
@@ -45,12 +46,12 @@ namespace LanraVia.Live.InReach
                     var kml = HelperX.DeserialiseXmlString<kml>(z.ResultAsString, out var ex);
                     if (kml == null) { throw new Exception("Error: no kml returned."); }
                     var record = kml.Document.Folder.Placemark?.Where(pm => pm.ExtendedData != null).Last().ExtendedData;
-                    reportprogress?.Invoke("", eReportStatus.Done);
+                    LastError = ""; reportprogress?.Invoke(LastError, eReportStatus.Done);
                     return record;
                 }
-                else { reportprogress?.Invoke(z.ErrorMessage, eReportStatus.Error); }
+                else { LastError = z.ErrorMessage; reportprogress?.Invoke(LastError, eReportStatus.Error); }
             }
-            catch (Exception ex) { reportprogress?.Invoke(ex.Message, eReportStatus.Error); }
+            catch (Exception ex) { LastError = ex.Message; reportprogress?.Invoke(LastError, eReportStatus.Error); }
             return null;
         }
 
@@ -68,7 +69,7 @@ namespace LanraVia.Live.InReach
                 var ok = UpdateWpFromRecord(wp, record);
                 return ok;
             }
-            catch (Exception ex) { reportprogress?.Invoke(HelperX.CreateExeptionMessage(ex, false, null), eReportStatus.Error); }
+            catch (Exception ex) { LastError = HelperX.CreateExeptionMessage(ex, false, null); reportprogress?.Invoke(LastError, eReportStatus.Error); }
             return false;
         }
 
@@ -79,7 +80,7 @@ namespace LanraVia.Live.InReach
         {
             var wps = new List<Waypoint>();
             var conn = new InReachSource(key);
-            if (!conn.Valid) { reportprogress?.Invoke("Username, password wrong syntax", eReportStatus.Error); }
+            if (!conn.Valid) { LastError = "Username, password wrong syntax"; reportprogress?.Invoke(LastError, eReportStatus.Error); }
             else
             {
                 var record = await ReadData(new DateTime(), conn, reportprogress);

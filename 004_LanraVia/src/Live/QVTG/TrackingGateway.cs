@@ -10,6 +10,7 @@ namespace LanraVia.Live.QVTG
 {
     public class TrackingGateway : ILiveLocation
     {
+        public string LastError { get; private set; }
         static Dictionary<string, TrackingGateway> AllSources;
 
         public static TrackingGateway GetInstance(string source)
@@ -93,7 +94,7 @@ namespace LanraVia.Live.QVTG
             }
             else
             {
-                reportprogress?.Invoke("Username, password wrong syntax", eReportStatus.Error, 0);
+                LastError = "Username, password wrong syntax"; reportprogress?.Invoke(LastError, eReportStatus.Error, 0);
             }
             return this._conn.Latest.Values.ToList();
         }
@@ -123,6 +124,7 @@ namespace LanraVia.Live.QVTG
             double dt = HelperX.ToOADate(fromdate);
             var result = await HelperWeb.DownloadAsyncResult(Uri.EscapeUriString("http://www.tracking-gateway.example/receive.php?username=" + _conn.User + "&password=" + this._conn.PasswordMd5 + "&starttime=" + (dt - 0.5).ToString()),
                                                                 HelperWeb.eWhat.text);
+            LastError = result.IsOk ? null : result.ErrorMessage;
             if (result.IsOk)
             {
                 var lines = result.ResultAsString.Split('\n');
@@ -232,7 +234,7 @@ namespace LanraVia.Live.QVTG
             }
             catch (Exception ex)
             {
-                reportprogress?.Invoke(HelperX.CreateExeptionMessage(ex, false, null), eReportStatus.Error, 0);
+                LastError = HelperX.CreateExeptionMessage(ex, false, null); reportprogress?.Invoke(LastError, eReportStatus.Error, 0);
             }
             return false;
         }

@@ -234,7 +234,7 @@ namespace LanraVia.Live.QVTG
             }
             catch (Exception ex)
             {
-                LastError = HelperX.CreateExeptionMessage(ex, false, null); reportprogress?.Invoke(LastError, eReportStatus.Error, 0);
+                reportprogress?.Invoke(HelperX.CreateExeptionMessage(ex, false, null), eReportStatus.Error, 0);
             }
             return false;
         }

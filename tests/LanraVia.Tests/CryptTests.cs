@@ -29,9 +29,11 @@ namespace LanraVia.Tests
             var zeros = new string('\0', 8);
             Assert.Equal("4EF997456198DD78", Convert.ToHexString(BlowfishECB.EncryptQuick(zeros, zeros)));
 
-            var encrypted = BlowfishECB.EncryptQuick("0001E0F2", "map-42\tuser");
-            Assert.Equal(16, encrypted.Length);
-            Assert.Equal("map-42\tuser", BlowfishECB.DecryptQuickToString("0001E0F2", encrypted));
+            // a map's module id is kept encrypted with a key from its file name
+            var map = new Db.MapItem { Url = "maps/Alps.cyterix" };
+            map.SetModuleId("map-42\tuser");
+            Assert.Equal(16, map.ModuleId.Length);
+            Assert.Equal("map-42\tuser", map.GetModuleId());
         }
 
         [Fact]

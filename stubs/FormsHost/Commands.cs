@@ -22,6 +22,8 @@ namespace FormsHost
             _host = host;
         }
 
+        public Host Host { get { return _host; } }
+
         const string Help = @"commands (X is a number from 'show' or a text on the page):
   show                      the current page as text
   tap X                     tap a button, toolbar item, tappable view or list row (also: click)

@@ -67,6 +67,7 @@ namespace FormsHost
         static Host _current;
 
         readonly HashSet<Page> _hooked = new HashSet<Page>();
+        readonly HashSet<Page> _modals = new HashSet<Page>();
         readonly Dictionary<MultiPage<Page>, Page> _shownTab = new Dictionary<MultiPage<Page>, Page>();
 
         public MainLoop Loop { get; private set; }
@@ -87,9 +88,9 @@ namespace FormsHost
         public bool Quit { get; set; }
 
         /// <summary>
-        /// called for every page that is about to appear, as a renderer would be created for it
+        /// called for every element that joins the pages on screen, where a platform creates its renderer
         /// </summary>
-        public event Action<Page> PageAppearing;
+        public event Action<Element> ElementAdded;
 
         /// <summary>
         /// text for elements the plain rendering does not know (a native control's own view); null when not
@@ -138,8 +139,15 @@ namespace FormsHost
         public void Start(Application app)
         {
             App = app;
+            app.DescendantAdded += (s, e) => Added(e.Element, false);
+            Added(app.MainPage);
             app.ModalPushed += (s, e) =>
             {
+                Added(e.Modal);
+                if (_modals.Add(e.Modal))
+                {
+                    e.Modal.DescendantAdded += (s2, e2) => Added(e2.Element, false);
+                }
                 var stack = app.NavigationProxy.ModalStack;
                 var below = stack.Count > 1 ? stack[stack.Count - 2] : app.MainPage;
                 Switch(below, e.Modal);
@@ -180,6 +188,40 @@ namespace FormsHost
                     else p = null;
                 }
                 return l;
+            }
+        }
+
+        /// <summary>
+        /// the views of a kind on the page whose content shows
+        /// </summary>
+        public List<T> Visible<T>() where T : Element
+        {
+            var l = new List<T>();
+            Collect(VisibleChain.Last(), l);
+            return l;
+        }
+
+        static void Collect<T>(Element e, List<T> l) where T : Element
+        {
+            if (e is VisualElement ve && !ve.IsVisible) return;
+            if (e is T t) l.Add(t);
+            foreach (var c in ((IElementController)e).LogicalChildren) Collect(c, l);
+        }
+
+        void Added(Element e, bool withchildren = true)
+        {
+            if (e is VisualElement ve)
+            {
+                ve.IsPlatformEnabled = true;
+            }
+            ElementAdded?.Invoke(e);
+            if (!withchildren)
+            {
+                return;
+            }
+            foreach (var c in ((IElementController)e).LogicalChildren.ToList())
+            {
+                Added(c);
             }
         }
 
@@ -231,7 +273,6 @@ namespace FormsHost
             {
                 return;
             }
-            PageAppearing?.Invoke(p);
             if (p is NavigationPage n)
             {
                 n.Pushed += (s, e) =>

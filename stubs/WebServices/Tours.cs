@@ -102,7 +102,7 @@ namespace WebServices
         {
             if (r.Host == "www.tourenfahrer-hotels.de") return Hotels(r);
             if (!r.Path.StartsWith("/motorrad-reisen/tour-datenbank/api")) return Answer.NotFound(r.Path);
-            if (string.IsNullOrEmpty(r.Q("key"))) return Answer.Text("missing key", "text/plain", 403);
+            if (string.IsNullOrEmpty(r.Q("key")) && r.Q("action") != "download") return Answer.Text("missing key", "text/plain", 403);   // the download link it gave stands alone
             switch (r.Q("action"))
             {
                 case "header": return Header(r);

@@ -27,11 +27,11 @@ namespace BraroTec.Db
 
     public DbTableRecord(eDatatypes datatype, Page page)
     {
-      Padding = 6;
       _datatype = datatype;
       _page = page;
 
       lstTables = new ListView();
+      Padding = 6;
       lstTables.ItemTemplate = new DataTemplate(typeof(TableListviewItem));
       lstTables.ItemSelected +=lstTables_ItemSelected;
 

@@ -85,6 +85,20 @@ namespace WebServices.Tests
         }
 
         [Fact]
+        public async Task TourDatabaseListsToursInTheArea()
+        {
+            var r = await Run(new SearchJob(eSearchWhere.TourenfahrerDB) { Key = "json", PointsInArea = new LocationArea(47.7, 10.9, 47.4, 11.5) });
+            Assert.Equal(new[] { "Kesselbergstraße", "Loisachrunde Garmisch" }, r.Marks.Select(m => m.Mark.Name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public async Task TourDatabaseListsPartnerHotelsInTheArea()
+        {
+            var r = await Run(new SearchJob(eSearchWhere.TourenfahrerDB) { Key = "hotels", PointsInArea = new LocationArea(47.6, 11.0, 47.4, 11.2) });
+            Assert.Equal("Hotel Zugspitzblick", Assert.Single(r.Marks).Mark.Name);
+        }
+
+        [Fact]
         public async Task OpenWeatherGivesTheWeatherAsAWaypoint()
         {
             var r = await OpenWeather.Instance().Search(new SearchJob(eSearchWhere.OpenWeatherMapOrg) { Center = new Coordinate(48.14, 11.58) });

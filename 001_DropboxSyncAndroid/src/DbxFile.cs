@@ -3,7 +3,8 @@
  * hands out from Create, Open and OpenThumbnail, and its nested stream and exception types. Each
  * member looks up its JNI method ID once and calls Java virtually, or nonvirtually on the Java class
  * for a managed subclass; the n_ callbacks named in the Register attributes bring Java calls back
- * into managed overrides. A file is read and written as a whole string, reports the path, info and
+ * into managed overrides. A file is read and written as a whole string, or written from an existing
+ * local file (copied, or moved when shouldSteal), reports the path, info and
  * sync status of its contents, and is closed with Close.
  */
 using System;
@@ -179,6 +180,36 @@ namespace DropboxSync.Android {
 			else
 				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "writeString", "(Ljava/lang/String;)V"), new JValue (native_data));
 			JNIEnv.DeleteLocalRef (native_data);
+		}
+
+		static Delegate cb_writeFromExistingFile_Ljava_io_File_Z;
+#pragma warning disable 0169
+		static Delegate GetWriteFromExistingFile_Ljava_io_File_ZHandler ()
+		{
+			if (cb_writeFromExistingFile_Ljava_io_File_Z == null)
+				cb_writeFromExistingFile_Ljava_io_File_Z = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, bool>) n_WriteFromExistingFile_Ljava_io_File_Z);
+			return cb_writeFromExistingFile_Ljava_io_File_Z;
+		}
+
+		static void n_WriteFromExistingFile_Ljava_io_File_Z (IntPtr jnienv, IntPtr native__this, IntPtr native_existing, bool shouldSteal)
+		{
+			global::DropboxSync.Android.DBFile __this = global::Java.Lang.Object.GetObject<global::DropboxSync.Android.DBFile> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Java.IO.File existing = global::Java.Lang.Object.GetObject<global::Java.IO.File> (native_existing, JniHandleOwnership.DoNotTransfer);
+			__this.WriteFromExistingFile (existing, shouldSteal);
+		}
+#pragma warning restore 0169
+
+		static IntPtr id_writeFromExistingFile_Ljava_io_File_Z;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.dropbox.sync.android']/class[@name='DbxFile']/method[@name='writeFromExistingFile' and count(parameter)=2 and parameter[1][@type='java.io.File'] and parameter[2][@type='boolean']]"
+		[Register ("writeFromExistingFile", "(Ljava/io/File;Z)V", "GetWriteFromExistingFile_Ljava_io_File_ZHandler")]
+		public virtual unsafe void WriteFromExistingFile (global::Java.IO.File existing, bool shouldSteal)
+		{
+			if (id_writeFromExistingFile_Ljava_io_File_Z == IntPtr.Zero)
+				id_writeFromExistingFile_Ljava_io_File_Z = JNIEnv.GetMethodID (class_ref, "writeFromExistingFile", "(Ljava/io/File;Z)V");
+			if (GetType () == ThresholdType)
+				JNIEnv.CallVoidMethod (Handle, id_writeFromExistingFile_Ljava_io_File_Z, new JValue (existing), new JValue (shouldSteal));
+			else
+				JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "writeFromExistingFile", "(Ljava/io/File;Z)V"), new JValue (existing), new JValue (shouldSteal));
 		}
 
 		static Delegate cb_close;

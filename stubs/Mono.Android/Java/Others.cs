@@ -1,5 +1,5 @@
 // Stands in for Xamarin.Android's peers of java.util, java.net and java.io classes that the binding
-// names (Date, Iterator, URL, IOException and the file streams).
+// names (Date, Iterator, URL, IOException, File and the file streams).
 using System;
 using Android.Runtime;
 
@@ -77,6 +77,26 @@ namespace Java.IO {
 	[Register ("java/io/IOException", DoNotGenerateAcw = true)]
 	public class IOException : Java.Lang.Exception {
 		public IOException (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
+	}
+
+	[Register ("java/io/File", DoNotGenerateAcw = true)]
+	public class File : Java.Lang.Object {
+		static IntPtr java_class_handle, id_ctor;
+		static IntPtr class_ref {
+			get { return JNIEnv.FindClass ("java/io/File", ref java_class_handle); }
+		}
+
+		protected File (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
+
+		public File (string path) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (id_ctor == IntPtr.Zero)
+				id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/lang/String;)V");
+			IntPtr native_path = JNIEnv.NewString (path);
+			SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor, new JValue (native_path)), JniHandleOwnership.TransferLocalRef);
+			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor, new JValue (native_path));
+			JNIEnv.DeleteLocalRef (native_path);
+		}
 	}
 
 	[Register ("java/io/InputStream", DoNotGenerateAcw = true)]

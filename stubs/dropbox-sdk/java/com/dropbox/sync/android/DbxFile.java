@@ -8,6 +8,7 @@ import java.io.FileOutputStream;
 import java.io.IOException;
 import java.nio.charset.StandardCharsets;
 import java.nio.file.Files;
+import java.nio.file.StandardCopyOption;
 
 public class DbxFile {
 	private final DbxFileSystem fs;
@@ -55,6 +56,16 @@ public class DbxFile {
 	public void writeString(String data) throws IOException {
 		checkOpen();
 		Files.write(fs.pendingFile(path).toPath(), data.getBytes(StandardCharsets.UTF_8));
+		fs.pathChanged(path);
+	}
+
+	public void writeFromExistingFile(File existing, boolean shouldSteal) throws IOException {
+		checkOpen();
+		File target = fs.pendingFile(path);
+		if (shouldSteal)
+			Files.move(existing.toPath(), target.toPath(), StandardCopyOption.REPLACE_EXISTING);
+		else
+			Files.copy(existing.toPath(), target.toPath(), StandardCopyOption.REPLACE_EXISTING);
 		fs.pathChanged(path);
 	}
 

@@ -38,7 +38,7 @@ namespace FormsHost
 
         public ICloudServices CreateCloudServices(Providers whichone, string refreshtoken)
         {
-            return new FolderCloud(Path.Combine(_dataFolder, "Cloud", whichone.ToString()));
+            return new FolderCloud(Path.Combine(_dataFolder, "Cloud"), whichone);
         }
 
         public Task<bool> AskExit()

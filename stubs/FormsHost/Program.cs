@@ -46,6 +46,7 @@ namespace FormsHost
         public static Commands Start(string datafolder, TextWriter output)
         {
             Directory.CreateDirectory(datafolder);
+            Android.Runtime.JNIEnv.JavaVMOptions.Add("-Ddropbox.sync.root=" + Path.Combine(datafolder, "Cloud", "DropBox"));
             var host = Host.Init(output, Path.Combine(datafolder, "AppStore"));
 
             PlatformDependant.OS_Platform = PlatformDependant.OS.AndroidXF;

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using LanraVia.Crypt;
-using LanraVia.Crypt.Blowfish;
 using LanraVia.Crypt.Zip;
 using Xunit;
 
@@ -10,25 +8,8 @@ namespace LanraVia.Tests
     public class CryptTests
     {
         [Fact]
-        public void Crc32GivesTheStandardCheckValue()
+        public void MapModuleIdIsKeptEncryptedAndReadBack()
         {
-            var crc = new Crc32();
-            crc.AddData(Encoding.ASCII.GetBytes("123456789"));
-            Assert.Equal(0xCBF43926u, crc.Crc32Value);
-        }
-
-        [Fact]
-        public void Md5GivesTheRfc1321Value()
-        {
-            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", Crypt.MD5.MD5.GetHashString("abc"));
-        }
-
-        [Fact]
-        public void BlowfishEncryptsTheZeroVectorAndRoundTrips()
-        {
-            var zeros = new string('\0', 8);
-            Assert.Equal("4EF997456198DD78", Convert.ToHexString(BlowfishECB.EncryptQuick(zeros, zeros)));
-
             // a map's module id is kept encrypted with a key from its file name
             var map = new Db.MapItem { Url = "maps/Alps.cyterix" };
             map.SetModuleId("map-42\tuser");

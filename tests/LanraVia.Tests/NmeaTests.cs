@@ -66,7 +66,7 @@ namespace LanraVia.Tests
         [Fact]
         public void NewFixRaisesEventsAndLogsTheTrack()
         {
-            var settings = new RouteTests.MemorySettings { TracklogResolution = 0, TracklogActive = false };
+            var settings = new MemorySettings { TracklogResolution = 0, TracklogActive = false };
             var location = new CurrentLocation(settings, _logs);
             var events = new List<string>();
             location.OnNewStatus += s => events.Add("status " + s);

@@ -18,33 +18,13 @@ namespace WebServices.Tests
     [Collection("web")]
     public class DataTests : IDisposable
     {
-        class Settings : AppSettings
-        {
-            readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-            T Get<T>(string key, T defaultValue) => _values.TryGetValue(key, out var v) ? (T)v : defaultValue;
-            public override void AddOrUpdateValue(string key, string value) => _values[key] = value;
-            public override void AddOrUpdateValue(string key, int value) => _values[key] = value;
-            public override void AddOrUpdateValue(string key, bool value) => _values[key] = value;
-            public override void AddOrUpdateValue(string key, float value) => _values[key] = value;
-            public override void AddOrUpdateValue(string key, double value) => _values[key] = value;
-            public override void AddOrUpdateValue(string key, DateTime value) => _values[key] = value;
-            public override void AddOrUpdateValue(string key, Coordinate value) => _values[key] = value;
-            public override string GetValueOrDefault(string key, string defaultValue) => Get(key, defaultValue);
-            public override int GetValueOrDefault(string key, int defaultValue) => Get(key, defaultValue);
-            public override bool GetValueOrDefault(string key, bool defaultValue) => Get(key, defaultValue);
-            public override float GetValueOrDefault(string key, float defaultValue) => Get(key, defaultValue);
-            public override double GetValueOrDefault(string key, double defaultValue) => Get(key, defaultValue);
-            public override DateTime GetValueOrDefault(string key, DateTime defaultValue) => Get(key, defaultValue);
-            public override Coordinate GetValueOrDefault(string key, Coordinate defaultValue) => Get(key, defaultValue);
-        }
-
         readonly string _folder = Path.Combine(Path.GetTempPath(), "webtests_" + Guid.NewGuid().ToString("N"));
         readonly AllDatabases _all;
 
         public DataTests()
         {
             PlatformDependant.AppDataRootFolder = _folder;
-            _all = new AllDatabases(new Settings());
+            _all = new AllDatabases(new LanraVia.Tests.MemorySettings());
         }
 
         public void Dispose()

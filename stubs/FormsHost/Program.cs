@@ -61,7 +61,10 @@ namespace FormsHost
             var settings = new FileAppSettings(Path.Combine(datafolder, "settings.json"));
             var helperos = new HelperOS(datafolder, output);
             MyHttpClient.InitNative(helperos.CreateHttpClient);
-            MyHttpClient.ServicesUrl = Environment.GetEnvironmentVariable("BRAROTEC_SERVICES");
+            var services = Environment.GetEnvironmentVariable("BRAROTEC_SERVICES");
+            if (services != null && services.StartsWith("start"))   // "start[:port]": the web services stand-in in this process
+                services = WebServices.Server.Start(services.Contains(":") ? int.Parse(services.Substring(6)) : 5080).BaseUrl;
+            MyHttpClient.ServicesUrl = services;
             var alldbs = new AllDatabases(settings);
             var gps = new GpsListener(settings, new CurrentLocation(settings, alldbs.GpsOnlineLogs));
             var navi = new ActiveNavi(settings, alldbs.GpsOnlineLogs);

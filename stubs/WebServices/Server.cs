@@ -50,7 +50,8 @@ namespace WebServices
         public string DataFolder { get; private set; }
 
         /// <summary>
-        /// Handlers by host; a host that is not listed is served as a tile/image server.
+        /// Handlers by host; a host that is not listed is served as a tile/image server. Wikidata and
+        /// what3words have no stand-in: they answer "service unavailable".
         /// </summary>
         readonly Dictionary<string, Func<Req, Answer>> _hosts = new Dictionary<string, Func<Req, Answer>>(StringComparer.OrdinalIgnoreCase);
 
@@ -82,6 +83,7 @@ namespace WebServices
             s.Add(live.Gateway, "www.tracking-gateway.example");
             s.Add(downloads.Files, "downloads.trailmaps.example", "www.openandromaps.org", "download2.openandromaps.org");
             s.Add(downloads.Shop, "shop.trailmaps.example");
+            s.Add(r => Answer.Text("503 no stand-in for " + r.Host, "text/plain", 503), "www.wikidata.org", "api.what3words.com");
 
             s._listener = new HttpListener();
             s._listener.Prefixes.Add(s.BaseUrl + "/");

@@ -91,10 +91,8 @@ namespace LanraVia.Geo
             if (system == eCoordinatesystem.UTM317N)
                 zone = Math.Min(37, Math.Max(31, zone));
             bool south = lat < 0 && system != eCoordinatesystem.UTM317N;
-            double a = system == eCoordinatesystem.ETRS89etrs2lhdef ? A_GRS80 : A_WGS84;
-            double f = system == eCoordinatesystem.ETRS89etrs2lhdef ? F_GRS80 : F_WGS84;
-            double e, n;
-            UtmForward(lat, lon, zone, south, a, f, out e, out n);
+            double e = lon, n = lat;
+            Utm(zone, south, system == eCoordinatesystem.ETRS89etrs2lhdef, true, ref e, ref n);
             string z = zone.ToString(US) + (system == eCoordinatesystem.WGS84utmZone ? Band(lat) : (south ? "S" : "N"));
             string s = string.Format(US, "{0} {1:0} {2:0}", z, Math.Round(e), Math.Round(n));
             return system == eCoordinatesystem.ETRS89etrs2lhdef ? "ETRS89 " + s : s;
@@ -141,7 +139,9 @@ namespace LanraVia.Geo
             double e = double.Parse(m.Groups[4].Value.Replace(',', '.'), US);
             double n = double.Parse(m.Groups[5].Value.Replace(',', '.'), US);
             bool grs80 = m.Groups[1].Value.Equals("ETRS89", StringComparison.OrdinalIgnoreCase) || _system == eCoordinatesystem.ETRS89etrs2lhdef;
-            UtmInverse(e, n, zone, south, grs80 ? A_GRS80 : A_WGS84, grs80 ? F_GRS80 : F_WGS84, out lat, out lon);
+            lon = e; lat = n;
+            try { Utm(zone, south, grs80, false, ref lon, ref lat); }
+            catch (ArgumentException) { return false; }
             return Math.Abs(lat) <= 90 && !double.IsNaN(lat) && !double.IsNaN(lon);
         }
 
@@ -251,10 +251,6 @@ namespace LanraVia.Geo
 
         #region UTM (transverse Mercator series after Snyder, "Map Projections - A Working Manual")
 
-        private const double A_WGS84 = 6378137.0, F_WGS84 = 1 / 298.257223563;
-        private const double A_GRS80 = 6378137.0, F_GRS80 = 1 / 298.257222101;
-        private const double K0 = 0.9996;
-
         private static int UtmZone(double lat, double lon)
         {
             int zone = (int)Math.Floor((lon + 180) / 6) + 1;
@@ -272,53 +268,19 @@ namespace LanraVia.Geo
             return bands[Math.Min(19, Math.Max(0, i))].ToString();
         }
 
-        private static void UtmForward(double lat, double lon, int zone, bool south, double a, double f, out double easting, out double northing)
+        /// <summary>
+        /// Geographic degrees (x = lon, y = lat) to UTM meters in the zone, or back, through the projection library.
+        /// </summary>
+        private static void Utm(int zone, bool south, bool grs80, bool forward, ref double x, ref double y)
         {
-            double e2 = f * (2 - f), ep2 = e2 / (1 - e2);
-            double phi = lat * Math.PI / 180;
-            double lam0 = ((zone - 1) * 6 - 180 + 3) * Math.PI / 180;
-            double N = a / Math.Sqrt(1 - e2 * Math.Sin(phi) * Math.Sin(phi));
-            double T = Math.Tan(phi) * Math.Tan(phi);
-            double C = ep2 * Math.Cos(phi) * Math.Cos(phi);
-            double A = (lon * Math.PI / 180 - lam0) * Math.Cos(phi);
-            double M = Meridian(phi, a, e2);
-            easting = K0 * N * (A + (1 - T + C) * Math.Pow(A, 3) / 6 + (5 - 18 * T + T * T + 72 * C - 58 * ep2) * Math.Pow(A, 5) / 120) + 500000;
-            northing = K0 * (M + N * Math.Tan(phi) * (A * A / 2 + (5 - T + 9 * C + 4 * C * C) * Math.Pow(A, 4) / 24
-                                                      + (61 - 58 * T + T * T + 600 * C - 330 * ep2) * Math.Pow(A, 6) / 720));
-            if (south)
-                northing += 10000000;
-        }
-
-        private static double Meridian(double phi, double a, double e2)
-        {
-            double e4 = e2 * e2, e6 = e4 * e2;
-            return a * ((1 - e2 / 4 - 3 * e4 / 64 - 5 * e6 / 256) * phi
-                        - (3 * e2 / 8 + 3 * e4 / 32 + 45 * e6 / 1024) * Math.Sin(2 * phi)
-                        + (15 * e4 / 256 + 45 * e6 / 1024) * Math.Sin(4 * phi)
-                        - (35 * e6 / 3072) * Math.Sin(6 * phi));
-        }
-
-        private static void UtmInverse(double easting, double northing, int zone, bool south, double a, double f, out double lat, out double lon)
-        {
-            double e2 = f * (2 - f), ep2 = e2 / (1 - e2), e4 = e2 * e2, e6 = e4 * e2;
-            double M = (northing - (south ? 10000000 : 0)) / K0;
-            double mu = M / (a * (1 - e2 / 4 - 3 * e4 / 64 - 5 * e6 / 256));
-            double e1 = (1 - Math.Sqrt(1 - e2)) / (1 + Math.Sqrt(1 - e2));
-            double phi1 = mu + (3 * e1 / 2 - 27 * Math.Pow(e1, 3) / 32) * Math.Sin(2 * mu)
-                             + (21 * e1 * e1 / 16 - 55 * Math.Pow(e1, 4) / 32) * Math.Sin(4 * mu)
-                             + (151 * Math.Pow(e1, 3) / 96) * Math.Sin(6 * mu)
-                             + (1097 * Math.Pow(e1, 4) / 512) * Math.Sin(8 * mu);
-            double sin1 = Math.Sin(phi1), cos1 = Math.Cos(phi1), tan1 = Math.Tan(phi1);
-            double C1 = ep2 * cos1 * cos1, T1 = tan1 * tan1;
-            double N1 = a / Math.Sqrt(1 - e2 * sin1 * sin1);
-            double R1 = a * (1 - e2) / Math.Pow(1 - e2 * sin1 * sin1, 1.5);
-            double D = (easting - 500000) / (N1 * K0);
-            double phi = phi1 - (N1 * tan1 / R1) * (D * D / 2 - (5 + 3 * T1 + 10 * C1 - 4 * C1 * C1 - 9 * ep2) * Math.Pow(D, 4) / 24
-                                                   + (61 + 90 * T1 + 298 * C1 + 45 * T1 * T1 - 252 * ep2 - 3 * C1 * C1) * Math.Pow(D, 6) / 720);
-            double lam = (D - (1 + 2 * T1 + C1) * Math.Pow(D, 3) / 6
-                          + (5 - 2 * C1 + 28 * T1 - 3 * C1 * C1 + 8 * ep2 + 24 * T1 * T1) * Math.Pow(D, 5) / 120) / cos1;
-            lat = phi * 180 / Math.PI;
-            lon = (zone - 1) * 6 - 180 + 3 + lam * 180 / Math.PI;
+            string ellps = grs80 ? " +ellps=GRS80" : " +datum=WGS84";
+            var geo = Proj4CSharp.Proj4CSharp.ProjectionFactory("+proj=latlong" + ellps);
+            var utm = Proj4CSharp.Proj4CSharp.ProjectionFactory("+proj=utm +zone=" + zone.ToString(US) + (south ? " +south" : "") + ellps);
+            double f = Proj4CSharp.Proj4CSharp.DEG_TO_RAD;
+            double[] xs = { forward ? x * f : x }, ys = { forward ? y * f : y }, zs = { 0 };
+            (forward ? geo : utm).Transform(forward ? utm : geo, 1, 0, xs, ys, zs);
+            x = forward ? xs[0] : xs[0] / f;
+            y = forward ? ys[0] : ys[0] / f;
         }
 
         #endregion

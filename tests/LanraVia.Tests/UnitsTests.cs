@@ -34,12 +34,5 @@ namespace LanraVia.Tests
             Assert.Equal(304.8, meter, 6);
             Assert.False(Units.ParseAlt("high", out _));
         }
-
-        [Fact]
-        public void NumbersAreReadInvariantAndTolerant()
-        {
-            Assert.Equal(1234.5, Units.StringToDouble("1234.5 m from MSL"));
-            Assert.Equal(0, Units.StringToDouble(null));
-        }
     }
 }

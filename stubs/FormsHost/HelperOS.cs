@@ -147,6 +147,11 @@ namespace FormsHost
         public Task<List<string>> GetFileList(string from_directory, bool folders, List<string> extensions)
         {
             var l = new List<string>();
+            if (folders && Path.GetDirectoryName(from_directory) != null)
+            {
+                l.Add("/");  // the import page's file browser goes to the root and up by these entries
+                l.Add("..");
+            }
             if (Directory.Exists(from_directory))
             {
                 var entries = folders ? Directory.GetDirectories(from_directory) : Directory.GetFiles(from_directory);

@@ -40,6 +40,7 @@ namespace LanraVia.Db
 
             _activeDb = AllDBs.FirstOrDefault(db => db.Path == _settings.ActiveDatabaseName) ?? MyData;
             SelectedDb = _activeDb;
+            AllDBs.CollectionChanged += (s, e) => UpdateDBsInfo(); // a database created or imported later shows in the list too
         }
 
         void InitDefaultDb(DefaultDbs.DbType dbtype)
@@ -308,6 +309,7 @@ namespace LanraVia.Db
             db.ReOpen(newfile, readOnly);
             if (db == ActiveDb)
                 ActiveDb = db;
+            UpdateDBsInfo();
             return db;
         }
 

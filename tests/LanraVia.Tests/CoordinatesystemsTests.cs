@@ -13,6 +13,7 @@ namespace LanraVia.Tests
         [InlineData(eCoordinatesystem.WGS84utmZone, -33.45694, -70.64827, 0.00002)]
         public void TextOutIsReadBackIn(eCoordinatesystem system, double lat, double lon, double tolerance)
         {
+            var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             try
             {
@@ -26,6 +27,7 @@ namespace LanraVia.Tests
             finally
             {
                 Coordinatesystems.Init(eCoordinatesystem.DDMMM);
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

@@ -70,7 +70,7 @@ namespace LanraVia.Tests
             var location = new CurrentLocation(settings, _logs);
             var events = new List<string>();
             location.OnNewStatus += s => events.Add("status " + s);
-            location.OnNewLocation += c => events.Add("location " + c.Latitude);
+            location.OnNewLocation += c => events.Add("location " + c.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
             location.OnNewTrackpointSaved += () => events.Add("trackpoint");
             Assert.False(location.IsOk);
 

@@ -13,6 +13,7 @@ namespace LanraVia.Tests
         [InlineData(eUnits.American, "1.00 mi", "62 mph", "1000 ft")]
         public void TextFollowsTheUnitSystem(eUnits units, string dist, string speed, string alt)
         {
+            var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Units.Init(units);
             try
@@ -24,6 +25,7 @@ namespace LanraVia.Tests
             finally
             {
                 Units.Init(eUnits.Metric);
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

@@ -170,7 +170,8 @@ namespace FormsHost
 
         public Task AddMark(IMarkEx markex)
         {
-            Add(markex);
+            if (markex is RouteEx routeex) UpdateRoute(routeex); // a route whose points changed (undo) is calculated anew
+            else Add(markex);
             return Task.CompletedTask;
         }
 

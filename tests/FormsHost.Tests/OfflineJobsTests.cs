@@ -62,8 +62,9 @@ namespace FormsHost.Tests
         public void CursorRouteOfThreePointsCalculatedOffroadShowsItsLength()
         {
             var output = Run(NewDataFolder(), "tap Map", "tap route.png", "map tap 47.50 11.25", "map tap 47.51 11.27", "map tap 47.52 11.30",
-                "waitfor RWPs", "show");
+                "waitfor RWPs", "show", "tap undo.png", "waitfor 1.87", "show");
             Assert.Contains("Length 4.38 km,  RWPs 3", output);
+            Assert.Contains("Length 1.87 km,  RWPs 2", output.Substring(output.LastIndexOf("> show")));
         }
     }
 }

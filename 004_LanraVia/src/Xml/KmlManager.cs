@@ -22,7 +22,6 @@ namespace LanraVia.Xml
         private static readonly string[] _kmlNamespaces = { "http://earth.google.com/kml/2.0", "http://earth.google.com/kml/2.1", "http://www.opengis.net/kml/2.2" };
         private static readonly XNamespace _kml2_1 = "http://earth.google.com/kml/2.1";
 
-        private ViewModel _viewmodel;
         private List<IMarkEx> _marks;
         private string _error;
 
@@ -132,7 +131,7 @@ namespace LanraVia.Xml
             {
                 Info = pm.description ?? ""
             };
-            var dbex = new TrackEx(dbtr, _viewmodel);
+            var dbex = new TrackEx(dbtr, null);
             dbtr.Name = pm.name ?? dbtr.Name;
 
             bool lb_hkflag = true;

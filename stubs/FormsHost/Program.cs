@@ -59,6 +59,8 @@ namespace FormsHost
             PlatformDependant.AppDataRootFolder = datafolder;
 
             var settings = new FileAppSettings(Path.Combine(datafolder, "settings.json"));
+            // the strings' language as chosen in the settings ("de", "en"; "" Automatic: the system's), before anything reads them
+            LanraVia.Localization.AppResources.Culture = settings.UILanguage == "" ? null : new System.Globalization.CultureInfo(settings.UILanguage);
             var helperos = new HelperOS(datafolder, output);
             MyHttpClient.InitNative(helperos.CreateHttpClient);
             var services = Environment.GetEnvironmentVariable("BRAROTEC_SERVICES");

@@ -24,6 +24,7 @@ namespace WebServices
     public class Geocoding
     {
         readonly List<Place> _places = new List<Place>();
+        public IEnumerable<Place> Places => _places;
 
         public Geocoding(string datafolder)
         {

@@ -50,8 +50,7 @@ namespace WebServices
         public string DataFolder { get; private set; }
 
         /// <summary>
-        /// Handlers by host; a host that is not listed is served as a tile/image server. Wikidata and
-        /// what3words have no stand-in: they answer "service unavailable".
+        /// Handlers by host; a host that is not listed is served as a tile/image server.
         /// </summary>
         readonly Dictionary<string, Func<Req, Answer>> _hosts = new Dictionary<string, Func<Req, Answer>>(StringComparer.OrdinalIgnoreCase);
 
@@ -83,7 +82,8 @@ namespace WebServices
             s.Add(live.Gateway, "www.tracking-gateway.example");
             s.Add(downloads.Files, "downloads.trailmaps.example", "www.openandromaps.org", "download2.openandromaps.org");
             s.Add(downloads.Shop, "shop.trailmaps.example");
-            s.Add(r => Answer.Text("503 no stand-in for " + r.Host, "text/plain", 503), "www.wikidata.org", "api.what3words.com");
+            s.Add(new Wikidata(geo).Api, "www.wikidata.org");
+            s.Add(new What3Words(geo).Api, "api.what3words.com");
 
             s._listener = new HttpListener();
             s._listener.Prefixes.Add(s.BaseUrl + "/");

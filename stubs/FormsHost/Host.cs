@@ -210,18 +210,23 @@ namespace FormsHost
 
         void Added(Element e, bool withchildren = true)
         {
-            if (e is VisualElement ve)
+            Render(e);   // the renderers of the element and all below it exist before it is enabled and laid out, as on a phone
+            if (withchildren)
+            {
+                Enable(e);
+            }
+            else if (e is VisualElement ve)
             {
                 ve.IsPlatformEnabled = true;
             }
+        }
+
+        void Render(Element e)
+        {
             ElementAdded?.Invoke(e);
-            if (!withchildren)
-            {
-                return;
-            }
             foreach (var c in ((IElementController)e).LogicalChildren.ToList())
             {
-                Added(c);
+                Render(c);
             }
         }
 

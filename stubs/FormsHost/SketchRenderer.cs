@@ -104,7 +104,9 @@ namespace FormsHost
 
         public override string ToString()
         {
-            return "(sketch) " + (Sketch?.Count ?? 0) + " elements" + (BackgroundImage == null ? "" : ", picture " + BackgroundImage.Length + " bytes");
+            var labels = (Sketch ?? new Sketch()).Where(e => e.Type == eSketchType.Labels).SelectMany(e => e.Labels).ToList();
+            return "(sketch) " + (Sketch?.Count ?? 0) + " elements" + (labels.Count == 0 ? "" : ", labels " + string.Join(" | ", labels))
+                + (BackgroundImage == null ? "" : ", picture " + BackgroundImage.Length + " bytes");
         }
 
         /// <summary>

@@ -63,7 +63,12 @@ namespace FormsHost
 
         public float ViewDirection { get; set; }
 
-        public Coordinate Center { get; set; } = new Coordinate(0, 0);
+        Coordinate _center = new Coordinate(0, 0);
+        public Coordinate Center
+        {
+            get { return _center; }
+            set { _center = value; OnMapCenterChanged?.Invoke(); }   // the map view reports every move of its centre
+        }
 
         public Coordinate MyLocation { set { _myLocation = value; } }
 
@@ -185,6 +190,7 @@ namespace FormsHost
                     RemoveMark(markex);
                     break;
                 case WhatsChanging.HideMarkInMap:
+                    markex.Hidden = true;
                     HideMark(markex);
                     break;
                 default:
@@ -206,8 +212,7 @@ namespace FormsHost
         public void HideMark(IMarkEx markex)
         {
             var old = Loaded(markex);
-            if (old != null) old.Hidden = true;
-            markex.Hidden = true;
+            if (old != null) old.Hidden = markex.Hidden;   // hides or shows the mark as it says
         }
 
         public bool ContainsMark(IMarkEx markex)
@@ -328,7 +333,6 @@ namespace FormsHost
                     }
                 case "center":
                     Center = new Coordinate(num(1), num(2));
-                    OnMapCenterChanged?.Invoke();
                     return null;
                 case "zoom":
                     Zoom = (float)num(1);

@@ -1,5 +1,5 @@
 // Stands in for the Android head's compass (ICompassListener over the orientation sensor):
-// the heading comes from the 'compass' command while the compass is active.
+// the heading (and the true heading when given) comes from the 'compass' command while the compass is active.
 using LanraVia.Gps;
 
 namespace FormsHost
@@ -15,15 +15,15 @@ namespace FormsHost
         public bool Active { set { _active = value; } }
 
         /// <summary>
-        /// a reading of the sensor: the magnetic heading; no declination is known here, so true north is the same
+        /// a reading of the sensor: the magnetic heading, and the true heading or -1 when it is not known
         /// </summary>
-        public bool Heading(double degrees, double accuracy)
+        public bool Heading(double degrees, double truenorth, double accuracy)
         {
             if (!_active)
             {
                 return false;
             }
-            NorthChanged?.Invoke(degrees, degrees, accuracy);
+            NorthChanged?.Invoke(truenorth, degrees, accuracy);
             return true;
         }
     }

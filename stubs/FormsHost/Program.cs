@@ -52,13 +52,16 @@ namespace FormsHost
             PlatformDependant.OS_Platform = PlatformDependant.OS.AndroidXF;
             PlatformDependant.ApplicationTitle = "BraroTec";
             PlatformDependant.FileSuffix = "qvm";
-            PlatformDependant.Readme = "Readme.txt";
+            PlatformDependant.Readme = "readme.txt";
             PlatformDependant.WikiBase = "http://wiki.navapp.example/{0}/{1}";
             PlatformDependant.BackcolorHex = "#FFFFFF";
             PlatformDependant.Theme = string.Empty;
             PlatformDependant.AppDataRootFolder = datafolder;
 
             var settings = new FileAppSettings(Path.Combine(datafolder, "settings.json"));
+            settings.AllowLocation = true;   // the location permission granted, as the head sets it
+            Coordinatesystems.Init(settings.Coordinatesystem);   // the stored coordinate system and units, as the head applies them
+            Units.Init(settings.Units);
             var helperos = new HelperOS(datafolder, output);
             MyHttpClient.InitNative(helperos.CreateHttpClient);
             var services = Environment.GetEnvironmentVariable("BRAROTEC_SERVICES");
@@ -93,12 +96,12 @@ namespace FormsHost
             host.Start(app);
 
             var commands = new Commands(host);
-            commands.Add("fix", "fix lat lon [alt speed course]   a GPS fix (the GPS must be on)", (a, rest) =>
+            commands.Add("fix", "fix lat lon [alt speed course accuracy satellites]   a GPS fix (the GPS must be on)", (a, rest) =>
             {
                 var v = a.Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-                if (v.Length < 2) return "fix lat lon [alt speed course]";
-                var coo = new Coordinate(v[0], v[1], v.Length > 2 ? v[2] : 0, v.Length > 4 ? v[4] : 0, v.Length > 3 ? v[3] : 0, DateTime.UtcNow);
-                return gps.Fix(coo) ? null : "the GPS is off";
+                if (v.Length < 2) return "fix lat lon [alt speed course accuracy satellites]";
+                var coo = new Coordinate(v[0], v[1], v.Length > 2 ? v[2] : 0, v.Length > 4 ? v[4] : 0, v.Length > 3 ? v[3] : 0, DateTime.UtcNow, v.Length > 5 ? v[5] : 0);
+                return gps.Fix(coo, v.Length > 6 ? (int)v[6] : -1) ? null : "the GPS is off";
             });
             commands.Add("replay", "replay file.nmea|file.gpx [ms]   the fixes of a file, one each ms (default 1000)", (a, rest) =>
             {
@@ -107,10 +110,11 @@ namespace FormsHost
                 gps.Replay(fixes, TimeSpan.FromMilliseconds(a.Length > 1 ? int.Parse(a[1]) : 1000), output.WriteLine);
                 return "[gps] replaying " + fixes.Count + " fixes";
             });
-            commands.Add("compass", "compass degrees   a reading of the compass", (a, rest) =>
+            commands.Add("compass", "compass magnetic [true]   a reading of the compass: the magnetic heading, and the true one when given", (a, rest) =>
             {
-                if (a.Length < 1) return "compass degrees";
-                return compass.Heading(double.Parse(a[0], System.Globalization.CultureInfo.InvariantCulture), 1) ? null : "the compass is not active";
+                if (a.Length < 1) return "compass magnetic [true]";
+                var v = a.Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                return compass.Heading(v[0], v.Length > 1 ? v[1] : -1, 1) ? null : "the compass is not active";
             });
             commands.Add("map", "map [tap lat lon | mark name | center lat lon | zoom z | heading deg | drop lat lon]   the map view", (a, rest) =>
             {
@@ -120,6 +124,12 @@ namespace FormsHost
             {
                 var view = host.Visible<SketchImage>().FirstOrDefault(s => s.Renderer != null && (a.Length == 0 || (a[0] == "tap" ? s.NeedTap : s.NeedPan)));
                 return view == null ? "no sketch view here" : ((SketchRenderer)view.Renderer).Command(a);
+            });
+            commands.Add("open", "open FILE|URL   the app opened with a file or a link (the import page)", (a, rest) =>
+            {
+                if (a.Length < 1) return "open FILE|URL";
+                host.App.MainPage.Navigation.PushAsync(new BraroTec.Db.FilesPage(App.AllMyData.ActiveDb, null, null, rest));
+                return null;
             });
             return commands;
         }

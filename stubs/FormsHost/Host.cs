@@ -139,14 +139,14 @@ namespace FormsHost
         public void Start(Application app)
         {
             App = app;
-            app.DescendantAdded += (s, e) => Added(e.Element, false);
+            app.DescendantAdded += (s, e) => Added(e.Element);
             Added(app.MainPage);
             app.ModalPushed += (s, e) =>
             {
                 Added(e.Modal);
                 if (_modals.Add(e.Modal))
                 {
-                    e.Modal.DescendantAdded += (s2, e2) => Added(e2.Element, false);
+                    e.Modal.DescendantAdded += (s2, e2) => Added(e2.Element);
                 }
                 var stack = app.NavigationProxy.ModalStack;
                 var below = stack.Count > 1 ? stack[stack.Count - 2] : app.MainPage;
@@ -208,17 +208,10 @@ namespace FormsHost
             foreach (var c in ((IElementController)e).LogicalChildren) Collect(c, l);
         }
 
-        void Added(Element e, bool withchildren = true)
+        void Added(Element e)
         {
-            Render(e);   // the renderers of the element and all below it exist before it is enabled and laid out, as on a phone
-            if (withchildren)
-            {
-                Enable(e);
-            }
-            else if (e is VisualElement ve)
-            {
-                ve.IsPlatformEnabled = true;
-            }
+            Render(e);   // the renderers of the element and all below it exist before any of them is enabled and laid out, as on a phone
+            Enable(e);
         }
 
         void Render(Element e)
@@ -313,17 +306,18 @@ namespace FormsHost
         }
 
         /// <summary>
-        /// the platform flag every element with a renderer carries; pending alerts of a page go out with it
+        /// the platform flag every element with a renderer carries, from the bottom up (an element is laid out
+        /// when it gets it, its children then with it); pending alerts of a page go out with it
         /// </summary>
         public static void Enable(Element e)
         {
-            if (e is VisualElement ve && !ve.IsPlatformEnabled)
-            {
-                ve.IsPlatformEnabled = true;
-            }
             foreach (var c in ((IElementController)e).LogicalChildren.ToList())
             {
                 Enable(c);
+            }
+            if (e is VisualElement ve && !ve.IsPlatformEnabled)
+            {
+                ve.IsPlatformEnabled = true;
             }
         }
 

@@ -68,7 +68,7 @@ namespace LanraVia.Tests
             var alps = again.AllDBs.Single(d => d.Name == "Alps");
             Assert.True(again.Delete(alps));
             Assert.False(File.Exists(Path.Combine(again.RootFolderDbs, "Alps.qvmdb")));
-            Assert.DoesNotContain("Alps", again.AllDBsNames());
+            Assert.DoesNotContain("alps", again.AllDBsNames());
             again.Dispose();
         }
 

@@ -38,7 +38,7 @@ namespace LanraVia.Cyterix
                 wp.Name = poi.BuildNameFromTags(poi.Info, "Poi");
             if (rendertheme != null)
             { 
-                wp.Symbol = Extensions.ArrayToBase64String(rendertheme.GetStyleIconPoi(poi));
+                wp.Symbol = rendertheme.GetStyleIconPoi(poi)?.ArrayToBase64String() ?? wp.Symbol; // a POI style of captions only has no icon
                 if (!string.IsNullOrEmpty(wp.Symbol))
                     wp.Flagstyle = 1;
             }

@@ -80,7 +80,7 @@ namespace LanraVia.Cyterix
             _connection.Execute("PRAGMA synchronous = OFF");
             _connection.Execute("PRAGMA cache_size = 10000");
             _connection.Execute("PRAGMA temp_store = MEMORY");
-            _connection.Execute("PRAGMA threads=8"); // this also sped up code
+            _connection.ExecuteScalar<int>("PRAGMA threads=8"); // this also sped up code; it answers with a row, which Execute refuses
         }
 
         private static string SqlEscape(string value)

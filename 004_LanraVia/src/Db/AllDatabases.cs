@@ -38,7 +38,7 @@ namespace LanraVia.Db
             foreach (DefaultDbs.DbType dbtype in Enum.GetValues(typeof(DefaultDbs.DbType)))
                 InitDefaultDb(dbtype);
 
-            _activeDb = AllDBs.FirstOrDefault(db => db.Path == _settings.ActiveDatabaseName) ?? MyData;
+            ActiveDb = AllDBs.FirstOrDefault(db => db.Path == _settings.ActiveDatabaseName) ?? MyData;
             SelectedDb = _activeDb;
             AllDBs.CollectionChanged += (s, e) => UpdateDBsInfo(); // a database created or imported later shows in the list too
         }
@@ -48,7 +48,8 @@ namespace LanraVia.Db
             var name = DefaultDbs.GetDbNameAndProperties(dbtype, out var flags, out var tables, out var alternativename);
             var english = HelperX.IsGerman ? alternativename : name;
             var german = HelperX.IsGerman ? name : alternativename;
-            var db = CreateStandardDb(name, english, german, flags, true);
+            // MyData, GpsOnline and SharedLocations the program can't run without; the others only while CreateDefaultDbs is on
+            var db = CreateStandardDb(name, english, german, flags, _settings.CreateDefaultDbs || dbtype <= DefaultDbs.DbType.SharedLocations);
             if (db == null)
                 return;
             db.DbType = dbtype;
@@ -100,7 +101,7 @@ namespace LanraVia.Db
             }
         }
 
-        public List<string> AllDBsNames() => AllDBs.Select(db => db.Name).ToList();
+        public List<string> AllDBsNames() => AllDBs.Select(db => db.Name.ToLower()).ToList();
 
         public string RootFolder { get; }
         public string RootFolderDbs => Path.Combine(RootFolder, Constants.DBS_FOLDER);

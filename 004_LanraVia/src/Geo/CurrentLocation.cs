@@ -79,7 +79,7 @@ namespace LanraVia.Geo
         {
             Location = newlocation;
             NewStatus(eStatus.Fix);
-            if (TracklogActive) SaveTrackpoint(newlocation);
+            if (TracklogActive && IsOk) SaveTrackpoint(newlocation);
             OnNewLocation?.Invoke(newlocation);
             if (_settings.ShareMyLocation) _ = ShareLocation(newlocation);
         }

@@ -136,11 +136,16 @@ namespace LanraVia.Packages
         }
 
         /// <summary>
-        /// Deletes the package's folder; returns an error text or null.
+        /// Deletes the databases the install made (those in the package's folder, and the one a GPX
+        /// file was imported into, named as the file) and the package's folder; returns an error text or null.
         /// </summary>
         public string DeleteFiles(string url)
         {
             var folder = GetDestPath(url, false);
+            foreach (var db in _alldbs.AllDBs.Where(d => d.Path.StartsWith(folder + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)
+                || (DbHelper.IsGpxFile(url) && string.Equals(d.Name, Path.GetFileNameWithoutExtension(url), StringComparison.OrdinalIgnoreCase))).ToList())
+                if (!_alldbs.Delete(db))
+                    return "Could not delete " + db.Name;
             return Directory.Exists(folder) && !_alldbs.DeleteFolder(folder, true) ? "Could not delete " + folder : null;
         }
 

@@ -47,6 +47,16 @@ namespace SQLite
         /// </summary>
         object _lock = new object();
 
+        static SQLiteConnectionEx()
+        {
+            // The system's SQLite (libsqlite3.so.0 of Debian's libsqlite3-0, on any processor) instead of the e_sqlite3 that
+            // sqlite-net sets in its static constructor: only it takes the string literals in double quotes of the given SQL.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SQLiteConnection).TypeHandle);
+            System.Runtime.InteropServices.NativeLibrary.SetDllImportResolver(typeof(SQLitePCL.SQLite3Provider_sqlite3).Assembly,
+                (name, assembly, path) => System.Runtime.InteropServices.NativeLibrary.TryLoad("libsqlite3.so.0", out var handle) ? handle : IntPtr.Zero);
+            SQLitePCL.raw.SetProvider(new SQLitePCL.SQLite3Provider_sqlite3());
+        }
+
         public SQLiteConnectionEx(string databasePath, bool open_readonly)
         {
             _readonly = open_readonly;

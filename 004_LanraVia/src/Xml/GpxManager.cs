@@ -278,7 +278,7 @@ namespace LanraVia.Xml
             if (trkpt.eleSpecified) trkpt.ele = (decimal)trp.Alt;
 
             trkpt.timeSpecified = trp.Datetime.Year > 2000;
-            if (trkpt.timeSpecified) trkpt.time = trp.Datetime;
+            if (trkpt.timeSpecified) trkpt.time = DateTime.SpecifyKind(trp.Datetime, DateTimeKind.Utc);
 
             return trkpt;
         }
@@ -299,7 +299,7 @@ namespace LanraVia.Xml
             if (gpxwp.eleSpecified) gpxwp.ele = (decimal)wp.Alt;
 
             gpxwp.timeSpecified = wp.Datetime.Year > 2000;
-            if (gpxwp.timeSpecified) gpxwp.time = wp.Datetime;
+            if (gpxwp.timeSpecified) gpxwp.time = DateTime.SpecifyKind(wp.Datetime, DateTimeKind.Utc);
 
             return gpxwp;
         }
@@ -325,7 +325,7 @@ namespace LanraVia.Xml
             if (gpxwp.eleSpecified) gpxwp.ele = (decimal)wp.Alt;
 
             gpxwp.timeSpecified = wp.Datetime.Year > 2000;
-            if (gpxwp.timeSpecified) gpxwp.time = wp.Datetime;
+            if (gpxwp.timeSpecified) gpxwp.time = DateTime.SpecifyKind(wp.Datetime, DateTimeKind.Utc);
 
             return gpxwp;
         }

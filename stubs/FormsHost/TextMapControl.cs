@@ -162,8 +162,19 @@ namespace FormsHost
             return Task.CompletedTask;
         }
 
+        /// <summary>
+        /// a .cyterix map is opened, as the map view that draws it does: the map tap, FindControl and MultiSearch read MapEx.VectorMap
+        /// </summary>
         public Task<bool> AddMap(MapEx mapex)
         {
+            if (Loaded(mapex) != mapex) RemoveMark(mapex); // the same map loaded before as another object: its vector map is closed
+            var map = mapex.Mark as MapItem;
+            if (mapex.VectorMap == null && map?.Url != null && map.Url.EndsWith(".cyterix", StringComparison.OrdinalIgnoreCase))
+            {
+                mapex.VectorMap = new LanraVia.Cyterix.VectorMap(BraroTec.App.AllMyData.OpenNewSqliteDb(BraroTec.App.AllMyData.FilenameInData(map.Url), true));
+                mapex.VectorMap.OpenForRead(map);
+                mapex.VectorMap.CurrentPoiFilter = new LanraVia.Cyterix.Pois.CurrentlyVisiblePois { QueryZoom = Zoom + map.Vecmapsettings.ZoomOffsetPois, DisplayZoom = Zoom };
+            }
             Add(mapex);
             return Task.FromResult(true);
         }
@@ -200,6 +211,11 @@ namespace FormsHost
             {
                 _marks.Remove(old);
                 _markers.Remove(old);
+                if (old is MapEx map && map.VectorMap != null)
+                {
+                    map.VectorMap.Dispose(); // a vector map is closed with its map
+                    map.VectorMap = null;
+                }
             }
         }
 
@@ -255,6 +271,7 @@ namespace FormsHost
 
         public void Close()
         {
+            foreach (var map in _marks.OfType<MapEx>()) map.VectorMap?.Dispose();
             _marks.Clear();
             _markers.Clear();
             _onlineTrack.Clear();

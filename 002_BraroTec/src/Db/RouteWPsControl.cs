@@ -49,7 +49,7 @@ namespace BraroTec.Db
 
         async void btnOptions_Clicked(object sender, EventArgs e)
         {
-            var rwp = lstPoints.SelectedItem as RouteWaypoint;
+            var rwp = lstPoints.SelectedItem is RouteWaypoint shown ? _routeEx.RWPs[shown.Pos] : null; // the list shows copies numbered from 0
             RouteWaypointEx rwpex = null;
             List<string> buttons = new List<string>();
             string title = string.Empty;
@@ -92,6 +92,7 @@ namespace BraroTec.Db
             switch (action)
             {
                 case "Info":
+                    MarkInfoPage.AnotherPageIsOpen = true;
                     await MarkInfo.EditMark(rwpex);
                     break;
                 case var asd when (asd == AppResources.AppBarPaste): // Paste after
@@ -134,6 +135,7 @@ namespace BraroTec.Db
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            MarkInfoPage.AnotherPageIsOpen = false; // back from a point's page opened over the route's
             InitView();
             Show();
         }
@@ -159,7 +161,8 @@ namespace BraroTec.Db
 
         public async Task<bool> DoCommand(eTabbedPageCommand cmd)
         {
-            if (!(lstPoints.SelectedItem is RouteWaypoint rwp)) { return false; }
+            if (!(lstPoints.SelectedItem is RouteWaypoint shown)) { return false; }
+            var rwp = _routeEx.RWPs[shown.Pos];
 
             if (cmd == eTabbedPageCommand.Showinmap)
             {

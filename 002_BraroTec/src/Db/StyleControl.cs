@@ -222,7 +222,7 @@ namespace BraroTec.Db
             {
                 int flagstyle = _style.Flagstyle;
                 HelperX.FlagSet(ref flagstyle, (int)EnumsConsts.eFlagsStyle.HideName, !chkShowname.Checked);
-                (Markex.Mark as IMarkStyle).Flagstyle = flagstyle;
+                (Markex.Mark as IMarkStyle).Flagstyle = _style.Flagstyle = flagstyle;
                 if (chkDefault.Checked)
                     SaveDefaultStyle();
             }

@@ -207,7 +207,7 @@ namespace BraroTec.Find
                                     sel = j;
                                 }
                             }
-                            pickCategory.SelectedItem = pickCategory.Values[sel];
+                            pickCategory.SelectedItem = pickCategory.Values.ElementAtOrDefault(sel);
                         };
                         pickServer.SelectedItem = (eServer)App.Settings.OnlineSearchPortalServer;
                         sl2.Children.Add(pickServer);

@@ -204,7 +204,7 @@ namespace BraroTec.Maps
             eDatatypes datatype;
             var dots = "...";
             //Markpoints
-            datatype=eDatatypes.Waypoint;
+            datatype=eDatatypes.Map;
             list = MapPage.GetLoadedMarks(datatype, true);
             if (list.Count > 0)
             {

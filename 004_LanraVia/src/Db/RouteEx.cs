@@ -222,7 +222,8 @@ namespace LanraVia.Db
             else
             {
                 navi.StatusAction = null;
-                done(navi.CalcRouteAsync(RWPs, profile, (m, s, p) => true).GetAwaiter().GetResult());
+                // on the thread pool: the engine's awaits must not wait for the thread blocked here
+                done(System.Threading.Tasks.Task.Run(() => navi.CalcRouteAsync(RWPs, profile, (m, s, p) => true)).GetAwaiter().GetResult());
             }
         }
 

@@ -35,7 +35,7 @@ namespace LanraVia.Navi
                 _status.ResultSummary = route.Summary;
                 ResultDirectons = rwps;
                 _resultTrack = new Segment(route.Navitrack);
-                _totaldistmeter = route.LengthMeters;
+                _totaldistmeter = rwps.Count > 0 ? rwps[rwps.Count - 1].TotalMeters : 0; // the running total of the destination, as the points' own totals count
             }
         }
 

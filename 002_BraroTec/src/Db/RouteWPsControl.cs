@@ -175,6 +175,7 @@ namespace BraroTec.Db
                 if (ok)
                 {
                     _routeEx.DeleteRouteWp(rwp);
+                    _routeEx.Save(true); // stored before the page's summary is read from the stored points
                     Recalc();
                     return true;
                 }

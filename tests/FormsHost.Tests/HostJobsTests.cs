@@ -1,8 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Xunit;
 
 namespace FormsHost.Tests
@@ -12,38 +9,17 @@ namespace FormsHost.Tests
     /// </summary>
     public class HostJobsTests
     {
-        static string Run(string data, string services, params string[] script)
-        {
-            Directory.CreateDirectory(data);
-            var file = Path.Combine(data, "script.txt");
-            File.WriteAllLines(file, script);
-            var psi = new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "FormsHost"), "\"" + data + "\" \"" + file + "\"")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            if (services != null) psi.Environment["BRAROTEC_SERVICES"] = services;
-            using (var p = Process.Start(psi))
-            {
-                var output = p.StandardOutput.ReadToEndAsync();
-                Assert.True(p.WaitForExit(120000));
-                return output.Result;
-            }
-        }
-
-        static string NewDataFolder() => Path.Combine(Path.GetTempPath(), "formshost-host-" + Path.GetRandomFileName());
-
         [Fact]
         public void XyTabOfATrackDrawsItsDiagramAndSwitchesAxes()
         {
-            var data = NewDataFolder();
+            var data = StartProcess.NewDataFolder();
             var gpx = Path.Combine(data, "QVM_Data", "GPX");
             Directory.CreateDirectory(gpx);
             File.WriteAllText(Path.Combine(gpx, "hike.gpx"), "<gpx version=\"1.1\" creator=\"t\" xmlns=\"http://www.topografix.com/GPX/1/1\"><trk><name>Hike</name><trkseg>"
                 + "<trkpt lat=\"47.50\" lon=\"11.25\"><ele>700</ele><time>2024-06-01T08:00:00Z</time></trkpt>"
                 + "<trkpt lat=\"47.51\" lon=\"11.26\"><ele>900</ele><time>2024-06-01T08:20:00Z</time></trkpt>"
                 + "<trkpt lat=\"47.52\" lon=\"11.28\"><ele>800</ele><time>2024-06-01T08:40:00Z</time></trkpt></trkseg></trk></gpx>");
-            var output = Run(data, null, "tap Database", "tab Tracks", "tap Menu", "answer Import", "tap ..", "tap GPX", "tap hike.gpx",
+            var output = StartProcess.Run(data, null, "tap Database", "tab Tracks", "tap Menu", "answer Import", "tap ..", "tap GPX", "tap hike.gpx",
                 "tap Start Import", "waitfor Imported", "back", "tap Hike", "tab XY", "show", "tap 5", "answer Time", "tap 6", "answer Altitude", "show");
             Assert.DoesNotContain("[error]", output);
             var first = output.Substring(output.IndexOf("> tab XY"));
@@ -58,16 +34,12 @@ namespace FormsHost.Tests
         [Fact]
         public void OpenedGpxFileAndUrlAreImported()
         {
-            var data = NewDataFolder();
+            var data = StartProcess.NewDataFolder();
             var file = Path.Combine(data, "trip.gpx");
             Directory.CreateDirectory(data);
             File.WriteAllText(file, "<gpx version=\"1.1\" creator=\"t\" xmlns=\"http://www.topografix.com/GPX/1/1\"><wpt lat=\"47.61\" lon=\"11.41\"><name>Alm</name></wpt>"
                 + "<rte><name>Tour</name><rtept lat=\"47.6\" lon=\"11.4\"/><rtept lat=\"47.62\" lon=\"11.43\"/></rte></gpx>");
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            var output = Run(data, "start:" + port, "open " + file, "tap Start", "waitfor Done", "show",
+            var output = StartProcess.Run(data, "start:" + StartProcess.FreePort(), "open " + file, "tap Start", "waitfor Done", "show",
                 "open https://downloads.trailmaps.example/Alpen-Huetten.gpx", "waitfor Size", "tap Start", "waitfor Done", "show", "back", "back", "tap Database");
             Assert.DoesNotContain("timed out", output);
             Assert.Contains("Imported 1 waypoint, 1 route. - Done.", output);

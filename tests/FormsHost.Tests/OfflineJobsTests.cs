@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -10,30 +9,10 @@ namespace FormsHost.Tests
     /// </summary>
     public class OfflineJobsTests
     {
-        static string Run(string data, params string[] script)
-        {
-            Directory.CreateDirectory(data);
-            var file = Path.Combine(data, "script.txt");
-            File.WriteAllLines(file, script);
-            var psi = new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "FormsHost"), "\"" + data + "\" \"" + file + "\"")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            using (var p = Process.Start(psi))
-            {
-                var output = p.StandardOutput.ReadToEndAsync();
-                Assert.True(p.WaitForExit(120000));
-                return output.Result;
-            }
-        }
-
-        static string NewDataFolder() => Path.Combine(Path.GetTempPath(), "formshost-jobs-" + Path.GetRandomFileName());
-
         [Fact]
         public void WaypointCreatedEditedShownOnTheMapAndDeletedThere()
         {
-            var output = Run(NewDataFolder(), "tap Database", "tab Waypoints", "tap New waypoint", "type 11 Hut",
+            var output = StartProcess.Run(StartProcess.NewDataFolder(), null, "tap Database", "tab Waypoints", "tap New waypoint", "type 11 Hut",
                 "type 14 N 47° 30.000' E 011° 15.000'", "tap Save and close", "tap 6", "type 11 Hut2",
                 "type 14 N 47° 31.000' E 011° 16.000'", "tap Save and close", "tap 6", "tap Show on map",
                 "map mark Hut2", "answer Info", "tap Delete", "yes", "map");
@@ -44,13 +23,13 @@ namespace FormsHost.Tests
         [Fact]
         public void GpxImportedFromTheGpxFolderIntoATableAndExportedThere()
         {
-            var data = NewDataFolder();
+            var data = StartProcess.NewDataFolder();
             var gpx = Path.Combine(data, "QVM_Data", "GPX");
             Directory.CreateDirectory(gpx);
             File.WriteAllText(Path.Combine(gpx, "trip.gpx"), "<gpx version=\"1.1\" creator=\"t\" xmlns=\"http://www.topografix.com/GPX/1/1\">"
                 + "<wpt lat=\"47.5\" lon=\"11.25\"><name>Alm</name></wpt><wpt lat=\"47.52\" lon=\"11.3\"><name>Peak</name></wpt>"
                 + "<rte><name>Tour</name><rtept lat=\"47.5\" lon=\"11.25\"/><rtept lat=\"47.52\" lon=\"11.3\"/></rte></gpx>");
-            var output = Run(data, "tap Database", "tab Waypoints", "tap Menu", "answer Import", "tap ..", "tap GPX", "tap trip.gpx",
+            var output = StartProcess.Run(data, null, "tap Database", "tab Waypoints", "tap Menu", "answer Import", "tap ..", "tap GPX", "tap trip.gpx",
                 "tap Start Import", "waitfor Imported", "show", "back", "tap Menu", "answer Select all", "tap Menu", "answer Export",
                 "pick Destination LocalFolder", "tap Start Export", "waitfor Done");
             Assert.Contains("Imported 2 Waypoints", output);
@@ -61,7 +40,7 @@ namespace FormsHost.Tests
         [Fact]
         public void CursorRouteOfThreePointsCalculatedOffroadShowsItsLength()
         {
-            var output = Run(NewDataFolder(), "tap Map", "tap route.png", "map tap 47.50 11.25", "map tap 47.51 11.27", "map tap 47.52 11.30",
+            var output = StartProcess.Run(StartProcess.NewDataFolder(), null, "tap Map", "tap route.png", "map tap 47.50 11.25", "map tap 47.51 11.27", "map tap 47.52 11.30",
                 "waitfor RWPs", "show", "tap undo.png", "waitfor 1.87", "show");
             Assert.Contains("Length 4.38 km,  RWPs 3", output);
             Assert.Contains("Length 1.87 km,  RWPs 2", output.Substring(output.LastIndexOf("> show")));

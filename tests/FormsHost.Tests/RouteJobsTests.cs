@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using System.Linq;
 using Xunit;
 
 namespace FormsHost.Tests
@@ -15,27 +13,13 @@ namespace FormsHost.Tests
     {
         static string Run(string services, params string[] script)
         {
-            var data = Path.Combine(Path.GetTempPath(), "formshost-routes-" + Path.GetRandomFileName());
+            var data = StartProcess.NewDataFolder();
             Directory.CreateDirectory(Path.Combine(data, "QVM_Data", "GPX"));
             File.WriteAllText(Path.Combine(data, "QVM_Data", "GPX", "tour.gpx"), "<gpx version=\"1.1\" creator=\"t\" xmlns=\"http://www.topografix.com/GPX/1/1\"><rte><name>Tour</name>"
                 + "<rtept lat=\"47.50\" lon=\"11.25\"><name>R1</name></rtept><rtept lat=\"47.505\" lon=\"11.26\"><name>R2</name></rtept>"
                 + "<rtept lat=\"47.51\" lon=\"11.27\"><name>R3</name></rtept></rte></gpx>");
-            var file = Path.Combine(data, "script.txt");
-            File.WriteAllLines(file, new[] { "tap Database", "tab Routes", "tap Menu", "answer Import", "tap ..", "tap GPX", "tap tour.gpx",
-                "tap Start Import", "waitfor Imported", "back" });
-            File.AppendAllLines(file, script);
-            var psi = new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "FormsHost"), "\"" + data + "\" \"" + file + "\"")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            if (services != null) psi.Environment["BRAROTEC_SERVICES"] = services;
-            using (var p = Process.Start(psi))
-            {
-                var output = p.StandardOutput.ReadToEndAsync();
-                Assert.True(p.WaitForExit(120000));
-                return output.Result;
-            }
+            return StartProcess.Run(data, services, new[] { "tap Database", "tab Routes", "tap Menu", "answer Import", "tap ..", "tap GPX", "tap tour.gpx",
+                "tap Start Import", "waitfor Imported", "back" }.Concat(script).ToArray());
         }
 
         [Fact]
@@ -56,15 +40,8 @@ namespace FormsHost.Tests
         [Fact]
         public void RoutingOptionsWithAnOnlineEngineShowItsSummary()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            using (var server = WebServices.Server.Start(port))
-            {
-                var output = Run(server.BaseUrl, "tap Tour", "tap Routing options", "pick Routing Graphhopper (online)", "waitfor points", "tap OK", "show");
-                Assert.Contains("1.87 km, 2 min, 3 points (5)" + Environment.NewLine + "Graphhopper (online) MotorcycleCurvy", output.Substring(output.LastIndexOf("> show")));
-            }
+            var output = Run("start:" + StartProcess.FreePort(), "tap Tour", "tap Routing options", "pick Routing Graphhopper (online)", "waitfor points", "tap OK", "show");
+            Assert.Contains("1.87 km, 2 min, 3 points (5)" + Environment.NewLine + "Graphhopper (online) MotorcycleCurvy", output.Substring(output.LastIndexOf("> show")));
         }
     }
 }

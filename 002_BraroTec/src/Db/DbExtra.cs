@@ -240,6 +240,12 @@ namespace BraroTec.Db
         {
             base.OnAppearing();
 
+            if (lstDatabases.SelectedItem != App.AllMyData.SelectedDb) // the shown database was deleted elsewhere, e.g. with its package
+            {
+                UpdateDbList();
+                DatabasePage_CurrentPageChanged(this, EventArgs.Empty);
+            }
+
             if (_selectMarkex != null)
             {
                 SelectMarkex(_selectMarkex);

@@ -566,6 +566,7 @@ namespace BraroTec.Find
                         if (Coordinatesystems.TryParse(_searchText, out coord))
                         {
                             MapPage.SetCursorAndCenter(coord, false);
+                            ShowMessage(Coordinatesystems.ToStringCoo(coord), eReportStatus.Done);
                             return;
                         }
                         else

@@ -402,11 +402,15 @@ namespace BraroTec.Find
 			bool yn = await _page.DisplayAlert (qmpfile.Name, mm, "Download", AppResources.DialogCancel);
 			if (yn)
 			{
+				string dbname = System.IO.Path.GetFileNameWithoutExtension (destfile);
+				bool newdb = DbHelper.IsGpxFile (destfile) && !App.AllMyData.AllDBsNames ().Contains (dbname.ToLower ());
 				Import imp = new Import (App.AllMyData.ActiveDb, null, ShowMessage,this);
 				bool ok = await imp.Download (qmpfile.Url, destfile, false);
 
 				if (ok)
 				{
+					if (newdb) // the install made the GPX's database: the package's delete takes it too
+						System.IO.File.WriteAllText (System.IO.Path.Combine (directory, PackageManager.DB_MADE_ENTRY), dbname);
 					qmpfile.VersionInfo = PackageManager.eNewPackageStatus.InstalledAndCurrent;
 				}
 			}

@@ -1,7 +1,7 @@
 /*
  * The set of .qvmdb databases the app works on, on a plain file system: the data folder
  * (QVM_Data or LANRAVIA_Data under PlatformDependant.AppDataRootFolder) with its sub folders,
- * every database of the DBs folder, the default databases of DefaultDbs (created on first use),
+ * every database of the DBs folder and of the installed packages, the default databases of DefaultDbs (created on first use),
  * the map tile caches of the Cache folder, and which database is active (kept in
  * AppSettings.ActiveDatabaseName) and selected. The program's start creates it.
  */
@@ -29,7 +29,7 @@ namespace LanraVia.Db
                 GetDirExist(folder, true);
 
             AllDBs = new ObservableCollection<ViewModel>();
-            foreach (var file in GetFiles(RootFolderDbs, "*" + Constants.DB_DOT_EXTENSION, false))
+            foreach (var file in GetFiles(RootFolderDbs, "*" + Constants.DB_DOT_EXTENSION, false).Concat(GetFiles(RootFolderPackages, "*" + Constants.DB_DOT_EXTENSION, true)))
             {
                 var db = OpenDb(file, EnumsConsts.eDatatypes.None);
                 if (db != null)

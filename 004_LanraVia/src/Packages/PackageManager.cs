@@ -17,6 +17,10 @@ namespace LanraVia.Packages
     public class PackageManager : IDisposable
     {
         public const string INFO_ENTRY = "package.xml";
+        /// <summary>
+        /// Kept in the package's folder when the install of a GPX package made the database it was imported into.
+        /// </summary>
+        public const string DB_MADE_ENTRY = "database.made";
 
         public enum eNewPackageStatus
         {
@@ -137,13 +141,15 @@ namespace LanraVia.Packages
 
         /// <summary>
         /// Deletes the databases the install made (those in the package's folder, and the one a GPX
-        /// file was imported into, named as the file) and the package's folder; returns an error text or null.
+        /// file was imported into, named as the file, when the install made it: DB_MADE_ENTRY) and the
+        /// package's folder; returns an error text or null.
         /// </summary>
         public string DeleteFiles(string url)
         {
             var folder = GetDestPath(url, false);
             foreach (var db in _alldbs.AllDBs.Where(d => d.Path.StartsWith(folder + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)
-                || (DbHelper.IsGpxFile(url) && string.Equals(d.Name, Path.GetFileNameWithoutExtension(url), StringComparison.OrdinalIgnoreCase))).ToList())
+                || (DbHelper.IsGpxFile(url) && string.Equals(d.Name, Path.GetFileNameWithoutExtension(url), StringComparison.OrdinalIgnoreCase)
+                    && File.Exists(Path.Combine(folder, DB_MADE_ENTRY)))).ToList())
                 if (!_alldbs.Delete(db))
                     return "Could not delete " + db.Name;
             return Directory.Exists(folder) && !_alldbs.DeleteFolder(folder, true) ? "Could not delete " + folder : null;

@@ -330,6 +330,11 @@ namespace LanraVia.Xml
             return gpxwp;
         }
 
+        /// <summary>
+        /// A GPX time as stored: one with an offset (read as local) in UTC; one with Z or none as it is.
+        /// </summary>
+        static DateTime AsUtc(DateTime time) => time.Kind == DateTimeKind.Local ? time.ToUniversalTime() : time;
+
         private void AddExtension<T>(wptType wp, T data, string ns_prefix, string ns_address)
         {
             if (wp.extensions == null)
@@ -451,7 +456,7 @@ namespace LanraVia.Xml
                         dbwp.Info = ls_info;
 
                         if (wp.eleSpecified) dbwp.Alt = (double)wp.ele;
-                        if (wp.timeSpecified) dbwp.Datetime = wp.time;
+                        if (wp.timeSpecified) dbwp.Datetime = AsUtc(wp.time);
 
                         dbwp.Name = wp.name ?? dbwp.Name;
                         dbwp.Symbol = wp.sym ?? dbwp.Symbol;
@@ -503,7 +508,7 @@ namespace LanraVia.Xml
                             HelperX.AddToString(ref ls_info, "\n", wp.url);
                             dbwp.Info = ls_info;
 
-                            if (wp.timeSpecified) dbwp.Datetime = wp.time;
+                            if (wp.timeSpecified) dbwp.Datetime = AsUtc(wp.time);
                             if (wp.eleSpecified) dbwp.Alt = (double)wp.ele;
 
                             dbex.AddRouteWp(dbwp, false);
@@ -548,7 +553,7 @@ namespace LanraVia.Xml
                                 };
 
                                 if (trp.eleSpecified) dbtrp.Alt = (double)trp.ele;
-                                if (trp.timeSpecified) dbtrp.Datetime = trp.time;
+                                if (trp.timeSpecified) dbtrp.Datetime = AsUtc(trp.time);
                                 dbtrex.Track.AddPoint(dbtrp);
                             }
                             _marks.Add(dbtrex);
@@ -589,7 +594,7 @@ namespace LanraVia.Xml
                         HelperX.AddToString(ref ls_info, "\n", wp.type);
                         dbwp.Info = ls_info;
 
-                        if (wp.timeSpecified) dbwp.Datetime = wp.time;
+                        if (wp.timeSpecified) dbwp.Datetime = AsUtc(wp.time);
                         if (wp.eleSpecified) dbwp.Alt = (double)wp.ele;
 
                         _marks.Add(new WaypointEx(dbwp));
@@ -635,7 +640,7 @@ namespace LanraVia.Xml
                             HelperX.AddToString(ref ls_info, "\n", wp.type);
                             dbwp.Info = ls_info;                         
 
-                            if (wp.timeSpecified) dbwp.Datetime = wp.time;
+                            if (wp.timeSpecified) dbwp.Datetime = AsUtc(wp.time);
                             if (wp.eleSpecified) dbwp.Alt = (double)wp.ele;
 
                             this.CheckExtensions(wp.extensions, dbwp);
@@ -685,7 +690,7 @@ namespace LanraVia.Xml
                                 };
 
                                 if (trp.eleSpecified) dbtrp.Alt = (double)trp.ele;
-                                if (trp.timeSpecified) dbtrp.Datetime = trp.time;
+                                if (trp.timeSpecified) dbtrp.Datetime = AsUtc(trp.time);
 
                                 lb_hkflag = false;
                                 this.CheckExtensions(trp.extensions, dbtrp);

@@ -87,7 +87,7 @@ namespace BraroTec.Db
 
     private void TableHeight()
     {
-      if (_orientationPortrait.Value && lstTables.ItemsSource!=null)
+      if (_orientationPortrait == true && lstTables.ItemsSource!=null)
       {
         double size = ((lstTables.ItemsSource as ObservableCollection<Categorie>).Count+2) * 50;
         var half = this.Height/2;
@@ -279,9 +279,9 @@ namespace BraroTec.Db
       {
         string action;
         if (_viewmodel.IsReadOnly)
-          action = await _page.DisplayActionSheet(_cat.Name, AppResources.DialogCancel, null, AppResources.SelectAll, AppResources.Sort);
+          action = await _page.DisplayActionSheet(_cat?.Name, AppResources.DialogCancel, null, AppResources.SelectAll, AppResources.Sort);
         else
-          action = await _page.DisplayActionSheet(_cat.Name, AppResources.DialogCancel, AppResources.TableDelete, AppResources.SelectAll, AppResources.Sort, AppResources.RenameText, "Import");
+          action = await _page.DisplayActionSheet(_cat?.Name, AppResources.DialogCancel, AppResources.TableDelete, AppResources.SelectAll, AppResources.Sort, AppResources.RenameText, "Import");
 
         if (action == AppResources.SelectAll)
         {
@@ -305,7 +305,7 @@ namespace BraroTec.Db
             UpdateRecords();
           }
         }
-        else if (action == AppResources.TableDelete)
+        else if (action == AppResources.TableDelete && _cat != null)
         {
           var del = await _page.DisplayAlert("", string.Format(AppResources.TableDeleteMessage, _cat.Name), AppResources.DialogYes, AppResources.DialogCancel);
           if (del)
@@ -316,7 +316,7 @@ namespace BraroTec.Db
             ChangeToolbar();
           }
         }
-        else if (action == AppResources.RenameText)
+        else if (action == AppResources.RenameText && _cat != null)
         {
           var name = await AskInputPage.EnterName("", AppResources.RenameText, _cat.Name, _viewmodel.GetCategoriesNames(_datatype));
           if (!string.IsNullOrEmpty(name))

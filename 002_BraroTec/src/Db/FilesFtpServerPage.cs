@@ -21,6 +21,7 @@ namespace BraroTec.Db
 
         private int _port = 1234;
         private bool _stayAlive;
+        private int _timerGeneration;
 
         public FilesFtpServerPage(ViewModel viewmodel, Categorie cat)
         {
@@ -88,7 +89,8 @@ namespace BraroTec.Db
                 _ftpServer.OnMessage += _ftpServer_OnMessage;
                 _ftpServer.OnFileAdded += _ftpServer_OnFileAdded;
                 _ftpServer.OnFileDeleted += _ftpServer_OnFileDeleted;
-                Device.StartTimer(TimeSpan.FromMinutes(10), AutoDisconnectTimerCallback);
+                var generation = ++_timerGeneration;
+                Device.StartTimer(TimeSpan.FromMinutes(10), () => generation == _timerGeneration && AutoDisconnectTimerCallback());
                 App.HelperOS.KeepScreenOn = true;
             }
             else

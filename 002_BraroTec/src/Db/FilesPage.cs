@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Text.RegularExpressions;
 using Xamarin.Forms;
 
 using LanraVia;
@@ -41,7 +42,7 @@ namespace BraroTec.Db
 				_viewmodel = App.AllMyData.ActiveDb;
 
 			if (fileorurl.StartsWith("file:", StringComparison.CurrentCultureIgnoreCase))
-				fileorurl = fileorurl.Replace("file://", "");
+				fileorurl = Regex.Replace(fileorurl, "file://", "", RegexOptions.IgnoreCase);
 			_fileOrUrl = fileorurl;
 			_needDownloading = HelperX.IsWebFile(fileorurl);
 				
@@ -92,6 +93,7 @@ namespace BraroTec.Db
 
 		void ImportFilePage_Appearing(object sender, EventArgs e)
 		{
+			Appearing -= ImportFilePage_Appearing;
 			if(_needDownloading) 
 				UrlInfo();
 		}
@@ -135,6 +137,7 @@ namespace BraroTec.Db
 
 		async void btnStart_Clicked(object sender, EventArgs e)
 		{
+			_cancel = false;
 			var importer = new Import(_viewmodel, _cat, ShowMessage, this);
 			if (_needDownloading)
 			{

@@ -276,7 +276,7 @@ namespace BraroTec.Db
             var rwp = _routeEx.RWPs.Find(x => x.Id == rwpid);
             if (rwp != null)
             {
-                SelectedIndex = _routeEx.RWPs.IndexOf(rwp);
+                SelectedIndex = _routeEx.RWPs.IndexOf(rwp) - (_maneuverList?.FirstOrDefault()?.Pos ?? 0);
                 if (scrollto)
                 {
                     ScrollToSelected();

@@ -149,7 +149,7 @@ namespace BraroTec.Db
             if (result != App.Settings.SketchColor)
             {
                 App.Settings.SketchColor = result;
-                Show();
+                btnColor1.BackgroundColor = Color.FromUint((uint)App.Settings.SketchColor);
             }
         }
 

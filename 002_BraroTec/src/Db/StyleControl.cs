@@ -58,8 +58,12 @@ namespace BraroTec.Db
                 if (!string.IsNullOrEmpty (xmlDefaultStyle))
                 {
                     System.Exception ex;
-                    HelperX.DeserialiseXmlString<MarkStyle> (xmlDefaultStyle, out ex).SetIMarkStyle( ref _style);
-                    _hasDefaultStyle = true;
+                    var defaultStyle = HelperX.DeserialiseXmlString<MarkStyle> (xmlDefaultStyle, out ex);
+                    if (ex == null && defaultStyle != null)
+                    {
+                        defaultStyle.SetIMarkStyle( ref _style);
+                        _hasDefaultStyle = true;
+                    }
                 }
             }
             else

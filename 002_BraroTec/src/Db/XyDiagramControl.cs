@@ -162,7 +162,7 @@ namespace BraroTec.Db
             _imgGraph.WidthRequest = _scrollGraph.Width * Zoom;
             _imgX.WidthRequest = _scrollGraph.Width * Zoom;
 
-            _diagram = new Diagram(_imglY.Width, _imgGraph.Width, _imgGraph.Height, _imgX.Height);
+            _diagram = new Diagram(_imglY.Width, _imgGraph.WidthRequest, _imgGraph.Height, _imgX.Height);
             Render();
         }
 
@@ -231,7 +231,7 @@ namespace BraroTec.Db
                     _zoom = value;
                     Recreate();
 
-                    HelperX.Clip(ref xnew, 0, _imgGraph.Width - _scrollGraph.Width);
+                    HelperX.Clip(ref xnew, 0, _imgGraph.WidthRequest - _scrollGraph.Width);
 
                     _scrollGraph.ScrollToAsync(xnew, 0, false);
                 }

@@ -23,7 +23,7 @@ namespace BraroTec.Find
 
             this.Children.Add(new FindControl(LanraVia.Portal.eSearchMode.Portal, this));
             this.Children.Add(new FindControl(LanraVia.Portal.eSearchMode.Address, this));
-            if (App.Settings.FindPageLastPivot > 0) App.Settings.FindPageLastPivot = 0;
+            if (App.Settings.FindPageLastPivot >= this.Children.Count) App.Settings.FindPageLastPivot = 0;
 
             this.CurrentPage = this.Children[App.Settings.FindPageLastPivot];
             (this.CurrentPage as ITabbedPageControl).InitView();

@@ -62,6 +62,12 @@ namespace BraroTec.GPS
             set
             {
                 _compass.Active = value;
+                if (_compass.HasCompass)
+                {
+                    _compass.NorthChanged -= _compass_NorthChanged;
+                    if (value)
+                        _compass.NorthChanged += _compass_NorthChanged;
+                }
             }
         }
 

@@ -26,15 +26,16 @@ namespace BraroTec.Helper
             var tcs = new TaskCompletionSource<string>();
 
             string result = null;
+            bool closing = false;
 
             var lblTitle = new Label { Text = title, Style = Styles.QvmTextTitleStyle };
             var lblMessage = new Label { Text = message, Style = Styles.QvmTextLabelStyle };
 
             Button btnOk = new Button { Text = LanraVia.Localization.AppResources.DialogOk, WidthRequest = 120, IsEnabled = false, HorizontalOptions = LayoutOptions.End };
-            btnOk.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); tcs.SetResult(result); };
+            btnOk.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); tcs.SetResult(result); };
 
             Button btnNo = new Button { Text = LanraVia.Localization.AppResources.DialogCancel, WidthRequest = 120, HorizontalOptions = LayoutOptions.Start };
-            btnNo.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); tcs.SetResult(null); };
+            btnNo.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); tcs.SetResult(null); };
 
             var txtEntry = new EntryEx();
             txtEntry.TextChanged += (object sender, TextChangedEventArgs e) =>
@@ -68,6 +69,7 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
+            CancelOnBack(page, tcs, null, () => closing);
             navigation.PushModalAsync(page);
             txtEntry.Focus();
 
@@ -87,15 +89,16 @@ namespace BraroTec.Helper
             var tcs = new TaskCompletionSource<double>();
 
             double result = current;
+            bool closing = false;
 
             var lblTitle = new Label { Text = title, Style = Styles.QvmTextTitleStyle };
             var lblMessage = new Label { Text = message, Style = Styles.QvmTextLabelStyle };
 
             Button btnOk = new Button { Text = LanraVia.Localization.AppResources.DialogOk, WidthRequest = 120, IsEnabled = false, HorizontalOptions = LayoutOptions.End };
-            btnOk.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); tcs.SetResult(result); };
+            btnOk.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); tcs.SetResult(result); };
 
             Button btnNo = new Button { Text = LanraVia.Localization.AppResources.DialogCancel, WidthRequest = 120, HorizontalOptions = LayoutOptions.Start };
-            btnNo.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); tcs.SetResult(current); };
+            btnNo.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); tcs.SetResult(current); };
 
             var txtEntry = new EntryEx { Keyboard = Keyboard.Numeric, Text = current.ToString() };
             txtEntry.TextChanged += (object sender, TextChangedEventArgs e) => { btnOk.IsEnabled = double.TryParse(e.NewTextValue, out result); };
@@ -113,6 +116,7 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
+            CancelOnBack(page, tcs, current, () => closing);
             navigation.PushModalAsync(page);
             txtEntry.Focus();
 
@@ -132,6 +136,7 @@ namespace BraroTec.Helper
             var tcs = new TaskCompletionSource<string>();
 
             string result = null;
+            bool closing = false;
 
             var lblTitle = new Label { Text = title, Style = Styles.QvmTextNormalStyle, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center };
             var lblMessage = new Label { Text = message, Style = Styles.QvmTextLabelStyle };
@@ -150,10 +155,10 @@ namespace BraroTec.Helper
             }
 
             Button btnOk = new Button { Text = LanraVia.Localization.AppResources.DialogOk, WidthRequest = 120, HorizontalOptions = LayoutOptions.End };
-            btnOk.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); result = txtUser.Text + '\t' + txtPass.Text; tcs.SetResult(result); };
+            btnOk.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); result = txtUser.Text + '\t' + txtPass.Text; tcs.SetResult(result); };
 
             Button btnNo = new Button { Text = LanraVia.Localization.AppResources.DialogCancel, WidthRequest = 120, HorizontalOptions = LayoutOptions.Start };
-            btnNo.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); tcs.SetResult(null); };
+            btnNo.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); tcs.SetResult(null); };
 
             var layoutUser = new StackLayout
             {
@@ -181,8 +186,9 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
+            CancelOnBack(page, tcs, null, () => closing);
             navigation.PushModalAsync(page);
-            layoutUser.Focus();
+            txtUser.Focus();
 
             return tcs.Task;
         }
@@ -200,6 +206,7 @@ namespace BraroTec.Helper
             var tcs = new TaskCompletionSource<LanraVia.User.Authentification>();
 
             LanraVia.User.Authentification result = null;
+            bool closing = false;
 
             var lblTitle = new Label { Text = title, Style = Styles.QvmTextNormalStyle, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center };
             var lblMessage = new Label { Text = message, Style = Styles.QvmTextLabelStyle };
@@ -210,13 +217,15 @@ namespace BraroTec.Helper
             Button btnOk = new Button { Text = LanraVia.Localization.AppResources.DialogOk, WidthRequest = 120, HorizontalOptions = LayoutOptions.End };
             btnOk.Clicked += async (s, e) =>
             {
+                if (closing) return;
+                closing = true;
                 await navigation.PopModalAsync(App.Animate);
                 result = new LanraVia.User.Authentification() { Username = txtUser.Text, Password = txtPass.Text };
                 tcs.SetResult(result);
             };
 
             Button btnNo = new Button { Text = LanraVia.Localization.AppResources.DialogCancel, WidthRequest = 120, HorizontalOptions = LayoutOptions.Start };
-            btnNo.Clicked += async (s, e) => { await navigation.PopModalAsync(App.Animate); tcs.SetResult(null); };
+            btnNo.Clicked += async (s, e) => { if (closing) return; closing = true; await navigation.PopModalAsync(App.Animate); tcs.SetResult(null); };
 
             var layoutUser = new StackLayout { Orientation = StackOrientation.Horizontal, HorizontalOptions = LayoutOptions.Start, Children = { new Label { Text = "eMail:", WidthRequest = 80, Style = Styles.QvmTextLabelStyle }, txtUser } };
             var layoutPass = new StackLayout { Orientation = StackOrientation.Horizontal, HorizontalOptions = LayoutOptions.Start, Children = { new Label { Text = LanraVia.Localization.AppResources.TextLoginPassword + ":", WidthRequest = 80, Style = Styles.QvmTextLabelStyle }, txtPass } };
@@ -233,12 +242,28 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
+            CancelOnBack(page, tcs, null, () => closing);
             navigation.PushModalAsync(page);
-            layoutUser.Focus();
+            txtUser.Focus();
 
             return tcs.Task;
         }
 
+
+        /// <summary>
+        /// The dialog's page closed by the system's back button instead of its buttons gives the cancelled result.
+        /// </summary>
+        static void CancelOnBack<T>(Page page, TaskCompletionSource<T> tcs, T cancelled, Func<bool> closing)
+        {
+            EventHandler<ModalPoppedEventArgs> onPopped = null;
+            onPopped = (s, e) =>
+            {
+                if (e.Modal != page) return;
+                Application.Current.ModalPopped -= onPopped;
+                if (!closing()) tcs.TrySetResult(cancelled);
+            };
+            Application.Current.ModalPopped += onPopped;
+        }
 
         #endregion
     }

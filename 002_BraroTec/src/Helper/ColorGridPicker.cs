@@ -18,15 +18,20 @@ namespace BraroTec.Helper {
             MarkInfoPage.AnotherPageIsOpen = true;
             var navigation = HelperXF.CurrentPage.Navigation;
             var tcs = new TaskCompletionSource<Color>();
+            var closing = false;
             var lblTitle = new Label { Text = title, Style = Styles.QvmTextTitleStyle };
             var btnNo = new Button { Text = AppResources.TextNone , WidthRequest =  100, HorizontalOptions = LayoutOptions.End };
             btnNo.Clicked += async (s,e) => { 
+                if ( closing ) return;
+                closing = true;
                 MarkInfoPage.AnotherPageIsOpen = false;
                 await navigation.PopModalAsync(App.Animate); 
                 tcs.SetResult(Color.Transparent); 
             };
             var bntAbort = new Button { Text = AppResources.DialogCancel , WidthRequest =  100, HorizontalOptions = LayoutOptions.Start };
             bntAbort.Clicked += async (s,e) => { 
+                if ( closing ) return;
+                closing = true;
                 MarkInfoPage.AnotherPageIsOpen = false;
                 await navigation.PopModalAsync(App.Animate);  
                 tcs.SetResult(current); 
@@ -45,7 +50,7 @@ namespace BraroTec.Helper {
                 });
 
                 for ( double h = 0 ; h <= 360 ; h+= 45 ) {
-                    var c = Color.FromHsla ( h/360,1d, l/100, alpha);
+                    var c = h == 360 ? Color.FromRgba ((l-10)/80,(l-10)/80,(l-10)/80,alpha) : Color.FromHsla ( h/360,1d, l/100, alpha);
                     Button b = new Button { BackgroundColor = c ,
                         WidthRequest = x , HeightRequest = x,  BorderColor = Color.White, 
                         BorderWidth = c.Equals(current) ? 3 : 0 };
@@ -57,6 +62,8 @@ namespace BraroTec.Helper {
                         b.BackgroundColor = Color.FromHsla ( h/360,1d, l/100, alpha);
                     }
                     b.Clicked += async (s,e) => { 
+                        if ( closing ) return;
+                        closing = true;
                         MarkInfoPage.AnotherPageIsOpen = false;
                         await navigation.PopModalAsync(App.Animate); 
                         tcs.SetResult ((s as Button).BackgroundColor); 
@@ -84,6 +91,16 @@ namespace BraroTec.Helper {
             };
 
             var cp = new ContentPage{  Content = titlebar };
+            EventHandler<ModalPoppedEventArgs> onPopped = null;
+            onPopped = (s,e) => {
+                if ( e.Modal != cp ) return;
+                Application.Current.ModalPopped -= onPopped;
+                if ( closing ) return;
+                closing = true;
+                MarkInfoPage.AnotherPageIsOpen = false;
+                tcs.TrySetResult(current);
+            };
+            Application.Current.ModalPopped += onPopped;
             navigation.PushModalAsync( cp );
             return tcs.Task;
         }

@@ -16,6 +16,7 @@ namespace BraroTec.Helper
 			var navigation = HelperXF.CurrentPage.Navigation;
 
 			TaskCompletionSource<string> tcs = new TaskCompletionSource<string>();
+			bool closing = false;
 			 
 			var lbltitle = new Label
 			{
@@ -30,9 +31,11 @@ namespace BraroTec.Helper
 		    };
 			btnequal.Clicked += async (s, e) => 
 			{
+				if (closing) return;
+				closing = true;
 				MarkInfoPage.AnotherPageIsOpen = false;
 				await navigation.PopModalAsync(App.Animate);
-				tcs.SetResult(current);
+				tcs.TrySetResult(current);
 			};
 			
 			var grid = new Grid()
@@ -91,9 +94,11 @@ namespace BraroTec.Helper
 				b.BorderRadius = (int)b.BorderWidth;
 				b.Clicked += async (s, e) =>
 				{
+					if (closing) return;
+					closing = true;
 					MarkInfoPage.AnotherPageIsOpen = false;
 					await navigation.PopModalAsync(App.Animate);
-				    tcs.SetResult((s as Button).StyleId);
+				    tcs.TrySetResult((s as Button).StyleId);
 				};
 				grid.Children.Add(b, col++, row);
 				if (col > 5)
@@ -121,10 +126,22 @@ namespace BraroTec.Helper
             lytcnt.Children.Add(grid);
             lytcnt.Children.Add(lytline1);
             
-			navigation.PushModalAsync(new ContentPage
+			var page = new ContentPage
 			{
 				Content = lytcnt
-			});
+			};
+			EventHandler<ModalPoppedEventArgs> onPopped = null;
+			onPopped = (s, e) =>
+			{
+				if (e.Modal != page) return;
+				Application.Current.ModalPopped -= onPopped;
+				if (closing) return;
+				closing = true;
+				MarkInfoPage.AnotherPageIsOpen = false;
+				tcs.TrySetResult(current);
+			};
+			Application.Current.ModalPopped += onPopped;
+			navigation.PushModalAsync(page);
 			return tcs.Task;
 		}
 	}

@@ -10,7 +10,7 @@ namespace BraroTec.Helper {
                 try{ 
                     var v=value as String;
                     if(!String.IsNullOrEmpty(v)) {
-                        if(v.StartsWith("http:",StringComparison.CurrentCultureIgnoreCase)) {
+                        if(v.StartsWith("http:",StringComparison.OrdinalIgnoreCase) || v.StartsWith("https:",StringComparison.OrdinalIgnoreCase)) {
                             return  ImageSource.FromUri(new Uri(v));
                         }
                         else {

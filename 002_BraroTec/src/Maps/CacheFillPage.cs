@@ -160,6 +160,8 @@ namespace BraroTec.Maps
 		}
 		async void CalculateTiles()
 		{
+			if (downloading)
+				return;
 			int limit = 10000;
 			int cnt = 0;
 			int cnt_rest = 0;
@@ -221,7 +223,7 @@ namespace BraroTec.Maps
 							}
 						}
 					}
-					moreWPs = ", " + lines.Count + " Tracks/Routes";
+					moreWPs += ", " + lines.Count + " Tracks/Routes";
 				}
 				else // map detail
 				{

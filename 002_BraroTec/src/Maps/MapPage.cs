@@ -62,7 +62,7 @@ namespace BraroTec.Maps
                 }
             }
         }
-        public static void NotifyNaviRouteChanges(RouteEx routeex) { if (App.NaviHelper.ActiveRoute.Equals(routeex) && _instance._naviInfo != null) { _instance._naviInfo.NotifyNaviRouteChanges(); } }
+        public static void NotifyNaviRouteChanges(RouteEx routeex) { if (_instance != null && App.NaviHelper.ActiveRoute.Equals(routeex) && _instance._naviInfo != null) { _instance._naviInfo.NotifyNaviRouteChanges(); } }
 
 
         private Label lblMapStatusbar;
@@ -159,7 +159,7 @@ namespace BraroTec.Maps
         {
             if (_instance != null)
             {
-                _showThisMark.Remove(markex);
+                if (_showThisMark != null) { _showThisMark.Remove(markex); }
                 _instance._map.AddMark(markex);
             }
         }

@@ -203,7 +203,6 @@ namespace BraroTec.Maps
                 else if (result == LanraVia.Localization.AppResources.AppBarSaveText)
                 {
                     SaveCursorRoute();
-                    SetRoutemode(false);
                 }
 
                 else if (result == LanraVia.Localization.AppResources.NaviRoutingOptions)

@@ -237,7 +237,7 @@ namespace BraroTec.Maps
                         imgNavisym.Rotation = App.GpsListener.MyLocation.Location.Course;
                         status.NextInfo1 = AppResources.NaviMessRouteLost;
                         status.NextInfo2 = string.Empty;
-                        status.NextInfo2 = string.Empty;
+                        status.NextInfo3 = string.Empty;
                         status.DestDistanceText = string.Empty;
                         status.DestArrivalText = string.Empty/* calculations relative to the wrong location  */;
 
@@ -376,7 +376,7 @@ namespace BraroTec.Maps
             {
                 HideStations();
             }
-            else if (action == AppResources.NaviGoBack)
+            else if (action == AppResources.NaviGoBack || action == AppResources.NaviGoBack + " on my active Tracklog")
             {
                 GoBack();
             }

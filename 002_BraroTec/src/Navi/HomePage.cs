@@ -213,7 +213,7 @@ namespace BraroTec.Navi
             var r = await MultiSearch.AsyncSearchJob(new SearchJob(eSearchWhere.NominatimReverse) { Center = home, Phrase = null });
             if (r.HasResult)
             {
-                lblCurrentHome.Text += ", " + r.Address.Long;
+                lblCurrentHome.Text = string.Format(AppResources.Home2, home.ToString5s()) + ", " + r.Address.Long;
             }
         }
     }

@@ -28,6 +28,7 @@ namespace BraroTec.Navi
     public static Task<bool> Choose(RouteEx naviroute)
     {
       TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
+      bool closing = false;
 
       INavigation navigation = HelperXF.CurrentPage.Navigation;
       
@@ -84,6 +85,8 @@ namespace BraroTec.Navi
       btnOk = new Button() { Text = LanraVia.Localization.AppResources.DialogOk, WidthRequest = 120, HorizontalOptions=LayoutOptions.End };
       btnOk.Clicked += async (s, e) =>
       {
+        if (closing) return;
+        closing = true;
         MarkInfoPage.AnotherPageIsOpen = false;
         await navigation.PopModalAsync(App.Animate);
         tcs.SetResult(true);
@@ -91,6 +94,8 @@ namespace BraroTec.Navi
       Button buC = new Button() { Text = LanraVia.Localization.AppResources.DialogCancel, WidthRequest = 120, HorizontalOptions = LayoutOptions.Start };
       buC.Clicked += async (s, e) =>
       {
+        if (closing) return;
+        closing = true;
         MarkInfoPage.AnotherPageIsOpen = false;
         try
         {
@@ -99,6 +104,17 @@ namespace BraroTec.Navi
         catch (Exception) { }
         tcs.SetResult(false);
       };
+      EventHandler<ModalPoppedEventArgs> onPopped = null;
+      onPopped = (s, e) =>
+      {
+        if (e.Modal != page) return;
+        Application.Current.ModalPopped -= onPopped;
+        if (closing) return;
+        closing = true;
+        MarkInfoPage.AnotherPageIsOpen = false;
+        tcs.TrySetResult(false);
+      };
+      Application.Current.ModalPopped += onPopped;
 
       StackLayout layouthor1 = new StackLayout
       {
@@ -171,7 +187,7 @@ namespace BraroTec.Navi
       {
         // _pickEngine has engine first e.g. Osmala PedestrianShortest. 
         // We remove this and keep only the second part
-        labels.Add(ps.ToString().Replace(_pickEngine.SelectedItem?.ToString(), "").Trim());  
+        labels.Add(_pickEngine.SelectedItem == null ? ps.ToString() : ps.ToString().Replace(_pickEngine.SelectedItem.ToString(), "").Trim());  
 
       }
       _pickProfile.ValueLabels = labels;

@@ -22,7 +22,7 @@ namespace BraroTec.Navi
       if (Device.OS == TargetPlatform.iOS)
         file=DbHelper.StripRoot(file,App.AllMyData);
       string ext = App.Settings.RoutingExternalFiles;
-      if (!ext.ContainsCaseInvariant(file))
+      if (!("\n" + ext + "\n").ContainsCaseInvariant("\n" + file + "\n"))
       {
         HelperX.AddToString(ref ext, "\n", file);
         App.Settings.RoutingExternalFiles=ext;
@@ -98,7 +98,7 @@ namespace BraroTec.Navi
           if (qmrfileformat == 1)
             result = !PlatformDependant.IsUWP;
               // old internal qmr file: use only if could not be deleted
-          else if (qmrfileformat <= 6)  // new formats are internal and external
+          else if (qmrfileformat > 1 && qmrfileformat <= 6)  // new formats are internal and external
             result = true;
           }
         }

@@ -1183,7 +1183,7 @@ namespace LanraVia
         public int SharedIntervallSeconds
         {
             get => GetValueOrDefault(SharedIntervallSecondsKeyName, SharedIntervallSecondsDefault);
-            set { if (value > 30) AddOrUpdateValue(SharedIntervallSecondsKeyName, value); }
+            set { if (value >= 30) AddOrUpdateValue(SharedIntervallSecondsKeyName, value); }
         }
 
         /// <summary>

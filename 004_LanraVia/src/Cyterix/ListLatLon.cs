@@ -402,7 +402,7 @@ namespace LanraVia.Cyterix
             }
 
             int newcount = Count;
-            countreduced = newcount - oldcount;
+            countreduced = oldcount - newcount;
         }
 
         public void Clip(double north, double south, double east, double west)

@@ -94,6 +94,7 @@ namespace LanraVia.Cyterix
                 _poiGroupKeys.Add(PoiGroup.Toilet, "ablutions,abattoir,wc,toilet" + placeandicons);
                 _poiGroupKeys.Add(PoiGroup.Parking, "parking" + placeandicons);
                 _poiGroupKeys.Add(PoiGroup.Police, "police,control,emergency,customs,immigration,border,security" + placeandicons);
+                _poiGroupKeys.Add(PoiGroup.E_Charging, "amenity=charging_station,charging" + placeandicons);
 
                 _poiFilerMustNotContain = new string[] { "l_roads=" };
             }

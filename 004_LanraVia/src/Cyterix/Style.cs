@@ -52,6 +52,8 @@ namespace LanraVia.Cyterix
                 if (kvp.Key < Style.STYLEID_UNKNOWN || kvp.Key >= Style.STYLEID_SIMPLIFIED_FIRST)
                     kvp.Value.Reset();
             }
+            _mapsforgeStyleCache = null;
+            _mapsforgeAllKeys = null;
             if (!string.IsNullOrEmpty(_renderThemeMapsforge.mapbackground))
                 BackColor = ToIntARGB(_renderThemeMapsforge.mapbackground);
             OverlayRenderAreas = _renderThemeMapsforge.qvrendermode.ContainsCaseInvariant("overlayrenderall");
@@ -160,7 +162,7 @@ namespace LanraVia.Cyterix
         public string MapsforgeLoadImageBase64(string keyvalues)
         {
             var poistyle = MapsforgeGetStyle(keyvalues, "node");
-            var imagex = poistyle.Styles.Where(s => s.IsPoi).FirstOrDefault()?.Image;
+            var imagex = poistyle?.Styles?.Where(s => s.IsPoi).FirstOrDefault()?.Image;
             if (imagex != null)
             {
                 var strBase64 = imagex.ArrayToBase64String();

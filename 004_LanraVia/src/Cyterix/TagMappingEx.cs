@@ -7,10 +7,10 @@ namespace LanraVia.Cyterix
 	public class TagMappingEx
 	{
 		tagmapping _tagMapping;
-		List<Tuple<string, float>> _minZoomsPois;
-		List<Tuple<string, float>> _maxZoomsPois;
-		List<Tuple<string, float>> _minZoomsWays;
-		List<Tuple<string, float>> _maxZoomsWays;
+		List<Tuple<string, float>> _minZoomsPois = new List<Tuple<string, float>>();
+		List<Tuple<string, float>> _maxZoomsPois = new List<Tuple<string, float>>();
+		List<Tuple<string, float>> _minZoomsWays = new List<Tuple<string, float>>();
+		List<Tuple<string, float>> _maxZoomsWays = new List<Tuple<string, float>>();
 
 		public List<string> LabelKeys = new List<string> { "ref", "nat_ref", "int_ref", "addr:housenumber", "maxheight", "maxweight", "ele" };
 
@@ -126,7 +126,7 @@ namespace LanraVia.Cyterix
 		{
 			foreach (Tuple<string, float> item in pois_or_ways == "pois" ? _maxZoomsPois : _maxZoomsWays)
 			{
-				if (tags.Contains(item.Item1 + ",") || tags.Contains(item.Item1.Replace("=*", "=")))
+				if (tags.Contains(item.Item1 + ",") || item.Item1.Contains("=*") && tags.Contains(item.Item1.Replace("=*", "=")))
 				{
 					return item.Item2 - 0.0001f;
 				}

@@ -11,11 +11,12 @@ namespace LanraVia.Cyterix
 			if (reportprogress == null) { return conn; }
 
 			var path = conn.DatabasePath;
+			SQLiteConnectionEx _conn = null;
 
 			try
 			{
 				conn.Dispose();
-				var _conn = new SQLiteConnectionEx(path, false);
+				_conn = new SQLiteConnectionEx(path, false);
 				var success = false;
 				if (toversion == 10003) { success = To10003(_conn, reportprogress); }
 				if (success) { _conn.Execute("PRAGMA user_version=" + toversion); }
@@ -24,6 +25,7 @@ namespace LanraVia.Cyterix
 			}
 			catch (Exception ex)
 			{
+				_conn?.Dispose();
 				throw new Exception(string.Format("Can't upgrade db to version {1}\n{0}\n\n{2}", path, toversion, ex.Message));
 			}
 		}
@@ -49,7 +51,7 @@ namespace LanraVia.Cyterix
 					reportprogress("", eReportStatus.ModalDone, 0);
 				}
 			}
-			return false;
+			return true;
 		}
 	}
 }

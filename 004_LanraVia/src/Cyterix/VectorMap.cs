@@ -892,6 +892,13 @@ namespace LanraVia.Cyterix
                 bb.Y1 = (float)_connection.ExecuteScalar<double>("SELECT MAX(y1) FROM Lines_bb");
                 bb.Z0 = (float)1;
                 bb.Z1 = (float)_connection.ExecuteScalar<double>("SELECT MAX(z1) FROM Lines_bb");
+                if (cntPois > 0)
+                {
+                    bb.X0 = Math.Min(bb.X0, (float)_connection.ExecuteScalar<double>("SELECT MIN(Lon) FROM Pois"));
+                    bb.X1 = Math.Max(bb.X1, (float)_connection.ExecuteScalar<double>("SELECT MAX(Lon) FROM Pois"));
+                    bb.Y0 = Math.Min(bb.Y0, (float)_connection.ExecuteScalar<double>("SELECT MIN(Lat) FROM Pois"));
+                    bb.Y1 = Math.Max(bb.Y1, (float)_connection.ExecuteScalar<double>("SELECT MAX(Lat) FROM Pois"));
+                }
             }
             // From pois
             else if (cntPois > 0)
@@ -1516,7 +1523,7 @@ namespace LanraVia.Cyterix
                 var lines = await GetLinesByLabelAsync(search.Phrase, area);
                 foreach (var l in lines)
                 {
-                    var wp = l.ToWP(GetStyle(l.StyleId).Tags, GetUrlItem(l));
+                    var wp = l.ToWP(GetStyle(l.StyleId)?.Tags ?? string.Empty, GetUrlItem(l));
                     results.Marks.Add(new DbDef.WaypointEx(wp) { ID = l.Id });
                     if (results.Marks.Count >= search.MaxResults) break;
                 }

@@ -33,7 +33,7 @@ namespace LanraVia.Cyterix
       }
       else
       {
-        for (int i = 1; i < 10; i++)
+        for (int i = 1; ; i++)
         {
           if (!cache.ContainsKey(z + i))
           {

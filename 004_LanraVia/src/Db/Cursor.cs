@@ -73,7 +73,10 @@ namespace LanraVia.Db
         {
             int ret = Viewmodel.DeleteItem(id, Iter.Current.GetType(), DeleteMode.MarkAsDeleted);
             if (ret == 1)
+            {
+                mCount = 0;
                 ReCreate();
+            }
 
             return ret;
         }
@@ -90,7 +93,10 @@ namespace LanraVia.Db
                 }
 
                 if (ret > 0)
+                {
+                    mCount = 0;
                     ReCreate();
+                }
             }
             return ret;
         }
@@ -101,11 +107,13 @@ namespace LanraVia.Db
 			{
                 if (mCount == 0)
 				{
+					int pos = current_position;
 					ReCreate();
                     while (Iter.MoveNext())
 						mCount++;
                        
 					ReCreate();
+					SetPosition(pos);
 				}
 				return mCount;
 			}
@@ -132,7 +140,9 @@ namespace LanraVia.Db
 				{
 					prop.SetValue(item, value, null);
 					Save(item);
-					FinalizeIter();
+					int pos = current_position;
+					ReCreate();
+					SetPosition(pos);
 					bRet = true;
 				}
 			}
@@ -169,7 +179,7 @@ namespace LanraVia.Db
 
         string ToProperCase(string name)
         {
-            return name.Substring(0, 1).ToUpper() + name.Substring(1).ToLower();
+            return name.Substring(0, 1).ToUpper() + name.Substring(1);
         }
 
         public void Dispose()
@@ -212,8 +222,7 @@ namespace LanraVia.Db
 				return CurrentPosition;
 
 			// We have to go back to start!
-			Iter = Source.GetEnumerator();
-			current_position = 0;
+			ReCreate();
 			while (Iter.MoveNext())
 			{
 				current_position++;
@@ -283,8 +292,7 @@ namespace LanraVia.Db
                 return CurrentPosition;
 
             // We have to go back to start!
-            Iter = Source.GetEnumerator();
-            current_position = 0;
+            ReCreate();
             while (Iter.MoveNext())
             {
                 current_position++;

@@ -69,7 +69,7 @@ namespace LanraVia.Db
 		public static string StripRoot(string file, IAllDatatabases allmydata)
 			{
 			string root = allmydata.RootFolder;
-			if (file.StartsWith(root, StringComparison.CurrentCultureIgnoreCase)) return file.Substring(root.Length+1);
+			if (file.StartsWith(root, StringComparison.CurrentCultureIgnoreCase)) return (file.Length > root.Length) ? file.Substring(root.Length+1) : String.Empty;
 			return file;
 			}
 

@@ -13,6 +13,7 @@ namespace LanraVia.Db
         public DrawingEx(Drawing drawing, ViewModel viewmodel)
         {
             Mark = drawing;
+            Viewmodel = viewmodel;
         }
 
         public EnumsConsts.eDatatypes Datatype => EnumsConsts.eDatatypes.Drawing;
@@ -68,7 +69,7 @@ namespace LanraVia.Db
 
         public int CompareTo(object obj)
         {
-            return Mark.Name.CompareTo((obj as MapEx).Mark.Name);
+            return Mark.Name.CompareTo((obj as IMarkEx).Mark.Name);
         }
     }
 }

@@ -50,6 +50,7 @@ namespace LanraVia.Db
             if (target_folder.EqualCaseInvariant(this.Mark.Source)) return;
             try
             {
+                Directory.Move(this.Mark.Source, target_folder);
                 this.Mark.Source = target_folder;
             }
             catch (Exception)
@@ -82,7 +83,7 @@ namespace LanraVia.Db
 
         public int CompareTo(object obj)
         {
-            return Mark.Name.CompareTo((obj as MapEx).Mark.Name);
+            return Mark.Name.CompareTo((obj as IMarkEx).Mark.Name);
         }
     }
 }

@@ -16,7 +16,12 @@ namespace LanraVia.Db
             var sql = string.Empty;
             var k = query.IndexOfCaseInvariant(" WHERE ");
             if (k<0) sql = query + " WHERE " + deletedkey;
-            else sql = query.Insert(k + 7, deletedkey + " AND ");
+            else
+            {
+                var e = new[] { " GROUP BY ", " HAVING ", " ORDER BY ", " LIMIT " }
+                    .Select(t => query.IndexOfCaseInvariant(t)).Where(i => i > k).DefaultIfEmpty(query.Length).Min();
+                sql = query.Insert(e, ")").Insert(k + 7, deletedkey + " AND (");
+            }
             return sql;
         }
 

@@ -31,7 +31,7 @@ namespace LanraVia.Db
 
         public static bool HasJpg(Links links)
         {
-            return links?.Any(l => l.Address.EndsWithCaseInvariant(".jpg")) == true;
+            return links?.Any(l => l.Address.EndsWithCaseInvariant(".jpg") || l.Address.EndsWithCaseInvariant(".jpeg")) == true;
         }
 
         public static bool IsSame(Links links, Links otherlinks)

@@ -33,11 +33,12 @@ namespace LanraVia.Db
 		public ProjectEx(Project project, ViewModel viewmodel, IDbOperations dboperations)
 		{
 			this.Mark = project;
+			this._dbOperations = dboperations;
+			this.ProjectItems = new List<ProjectItem>();
 
 			if (viewmodel != null)
 			{
 				this.Viewmodel = viewmodel;
-				this._dbOperations = dboperations;
 				this.ProjectItems = this.Viewmodel.GetProjectItems(project, null, null).ToList<ProjectItem>();
 			}
 		}

@@ -248,7 +248,7 @@ namespace LanraVia.Db
                     foreach (var m in this)
                     {
                         affected++;
-                        if (m.Viewmodel.Equals(viewmodel))
+                        if (viewmodel.Equals(m.Viewmodel))
                         {
                             var affected_points = 1;
                             if (deletemode == DeleteMode.SoftparentChildren)
@@ -328,7 +328,7 @@ namespace LanraVia.Db
                     var conns = this.Select(m => m.Viewmodel).Distinct().ToList();
                     foreach (var conn in conns) conn.GetConenction().RunInTransaction(() =>
                     {
-                        foreach (var m in this)
+                        foreach (var m in this.Where(x => conn.Equals(x.Viewmodel)))
                         {
                             if (m.IsTourNeedFullDownload()) throw new Exception($"Can't save {m.Mark.Name}, because IsTourNeedFullDownload.");
                             m.Save(full_save);

@@ -89,7 +89,7 @@ namespace LanraVia.Db.Style
                         // (200-100)/200 = 0.5 and hue 225-112.5 = 112.5, while 100 gives hue 225
                         // and 300 gives hue 0. Rounding to two places allows at most 101 colours,
                         // so small value changes do not each start a new piece.
-                        var colorpos = (float)Math.Round((GetValue(point) - min) / (max - min), 2);
+                        var colorpos = max > min ? (float)Math.Round((GetValue(point) - min) / (max - min), 2) : 0f;
                         curcolor = HelperX.Hsb2Color(225 - colorpos * 225, 1.0f, 1.0f); //colorpos *225 scales between 0 (red) and 225 (blue)
                         _colors.Add(curcolor);
                         if (color1stpoint == null)

@@ -89,7 +89,7 @@ namespace LanraVia.Db
     }
 
     [Ignore]
-    public IMark Clone { get { var clone = MemberwiseClone() as IMark;clone.Id = 0;clone.IdCat = 0;return clone; } }
+    public IMark Clone { get { var clone = MemberwiseClone() as Track;clone.Id = 0;clone.IdCat = 0;clone.PropertyChanged = null;clone._markstyleex = null;return clone; } }
 
     [Ignore]
     public Links Links

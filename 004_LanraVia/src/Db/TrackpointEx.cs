@@ -136,7 +136,9 @@ namespace LanraVia.Db
         {
             get
             {
-                return new TrackpointEx(Mark.Clone as Trackpoint, Parent as TrackEx);
+                var parenttrack = Parent as TrackEx;
+                if (parenttrack == null) return new TrackpointEx(Mark.Clone as Trackpoint, Viewmodel);
+                return new TrackpointEx(Mark.Clone as Trackpoint, parenttrack);
             }
         }
         public MouseHit MouseHit { get; set; }

@@ -114,6 +114,7 @@ public  class ViewModel : INotifyPropertyChanged, IDisposable
         }
         public void ReOpen(string path, bool open_readonly)
         {
+            Close();
             Name = System.IO.Path.GetFileNameWithoutExtension(path);
             Path = path;
             var conn = new SQLite.SQLiteConnectionEx(path, open_readonly);
@@ -413,7 +414,7 @@ public  class ViewModel : INotifyPropertyChanged, IDisposable
         }
         public IEnumerable<Categorie> GetCategories(int catid, string sort = null, string where = null)
         {
-            if (HasMaps)
+            if (!CantUse)
                 return Datamodel.GetItems<Categorie>(catid, sort, where);
             else
                 return Enumerable.Empty<Categorie>();

@@ -83,7 +83,7 @@ namespace LanraVia.Db
                 Lat = value.Center.Latitude;
                 Lon = value.Center.Longitude;
                 Alt = value.RadiusInMeter;
-                Flags = (int)ProjectItemFlags.Mainmap;
+                Flags = (int)ProjectItemFlags.Mainmap | (Flags & (int)ProjectItemFlags.WorldmodeGlobe);
             }
         }
 

@@ -31,7 +31,7 @@ namespace LanraVia.Db
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return 0;                                                               //Equals vergleicht Number, Source oder Info alternativ
         }
 
         #region IMark stuff - hier kann man das auch mit erweitertem Filtern in mydb.marks

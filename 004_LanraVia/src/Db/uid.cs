@@ -42,7 +42,7 @@ namespace LanraVia.Db
 
             if (otheruid.IdCat != 0)
             {
-                if (!otheruid.Path.Equals(this.Path))
+                if (!string.Equals(otheruid.Path, this.Path, StringComparison.CurrentCultureIgnoreCase))
                     return false;
             }
 
@@ -91,8 +91,11 @@ namespace LanraVia.Db
         /// </summary>
         public string ToStringRelativePath(IDbOperations dboperations)
         {
+            var realpath = this.Path;
             this.Path = dboperations.ToQvmPath(this.Path);
-            return this.ToString(); // use normal ToString()
+            var txt = this.ToString(); // use normal ToString()
+            this.Path = realpath;
+            return txt;
         }
 
         public static UID Create(IMarkEx markex)
@@ -140,7 +143,7 @@ namespace LanraVia.Db
                 uid.Path = vm?.Path;
                 uid.Id = mark.Id;
                 uid.IdParent = (mark as IMarkPoint).IdParent;
-                var parenttrack = vm.GetTrack(uid.IdParent);
+                var parenttrack = vm?.GetTrack(uid.IdParent);
                 if(parenttrack != null)
                 {
                     uid.IdCat = parenttrack.IdCat;
@@ -151,7 +154,7 @@ namespace LanraVia.Db
                 uid.Path = vm?.Path;
                 uid.Id = mark.Id;
                 uid.IdParent = (mark as IMarkPoint).IdParent;
-                var parentroute = vm.GetRoute(uid.IdParent);
+                var parentroute = vm?.GetRoute(uid.IdParent);
                 if (parentroute != null)
                 {
                     uid.IdCat = parentroute.IdCat;

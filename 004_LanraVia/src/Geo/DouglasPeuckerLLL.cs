@@ -93,7 +93,7 @@ namespace LanraVia.Geo
             double dot = A * C + B * D;
             double len_sq = C * C + D * D;
 
-            double param = dot / len_sq;
+            double param = len_sq != 0 ? dot / len_sq : -1;
 
             double XX, YY;
             if (param < 0)

@@ -52,12 +52,14 @@ namespace LanraVia.Geo
 
             foreach (var mp in seg)
             {
+                var lat = Math.Round(mp.Lat * MULTIPLIER);
+                var lon = Math.Round(mp.Lon * MULTIPLIER);
                 str.Append(
-                           GooglePoly.EncodeCoordinate(mp.Lat - lastLat) +
-                           GooglePoly.EncodeCoordinate(mp.Lon - lastLon)
+                           GooglePoly.EncodeCoordinate((lat - lastLat) / MULTIPLIER) +
+                           GooglePoly.EncodeCoordinate((lon - lastLon) / MULTIPLIER)
                           );
-                lastLat = mp.Lat;
-                lastLon = mp.Lon;
+                lastLat = lat;
+                lastLon = lon;
             }
             return str.ToString();
         }
@@ -72,7 +74,7 @@ namespace LanraVia.Geo
             var value = (int)Math.Round(coordinate);
             value <<= 1;
 
-            if (coordinate < 0)
+            if (value < 0)
                 value = ~value;
 
             do

@@ -30,7 +30,7 @@ namespace LanraVia.Geo
             _count = 0;
             var top = RecursiveFindQuad(World, Center, parentlevel);
 
-            top.Level = parentlevel;
+            if (top != null) top.Level = parentlevel;
             return top;
         }
 
@@ -39,7 +39,7 @@ namespace LanraVia.Geo
         {
             _count = 0;
             var found = RecursiveFindQuad(this, coo, needlevel);
-            found.Level = needlevel;
+            if (found != null) found.Level = needlevel;
             return found;
         }
 

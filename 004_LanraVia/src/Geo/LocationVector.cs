@@ -6,9 +6,11 @@ namespace LanraVia.Geo
     {
         private double _dist;
         private double _course;
+        private Coordinate _start;
+        private Coordinate _end;
 
-        public Coordinate Start { get; set; }
-        public Coordinate End { get; set; }
+        public Coordinate Start { get { return _start; } set { _start = value; _dist = 0d; _course = 0d; } }
+        public Coordinate End { get { return _end; } set { _end = value; _dist = 0d; _course = 0d; } }
 
         public LocationVector(Coordinate start, Coordinate end)
         {

@@ -317,6 +317,7 @@ namespace LanraVia.Geo
                 {
                     case 0:
                     case 29:
+                    case 30:
                         ai = mmp[2];
                         break;
                     case 1:

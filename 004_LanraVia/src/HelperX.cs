@@ -131,7 +131,8 @@ namespace LanraVia
             if (IsImagePng(bytes))
             {
                 byte[] magic = {0x70, 0x48, 0x59, 0x73};
-                List<int> positions = bytes.PatternAt(magic).ToList();
+                byte[] png = bytes;
+                List<int> positions = png.PatternAt(magic).Where(p => IsPngChunkType(png, p)).ToList();
 
                 if (positions.Count == 1)
                 {
@@ -225,6 +226,17 @@ namespace LanraVia
                 }
             }
             return false;
+        }
+
+        private static bool IsPngChunkType(byte[] bytes, int typepos)
+        {
+            long pos = 8; // first chunk after the signature
+            while (pos + 4 < typepos && pos + 8 <= bytes.Length)
+            {
+                uint len = ((uint)bytes[pos] << 24) | ((uint)bytes[pos + 1] << 16) | ((uint)bytes[pos + 2] << 8) | bytes[pos + 3];
+                pos += 12L + len;
+            }
+            return pos + 4 == typepos;
         }
 
         public static bool IsImagePng(byte[] bytes)
@@ -487,6 +499,7 @@ namespace LanraVia
             {
                 end_pos++;
             } while (end_pos < info.Length && info[end_pos] != ',' && info[end_pos] != ' ' && info[end_pos] != '\n' && info[end_pos] != '\r');
+            end_pos = Math.Min(end_pos, info.Length);
             string weblink = HelperX.HtmlLink(info.Substring(start_pos, end_pos - start_pos), null, true);
             string new_info = info.Substring(0, start_pos);
             string new_info2 = end_pos < info.Length ? info.Substring(end_pos) : "";
@@ -579,9 +592,9 @@ namespace LanraVia
         {
             string result = "";
             string valid = "0123456789abcdefghijklmnopqrstuvwxyz_"; // all lower
-            foreach (char cs in s.Replace(" ", "_").ToLower().ToCharArray())
+            foreach (char cs in (allow_blank ? s : s.Replace(" ", "_")).ToLower().ToCharArray())
             {
-                if (valid.Contains(cs.ToString()))
+                if (valid.Contains(cs.ToString()) || (allow_blank && cs == ' '))
                 {
                     result = result + cs;
                 }
@@ -763,6 +776,7 @@ namespace LanraVia
                 return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json, new Newtonsoft.Json.JsonSerializerSettings
                 {
                     TypeNameHandling = Newtonsoft.Json.TypeNameHandling.Auto,
+                    SerializationBinder = new LocalTypeBinder(typeof(T).GetTypeInfo().Assembly),
                     NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore,
                 }
                 );
@@ -770,6 +784,40 @@ namespace LanraVia
             catch (Exception)
             {
                 return default(T);
+            }
+        }
+
+        private class LocalTypeBinder : Newtonsoft.Json.Serialization.DefaultSerializationBinder
+        {
+            private readonly Assembly _extra;
+
+            public LocalTypeBinder(Assembly extra)
+            {
+                _extra = extra;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (!IsAllowed(type))
+                    throw new Newtonsoft.Json.JsonSerializationException("Type not allowed: " + typeName);
+                return type;
+            }
+
+            private bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType());
+                if (type.IsConstructedGenericType)
+                {
+                    Type def = type.GetGenericTypeDefinition();
+                    return (def.Namespace == "System.Collections.Generic" || IsAllowed(def)) && type.GenericTypeArguments.All(IsAllowed);
+                }
+                TypeInfo info = type.GetTypeInfo();
+                if (info.IsPrimitive || type == typeof(string))
+                    return true;
+                Assembly asm = info.Assembly;
+                return asm == typeof(HelperX).GetTypeInfo().Assembly || (asm == _extra && asm != typeof(object).GetTypeInfo().Assembly);
             }
         }
 

@@ -2,6 +2,7 @@ using LanraVia.Db;
 using LanraVia.Gps.NMEA;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -21,9 +22,9 @@ namespace LanraVia.Live.QVTG
             }
             Connection key = new Connection(source);
             string user = key.User ?? string.Empty;
-            if (!AllSources.ContainsKey(user))
+            if (!AllSources.ContainsKey(user) || AllSources[user]._conn.Password != key.Password)
             {
-                AllSources.Add(user, new TrackingGateway(key));
+                AllSources[user] = new TrackingGateway(key);
             }
             return AllSources[user];
         }
@@ -122,7 +123,7 @@ namespace LanraVia.Live.QVTG
         async Task ReadAllNewLocations(DateTime fromdate, ReportProgressDelegate reportprogress)
         {
             double dt = HelperX.ToOADate(fromdate);
-            var result = await HelperWeb.DownloadAsyncResult(Uri.EscapeUriString("http://www.tracking-gateway.example/receive.php?username=" + _conn.User + "&password=" + this._conn.PasswordMd5 + "&starttime=" + (dt - 0.5).ToString()),
+            var result = await HelperWeb.DownloadAsyncResult(Uri.EscapeUriString("http://www.tracking-gateway.example/receive.php?username=" + _conn.User + "&password=" + this._conn.PasswordMd5 + "&starttime=" + (dt - 0.5).ToString(CultureInfo.InvariantCulture)),
                                                                 HelperWeb.eWhat.text);
             LastError = result.IsOk ? null : result.ErrorMessage;
             if (result.IsOk)

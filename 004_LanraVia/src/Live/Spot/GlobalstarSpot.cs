@@ -40,6 +40,7 @@ namespace LanraVia.Live.Spot
                 {
                     Exception ex;
                     response = HelperX.DeserialiseXmlString<response>(r.ResultAsString, out ex); ;
+                    if (response == null) return new response { lasterror = ex?.Message ?? "Invalid server response" };
                     response.answertime = DateTime.Now;
                     if (response.errors != null) response.lasterror = response.errors.error?.text + " " + response.errors.error?.description;
                     else Array.Reverse(response.feedMessageResponse.messages);
@@ -130,7 +131,7 @@ namespace LanraVia.Live.Spot
                     }
                 }
             }
-            catch (Exception er) { reportprogress?.Invoke(HelperX.CreateExeptionMessage(er, false), eReportStatus.Error, 0); }
+            catch (Exception er) { reportprogress?.Invoke(HelperX.CreateExeptionMessage(er, false), eReportStatus.Error, 0); return false; }
             reportprogress?.Invoke($"ID not found on server", eReportStatus.Done, 0);
             return false;
         }

@@ -54,7 +54,7 @@ namespace LanraVia.Live.Spot.Xml
 
         private responseFeedMessageResponseFeed feedField;
 
-        private byte totalCountField;
+        private int totalCountField;
 
         private byte activityCountField;
 
@@ -84,7 +84,7 @@ namespace LanraVia.Live.Spot.Xml
             }
         }
 
-        public byte totalCount
+        public int totalCount
         {
             get
             {

@@ -71,7 +71,9 @@ namespace LanraVia.Maps.Projection
                     _wgs84.Transform(_proj, 1, 0, lons, lats, z);
             }
             catch (Exception)
-            { }
+            {
+                throw;
+            }
             x = lons[0];
             y = lats[0];
         }
@@ -93,7 +95,9 @@ namespace LanraVia.Maps.Projection
                     _proj.Transform(_wgs84, 1, 0, lons, lats, z);
             }
             catch (Exception)
-            { }
+            {
+                throw;
+            }
             lon = lons[0] * Proj4CSharp.Proj4CSharp.RAD_TO_DEG;
             lat = lats[0] * Proj4CSharp.Proj4CSharp.RAD_TO_DEG;
         }

@@ -53,7 +53,12 @@ namespace LanraVia
             {
                 _client = CreateClient();
             }
-            _client.DefaultRequestHeaders.Authorization = authorisation;
+            if (authorisation != null)
+            {
+                HttpClient authorised = CreateClient();
+                authorised.DefaultRequestHeaders.Authorization = authorisation;
+                return authorised;
+            }
             return _client;
         }
 

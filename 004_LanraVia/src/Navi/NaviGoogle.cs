@@ -246,6 +246,7 @@ namespace LanraVia.Navi
         /// </summary>
         private async Task DoCalcRoute(List<RouteWaypoint> rwps, Profile profile)
         {
+            NaviStatus status = _status;
             try
             {
                 /*
@@ -325,6 +326,10 @@ namespace LanraVia.Navi
                 url = url.Replace("&%waypoints", sVia);
 
                 var downloadResult = await HelperWeb.DownloadAsyncResult(url, HelperWeb.eWhat.text);
+                if (status != _status)
+                {
+                    return;
+                }
                 if (downloadResult.IsOk)
                 {
                     // XmlSerializer expects a root element matching the DirectionsResponse class
@@ -355,12 +360,15 @@ namespace LanraVia.Navi
             }
             catch (Exception ex)
             {
-                _status.Error = ex;
+                status.Error = ex;
             }
             finally
             {
-                _status.IsBusy = false;
-                StatusAction?.Invoke(_status);
+                status.IsBusy = false;
+                if (status == _status)
+                {
+                    StatusAction?.Invoke(_status);
+                }
             }
         }
         /// <summary>

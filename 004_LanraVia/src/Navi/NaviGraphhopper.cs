@@ -238,7 +238,7 @@ namespace LanraVia.Navi
 							_resultDirectons.Add(currend);
 
 							distance += instruction.distance;
-							seconds += (instruction.time / 1000);
+							seconds += (instruction.time / 1000.0);
 						}
 					}
 					else

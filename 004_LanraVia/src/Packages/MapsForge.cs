@@ -29,6 +29,8 @@ namespace LanraVia.Packages
         static QvFiles.FileList OpenAndroMapsDeserialise(string xml, out Exception ex)
         {
             var d = HelperX.DeserialiseXmlString<FileList>(xml, out ex);
+            if (d == null)
+                return null;
             var FL = new QvFiles.FileList
             {
                 Name = d.Name,

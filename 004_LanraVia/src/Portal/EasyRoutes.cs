@@ -53,11 +53,6 @@ namespace LanraVia.Portal
 
             var url = UrlApi + string.Format(param, Units.FormatDouble5US(loc.West), Units.FormatDouble5US(loc.South), Units.FormatDouble5US(loc.East), Units.FormatDouble5US(loc.North), thissearch.MaxResults);
 
-            if (!string.IsNullOrEmpty(thissearch.Phrase))
-            {
-                url += "&searchText=" + thissearch.Phrase;
-            }
-
             if (!string.IsNullOrEmpty(thissearch.Key))
             {
                 if (thissearch.Key == "2")
@@ -82,6 +77,11 @@ namespace LanraVia.Portal
 
 
             thissearch.Url = Uri.EscapeUriString(url);
+
+            if (!string.IsNullOrEmpty(thissearch.Phrase))
+            {
+                thissearch.Url += "&searchText=" + Uri.EscapeDataString(thissearch.Phrase);
+            }
 
             var res = await HelperWeb.DownloadAsyncResult(thissearch.Url, HelperWeb.eWhat.text);
 

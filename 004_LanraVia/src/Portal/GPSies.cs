@@ -87,13 +87,13 @@ namespace LanraVia.Portal
             if (!string.IsNullOrEmpty(thissearch.Key))
             {server += "&trackTypes=" + thissearch.Key.ToLower();}
 
-            // The search text goes in unescaped here; the whole URL is escaped once below.
-            if (!string.IsNullOrEmpty(thissearch.Phrase))
-            {server += "&searchText=" + thissearch.Phrase;}
-
             // The escaped URL is kept on the job, so the caller can see the exact request that was
             // sent.
             thissearch.Url = System.Uri.EscapeUriString(server);
+
+            // The search text is escaped as a single data value and appended after the URL escaping.
+            if (!string.IsNullOrEmpty(thissearch.Phrase))
+            {thissearch.Url += "&searchText=" + System.Uri.EscapeDataString(thissearch.Phrase);}
 
             var resultweb = await HelperWeb.DownloadAsyncResult(thissearch.Url, HelperWeb.eWhat.text);
 

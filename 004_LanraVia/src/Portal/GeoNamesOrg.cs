@@ -38,9 +38,10 @@ namespace LanraVia.Portal
 				var area = new LocationArea(thissearch.Center, thissearch.Radius_meter);
 				url += string.Format(extrafilter, Units.FormatDouble5US(area.North), Units.FormatDouble5US(area.South), Units.FormatDouble5US(area.West), Units.FormatDouble5US(area.East));
 			}
-			url += string.Format(operator_, thissearch.Phrase);
+			url = Uri.EscapeUriString(url);
+			url += string.Format(operator_, Uri.EscapeDataString(thissearch.Phrase ?? ""));
 
-			var helperWeb = await HelperWeb.DownloadAsyncResult(Uri.EscapeUriString(url), HelperWeb.eWhat.text);
+			var helperWeb = await HelperWeb.DownloadAsyncResult(url, HelperWeb.eWhat.text);
 
 			results = helperWeb.IsOk ? ParseResult(helperWeb.ResultAsString, thissearch) : new SearchResults() { ErrorMessage = helperWeb.ErrorMessage };
 			results.Tag = thissearch.Tag;

@@ -601,13 +601,13 @@ namespace LanraVia.Portal
         public List<Category> Categories { get; } =new List<Category>();
 
         /// <summary>
-        /// Geocodes search.Phrase. The phrase is inserted into the query as typed, and the whole
-        /// URL is escaped once before the download.
+        /// Geocodes search.Phrase. The rest of the URL is escaped once before the download, and the
+        /// phrase, escaped as a data string, is appended after it.
         /// </summary>
         public async Task<SearchResults> Search(SearchJob search)
         {
             // https://developers.google.com/maps/documentation/geocoding/intro
-            var url = $"https://maps.google.com/maps/api/geocode/json?address={search.Phrase}&language={Localization.AppResources.ResourceLanguage}&key=YOUR_GOOGLE_API_KEY";
+            var url = $"https://maps.google.com/maps/api/geocode/json?language={Localization.AppResources.ResourceLanguage}&key=YOUR_GOOGLE_API_KEY";
 
             //search area?
             if (search.Radius_meter > 0 && Geo.Coordinate.IsCoordinateOk(search.Center))
@@ -619,9 +619,9 @@ namespace LanraVia.Portal
                 url += $"&bounds={area.South.FormatDouble5US()},{area.West.FormatDouble5US()}|{area.North.FormatDouble5US()},{area.East.FormatDouble5US()}";
             }
 
-            // EscapeUriString escapes the assembled URL; for example, a space in the phrase
-            // becomes %20, while & and = that separate parameters stay as they are.
-            var resultweb = await HelperWeb.DownloadAsyncResult(System.Uri.EscapeUriString(url), HelperWeb.eWhat.text);
+            // EscapeUriString escapes the assembled URL, while & and = that separate parameters
+            // stay as they are. The phrase is escaped on its own, so & or # in it become %26 and %23.
+            var resultweb = await HelperWeb.DownloadAsyncResult(System.Uri.EscapeUriString(url) + "&address=" + System.Uri.EscapeDataString(search.Phrase ?? ""), HelperWeb.eWhat.text);
 
             SearchResults res;
             if (resultweb.IsOk)
@@ -679,7 +679,7 @@ namespace LanraVia.Portal
                 Localization.AppResources.ResourceLanguage, 
                 "YOUR_GOOGLE_API_KEY");
 
-            var resultweb = await HelperWeb.DownloadAsyncResult(System.Uri.EscapeUriString(url), HelperWeb.eWhat.text);
+            var resultweb = await HelperWeb.DownloadAsyncResult(url, HelperWeb.eWhat.text);
 
             SearchResults results;
             if (resultweb.IsOk)
@@ -722,7 +722,7 @@ namespace LanraVia.Portal
         /// <summary>
         /// Turns a category key and phrase into the query filter. Key "100" gives
         /// "&amp;type=lodging", "110" gives "&amp;type=campground", and any other key adds nothing.
-        /// A non-empty phrase appends "&amp;keyword=" plus the trimmed phrase, so key "110" with "
+        /// A non-empty phrase appends "&amp;keyword=" plus the trimmed phrase escaped as a data string, so key "110" with "
         /// lake " gives "&amp;type=campground&amp;keyword=lake". An unknown key with an empty
         /// phrase gives "", which leaves the URL's first parameter empty.
         /// </summary>
@@ -744,7 +744,7 @@ namespace LanraVia.Portal
 
             if (!string.IsNullOrEmpty(phrase))
             {
-                s += "&keyword=" + phrase.Trim();
+                s += "&keyword=" + System.Uri.EscapeDataString(phrase.Trim());
             }
 
             return s;

@@ -31,6 +31,7 @@ namespace LanraVia.Portal
         async Task<SearchResults> IOnlinePortal.Search(SearchJob thissearch)
         {
             var results = new SearchResults();
+            results.Tag = thissearch.Tag;
             try
             {
                 if (thissearch.Datatype == EnumsConsts.eDatatypes.Waypoint)

@@ -5,6 +5,7 @@ using LanraVia.Geo;
 using LanraVia.Localization;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
@@ -64,7 +65,7 @@ namespace LanraVia.Portal
         /// <returns></returns>
         private async Task<SearchResults> Forward(SearchJob thissearch)
         {
-            string myUrl = "http://nominatim.openstreetmap.org/search" + "?q=" + thissearch.Phrase.Replace(" ", "+") +
+            string myUrl = "http://nominatim.openstreetmap.org/search" + "?q=" + Uri.EscapeDataString(thissearch.Phrase) +
                 "&format=xml&limit=" + thissearch.MaxResults.ToString();
 
             if (thissearch.Radius_meter > 0 && Coordinate.IsCoordinateOk(thissearch.Center))
@@ -77,7 +78,7 @@ namespace LanraVia.Portal
             SearchResults results = new SearchResults();
             do
             {
-                var down = await HelperWeb.DownloadAsyncResult(Uri.EscapeUriString(myUrl), HelperWeb.eWhat.xml);
+                var down = await HelperWeb.DownloadAsyncResult(myUrl, HelperWeb.eWhat.xml);
                 if (down.IsOk)
                 {
                     ParseAddress(down.ResultAsXml, thissearch, results, out myUrl, out check_more);
@@ -197,7 +198,7 @@ namespace LanraVia.Portal
         /// <returns></returns>
         private async Task<SearchResults> Reverse(SearchJob thissearch)
         {
-            string reverse = $"reverse?format=xml&lat={Units.FormatDouble5US(thissearch.Center.Latitude)}&lon={Units.FormatDouble5US(thissearch.Center.Longitude)}&addressdetails=1&extratags=1&level={(thissearch.ZoomLevel != 0 ? thissearch.ZoomLevel : 12)}&accept-language={AppResources.ResourceLanguage}";
+            string reverse = $"reverse?format=xml&lat={Units.FormatDouble5US(thissearch.Center.Latitude)}&lon={Units.FormatDouble5US(thissearch.Center.Longitude)}&addressdetails=1&extratags=1&zoom={(thissearch.ZoomLevel != 0 ? thissearch.ZoomLevel : 12)}&accept-language={AppResources.ResourceLanguage}";
 
             string myUrl = UrlApi + reverse;
             thissearch.Url = Uri.EscapeUriString(myUrl);
@@ -236,8 +237,8 @@ namespace LanraVia.Portal
                         {
                             results.Address.Default = result.Attribute("ref").Value;
                         }
-                        double.TryParse(result.Attribute("lat").Value, out results.Address.Lat);
-                        double.TryParse(result.Attribute("lon").Value, out results.Address.Lon);
+                        double.TryParse(result.Attribute("lat").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out results.Address.Lat);
+                        double.TryParse(result.Attribute("lon").Value, NumberStyles.Float, CultureInfo.InvariantCulture, out results.Address.Lon);
                         long osmid;
                         if (long.TryParse(result.Attribute("osm_id").Value, out osmid)) { results.Address.Id = osmid; }
                     }

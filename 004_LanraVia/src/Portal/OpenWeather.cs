@@ -70,6 +70,7 @@ namespace LanraVia.Portal
                     w.Lat = latLon.Latitude;
                     w.Lon = latLon.Longitude;
                     res0.Marks.Add(new WaypointEx(w, null, w.Coordinate.GetHashLong()));
+                    res0.Tag = thissearch.Tag;
                     return res0;
                 }
             }

@@ -106,14 +106,14 @@ new Category{Key="998", Label="Key or Key=Value", Hint="Searches for keys or key
 
         async Task<SearchResults> IOnlinePortal.Search(SearchJob thissearch)
         {
-            if (thissearch.Center == null && thissearch.Radius_meter == 0 && thissearch.PointsInArea == null) { return new SearchResults { ErrorMessage = AppResources.SarchErrorNoArea }; }
+            if ((thissearch.Center == null || thissearch.Radius_meter == 0) && thissearch.PointsInArea == null) { return new SearchResults { ErrorMessage = AppResources.SarchErrorNoArea }; }
             if (thissearch.Key == "wayatpoiont") { return await FindWayAtPoint(thissearch); }
 
             SearchResults results = new SearchResults();
             List<string> osm_types = new List<string> { "way", "node", "relation" };
             string nodes = BuildNodeQuery(thissearch.Key, thissearch.Phrase);
             string osm_request = "";
-            if (thissearch.Radius_meter > 0 && thissearch.Center.IsOk)
+            if (thissearch.Radius_meter > 0 && thissearch.Center != null && thissearch.Center.IsOk)
             {
                 string md = "{0}{1}(around:{2},{3},{4});";
                 foreach (string ot in osm_types)
@@ -133,10 +133,10 @@ new Category{Key="998", Label="Key or Key=Value", Hint="Searches for keys or key
                         Units.FormatDouble5US(thissearch.PointsInArea.North), Units.FormatDouble5US(thissearch.PointsInArea.East));
                 }
             }
-            string mo = "data=({0});out center{1};";
+            string mo = "({0});out center{1};";
             string sMaxx = thissearch.MaxResults > 0 ? " " + thissearch.MaxResults.ToString() : "";
 
-            var down = await HelperWeb.DownloadAsyncResult(Uri.EscapeUriString(UrlApi + string.Format(mo, osm_request, sMaxx)), HelperWeb.eWhat.xml);
+            var down = await HelperWeb.DownloadAsyncResult(UrlApi + "data=" + Uri.EscapeDataString(string.Format(mo, osm_request, sMaxx)), HelperWeb.eWhat.xml);
             Parse(down, results, osm_types);
             results.Tag = thissearch.Tag;
             return results;
@@ -325,7 +325,7 @@ new Category{Key="998", Label="Key or Key=Value", Hint="Searches for keys or key
                 case "998":
                     if (string.IsNullOrWhiteSpace(phrase)) { nquery = "[~'.'~'.']"; }
                     else { nquery = "[" + phrase + "]"; }
-                    break;
+                    phrase = ""; break;
             }
             if (!string.IsNullOrWhiteSpace(phrase)) { nquery += string.Format("[name~'{0}',i]", EscapeQueryString(phrase)); }
             return nquery;

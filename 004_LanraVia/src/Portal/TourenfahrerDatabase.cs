@@ -338,7 +338,7 @@ namespace LanraVia.Portal
                         info += "<br><br>" + HelperX.HtmlLink(tourclass.tourLink, "Download Tour", false);
                     }
 
-                    var images = tourclass.images.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    var images = (tourclass.images ?? "").Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     if (images.Length == 0)
                     {
                         if (!string.IsNullOrEmpty(tourclass.mainimage))
@@ -346,7 +346,7 @@ namespace LanraVia.Portal
                             info += "<br><br><img src=\"" + tourclass.mainimage + "\" width=100%  />";
                         }
                     }
-                    else if (tourclass.mainimage.EndsWith("preview.jpg"))
+                    else if (tourclass.mainimage != null && tourclass.mainimage.EndsWith("preview.jpg"))
                     {
                         foreach (var path in images)
                         {
@@ -539,7 +539,7 @@ namespace LanraVia.Portal
                     {
                         info += item.Subtitle + "<br>";
                     }
-                    info += item.Year.ToString() + "-" + item.Issue.ToString() + "<br><br>";
+                    info += item.Year.ToString() + "-" + item.Issue + "<br><br>";
                     info += item.Abstract + "<br><br>" + item.Text;
 
                     if (!string.IsNullOrEmpty(item.File))

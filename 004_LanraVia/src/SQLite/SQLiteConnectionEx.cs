@@ -89,7 +89,8 @@ namespace SQLite
                 lock (_lock)
                 {
                     // The third argument makes sqlite-net store DateTime values as ticks.
-                    _nativeConnection = new SQLiteConnection(DatabasePath, _flags, true);
+                    if (IsNotOpen)
+                        _nativeConnection = new SQLiteConnection(DatabasePath, _flags, true);
                 }
             }
             return IsOpen;
@@ -339,11 +340,13 @@ namespace SQLite
 
         public IEnumerable<LanraVia.Cyterix.Line> QueryVecLines(string query, params object[] args)
         {
+            AutoCloseReset();
             return _nativeConnection.DeferredQueryLines(query, args);
         }
 
         public IEnumerable<LanraVia.Cyterix.Poi> QueryVecPois(string query, params object[] args)
         {
+            AutoCloseReset();
             return _nativeConnection.DeferredQueryPois(query, args);
         }
 

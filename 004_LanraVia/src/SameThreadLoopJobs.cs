@@ -44,6 +44,9 @@ namespace LanraVia
 			CancellationToken canceltoken = _cancelTokenSource.Token;
 			_signalLoop = new AutoResetEvent(false);
 			_signalJob = new AutoResetEvent(false);
+			CancellationTokenSource cancelTokenSource = _cancelTokenSource;
+			AutoResetEvent signalLoop = _signalLoop;
+			AutoResetEvent signalJob = _signalJob;
 
 			Task.Run(() =>
 			{
@@ -57,6 +60,12 @@ namespace LanraVia
 			}, canceltoken)
 			.ContinueWith((t) =>
 			{
+				Interlocked.CompareExchange(ref _cancelTokenSource, null, cancelTokenSource);
+				Interlocked.CompareExchange(ref _signalLoop, null, signalLoop);
+				Interlocked.CompareExchange(ref _signalJob, null, signalJob);
+				signalLoop.Dispose();
+				signalJob.Dispose();
+				cancelTokenSource.Dispose();
 			});
 		}
 		protected void StopLoop()

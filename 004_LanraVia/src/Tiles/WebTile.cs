@@ -23,7 +23,7 @@ namespace LanraVia.Tiles
         public override string ToString() { return string.Format("x{0} y{1} z{2}", X, Y, Z); }
         public bool Valid
         {
-            get { bool ret = (X >= 0) && (Y >= 0); if (ret && (Z > 0)) { double max = Math.Pow(2.0, Z); ret = (X < max && Y < max); } return ret; }
+            get { bool ret = (X >= 0) && (Y >= 0); if (ret && (Z >= 0)) { double max = Math.Pow(2.0, Z); ret = (X < max && Y < max); } return ret; }
         }
 
         public double East { get { return _east; } }

@@ -237,7 +237,7 @@ namespace LanraVia.Tiles
             WebTile w1 = WebTiles.FromPixelToTileXY(WebTiles.FromLatLngToPixel(pll, zoom));
             pll = new PointLatLng(area.South, area.East);
             WebTile w2 = WebTiles.FromPixelToTileXY(WebTiles.FromLatLngToPixel(pll, zoom));
-            return (w2.X + padding - (w1.X - padding)) * (w2.Y + padding - (w1.Y - padding));
+            return (w2.X + padding - (w1.X - padding) + 1) * (w2.Y + padding - (w1.Y - padding) + 1);
         }
 
         public static void SetTileSize(int width, int height)
@@ -350,7 +350,7 @@ namespace LanraVia.Tiles
         {
             WebTile w1 = WebTiles.FromPixelToTileXY(WebTiles.FromLatLngToPixel(topleft, zoom));
             WebTile w2 = WebTiles.FromPixelToTileXY(WebTiles.FromLatLngToPixel(bottomright, zoom));
-            return (w2.X + padding - (w1.X - padding)) * (w2.Y + padding - (w1.Y - padding));
+            return (w2.X + padding - (w1.X - padding) + 1) * (w2.Y + padding - (w1.Y - padding) + 1);
         }
 
         #endregion

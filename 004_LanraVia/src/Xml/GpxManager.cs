@@ -489,6 +489,7 @@ namespace LanraVia.Xml
                         if (rt.urlname != null) dbrt.Info += (dbrt.Info == "" ? "" : "\n") + rt.urlname;
                         if (rt.url != null) dbrt.Info += (dbrt.Info == "" ? "" : "\n") + rt.url;
 
+                        if (rt.rtept != null)
                         foreach (var wp in rt.rtept)
                         {
                             RouteWaypoint dbwp = new RouteWaypoint
@@ -623,6 +624,7 @@ namespace LanraVia.Xml
                         if (rt.src != null) dbrt.Info += (dbrt.Info == "" ? "" : "\n") + rt.src;
                         if (rt.number != null) dbrt.Info += (dbrt.Info == "" ? "" : "\n") + rt.number;
 
+                        if (rt.rtept != null)
                         foreach (var wp in rt.rtept)
                         {
                             RouteWaypoint dbwp = new RouteWaypoint
@@ -676,10 +678,10 @@ namespace LanraVia.Xml
                         if (tr.number != null) dbtr.Info += (dbtr.Info == "" ? "" : "\n") + tr.number;
 
                         // Get Trackpoints
-                        foreach (var trkseg in tr.trkseg)
+                        foreach (var trkseg in tr.trkseg ?? new trksegType[0])
                         {
                             bool lb_hkflag = true;
-                            foreach (var trp in trkseg.trkpt)
+                            foreach (var trp in trkseg.trkpt ?? new wptType[0])
                             {
                                 Trackpoint dbtrp = new Trackpoint
                                 {

@@ -41,9 +41,10 @@ namespace FormsHost.Tests
         public void CursorRouteOfThreePointsCalculatedOffroadShowsItsLength()
         {
             var output = StartProcess.Run(StartProcess.NewDataFolder(), null, "tap Map", "tap route.png", "map tap 47.50 11.25", "map tap 47.51 11.27", "map tap 47.52 11.30",
-                "waitfor RWPs", "show", "tap undo.png", "waitfor 1.87", "show");
+                "waitfor RWPs", "show", "tap undo.png", "waitfor 1.87", "show", "tap route_yellow.png", "answer Save", "back", "show");
             Assert.Contains("Length 4.38 km,  RWPs 3", output);
             Assert.Contains("Length 1.87 km,  RWPs 2", output.Substring(output.LastIndexOf("> show")));
+            Assert.Contains("[route_yellow.png]", output.Substring(output.LastIndexOf("> show")));
         }
     }
 }

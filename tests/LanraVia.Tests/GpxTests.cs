@@ -77,6 +77,21 @@ namespace LanraVia.Tests
             }, Points(Export(imported)));
         }
 
+        [Theory]
+        [InlineData("http://www.topografix.com/GPX/1/0", "1.0")]
+        [InlineData("http://www.topografix.com/GPX/1/1", "1.1")]
+        public void RouteWithoutPointsAndTrackWithoutSegments_DoNotStopTheImport(string ns, string version)
+        {
+            var gpx = "<?xml version=\"1.0\"?><gpx version=\"" + version + "\" creator=\"t\" xmlns=\"" + ns + "\">" +
+                "<rte><name>Empty</name></rte><rte><name>R</name><rtept lat=\"46.1\" lon=\"7.1\"><name>A</name></rtept></rte>" +
+                "<trk><name>None</name></trk><trk><name>T</name><trkseg></trkseg><trkseg><trkpt lat=\"46.01\" lon=\"7.01\"><ele>800</ele></trkpt></trkseg></trk></gpx>";
+
+            var imported = new GpxManager(Stream(gpx));
+
+            Assert.Null(imported.Error);
+            Assert.Equal(new[] { "rtept||46.1|7.1|||A|False", "trkpt|0|46.01|7.01|800|||False" }, Points(Export(imported)));
+        }
+
         [Fact]
         public void MalformedFile_GivesTheManagersError()
         {

@@ -11,7 +11,7 @@ namespace LanraVia.Portal.Xml
     #region GPSIES
     /// <summary>
     /// The GPSies answer itself is read through the schema classes gpsies/track in
-    /// LanraVia_Portal_GeoNamesOrg.cs; easyroutes answers in the same layout, its items in &lt;track&gt;.
+    /// Xml/GPSies.cs; easyroutes answers in the same layout, its items in &lt;track&gt;.
     /// </summary>
     public class easyroutes
     {

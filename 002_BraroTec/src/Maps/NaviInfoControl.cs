@@ -251,7 +251,7 @@ namespace BraroTec.Maps
                         {
                             status.NextDirectionText = AppResources.NaviMessRouteNeedRecalc;
                         }
-                        status.Blabla = status.NextDirectionText;
+                        status.SpeechText = status.NextDirectionText;
                         if (lstPoints != null)
                         {
                             gridInfo2.Children.Remove(lstPoints);
@@ -261,7 +261,7 @@ namespace BraroTec.Maps
 
                     if (_settingSpeech && App.NaviHelper.IsNavigating)
                     {
-                        App.HelperOS.Speak(status.Blabla, status.SayitNow);
+                        App.HelperOS.Speak(status.SpeechText, status.SayitNow);
                         status.SayitNow = false;
                     }
                     else
@@ -301,7 +301,7 @@ namespace BraroTec.Maps
         {
             if (App.Settings.NaviVoice && App.NaviHelper.IsNavigating)
             {
-                App.HelperOS.Speak(App.NaviHelper.ActiveRoute.Navi.Status.Blabla, true);
+                App.HelperOS.Speak(App.NaviHelper.ActiveRoute.Navi.Status.SpeechText, true);
             }
         }
 

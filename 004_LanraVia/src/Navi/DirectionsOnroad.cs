@@ -399,11 +399,11 @@ namespace LanraVia.Navi
                 if (SpeechString.Contains(val))
                     SpeechString = SpeechString.Replace(val, " ");
 
-                _status.Blabla = Translate(SpeechString);
+                _status.SpeechText = Translate(SpeechString);
             }
         }
 
-        private string Translate(String bla)
+        private string Translate(String speech)
         {
             // The resource is split on '|' once; indices 0 to 3 must exist for the four
             // abbreviations.
@@ -411,24 +411,24 @@ namespace LanraVia.Navi
                 _translate = AppResources.TextRoads.Split('|');
             // The trailing space lets an abbreviation at the very end match. For example, 'Main
             // St' becomes 'Main St ', and ' st ' is then replaced case-insensitively.
-            bla += " ";
-            bla = System.Text.RegularExpressions.Regex.Replace(bla, " rd ", " " + _translate[0] + " ",
+            speech += " ";
+            speech = System.Text.RegularExpressions.Regex.Replace(speech, " rd ", " " + _translate[0] + " ",
                                                                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            bla = System.Text.RegularExpressions.Regex.Replace(bla, " st ", " " + _translate[1] + " ",
+            speech = System.Text.RegularExpressions.Regex.Replace(speech, " st ", " " + _translate[1] + " ",
                                                                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            bla = System.Text.RegularExpressions.Regex.Replace(bla, " av ", " " + _translate[2] + " ",
+            speech = System.Text.RegularExpressions.Regex.Replace(speech, " av ", " " + _translate[2] + " ",
                                                                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            bla = System.Text.RegularExpressions.Regex.Replace(bla, " dr ", " " + _translate[3] + " ",
+            speech = System.Text.RegularExpressions.Regex.Replace(speech, " dr ", " " + _translate[3] + " ",
                                                                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
             // For roundabout texts with a one-digit exit number followed by a dot, the word
             // Ausfahrt is moved to the end, e.g. 'Kreisverkehr Ausfahrt 2. nehmen' ends with
             // 'Ausfahrt'.
-            if (System.Text.RegularExpressions.Regex.IsMatch(bla, ".*?Kreisverkehr.*?Ausfahrt \\d\\."))
+            if (System.Text.RegularExpressions.Regex.IsMatch(speech, ".*?Kreisverkehr.*?Ausfahrt \\d\\."))
             {
-                bla = bla.Replace("Ausfahrt ", " ")+ " Ausfahrt";
+                speech = speech.Replace("Ausfahrt ", " ")+ " Ausfahrt";
             }
-            return bla;
+            return speech;
         }
 
 

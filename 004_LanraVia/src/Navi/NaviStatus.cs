@@ -83,7 +83,7 @@ namespace LanraVia.Navi
         public double LostBackCourse;
         public int NextManeuverIndex;
         public int LastRwpPosPassed;
-        public string Blabla;
+        public string SpeechText;
         public bool DontTalk;
         public double NextDistMeter;
         public double DestDistMeter;

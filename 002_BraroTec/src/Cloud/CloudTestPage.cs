@@ -25,17 +25,17 @@ namespace BraroTec.Cloud
 		{
 			if (this.Content != null) return;
 
-			Button btn1 = new Button() { Text = "DropBox", HorizontalOptions = LayoutOptions.Start };
-			btn1.Clicked += (s, e) => LoginCloud(Providers.DropBox);
+			Button btnDropBox = new Button() { Text = "DropBox", HorizontalOptions = LayoutOptions.Start };
+			btnDropBox.Clicked += (s, e) => LoginCloud(Providers.DropBox);
 
-			Button btn2 = new Button() { Text = "OneDrive", HorizontalOptions = LayoutOptions.Start };
-			btn2.Clicked += (s, e) => LoginCloud(Providers.OneDrive);
+			Button btnOneDrive = new Button() { Text = "OneDrive", HorizontalOptions = LayoutOptions.Start };
+			btnOneDrive.Clicked += (s, e) => LoginCloud(Providers.OneDrive);
 
-			Button btn3 = new Button() { Text = "Box", HorizontalOptions = LayoutOptions.Start, IsEnabled = false };
-			btn3.Clicked += (s, e) => LoginCloud(Providers.Box);
+			Button btnBox = new Button() { Text = "Box", HorizontalOptions = LayoutOptions.Start, IsEnabled = false };
+			btnBox.Clicked += (s, e) => LoginCloud(Providers.Box);
 
-			Button btn4 = new Button() { Text = "GoogleDrive", HorizontalOptions = LayoutOptions.Start, IsEnabled = false };
-			btn4.Clicked += (s, e) => LoginCloud(Providers.GoogleDrive);
+			Button btnGoogleDrive = new Button() { Text = "GoogleDrive", HorizontalOptions = LayoutOptions.Start, IsEnabled = false };
+			btnGoogleDrive.Clicked += (s, e) => LoginCloud(Providers.GoogleDrive);
 
 			_status = new Label() { Text = "...", VerticalOptions = LayoutOptions.Center };
 
@@ -46,10 +46,10 @@ namespace BraroTec.Cloud
 			statusChild.Children.Add(_busyIndicator);
 
 			StackLayout stack = new StackLayout() { Orientation = StackOrientation.Vertical, Padding = new Thickness(10), VerticalOptions = LayoutOptions.FillAndExpand };
-			stack.Children.Add(btn1);
-			stack.Children.Add(btn2);
-			stack.Children.Add(btn3);
-			stack.Children.Add(btn4);
+			stack.Children.Add(btnDropBox);
+			stack.Children.Add(btnOneDrive);
+			stack.Children.Add(btnBox);
+			stack.Children.Add(btnGoogleDrive);
 			stack.Children.Add(statusChild);
 
 			this.Content = stack;

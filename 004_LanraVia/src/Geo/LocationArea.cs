@@ -74,18 +74,18 @@ namespace LanraVia.Geo
             exa.ExpandTile(sizedegree, sizedegree);
 
 
-            var test = new List<LocationArea>();
+            var tiles = new List<LocationArea>();
 
             for (var x = exa.West; x < exa.East; x += sizedegree)
             {
                 for (var y = exa.South; y < exa.North; y += sizedegree)
                 {
-                    test.Add(new LocationArea(y + sizedegree, x, y, x + sizedegree));
+                    tiles.Add(new LocationArea(y + sizedegree, x, y, x + sizedegree));
                 }
             }
 
 
-            return test;
+            return tiles;
         }
 
         //*********************************************************************  

@@ -638,7 +638,7 @@ namespace LanraVia.Geo
             // times 29.53 is the age, e.g. a fraction of 0.5 gives 14.765 days.
             jd = day - 2451550.1;
             d1 = jd / 29.530588853;
-            id2 = Gosub400(d1);
+            id2 = WrapToUnit(d1);
             id1 = id2 * 29.53;
             return id1;
         }
@@ -660,7 +660,7 @@ namespace LanraVia.Geo
             return Math.Sin(x * 0.0174532925199433);
         }
 
-        private static double Gosub400(double v)
+        private static double WrapToUnit(double v)
         {
             // Fractional part in the range 0 up to 1, e.g. 3.4 gives 0.4 and -0.25 gives 0.75.
             v = v - Math.Floor(v);

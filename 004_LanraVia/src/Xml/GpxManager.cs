@@ -680,7 +680,7 @@ namespace LanraVia.Xml
                         // Get Trackpoints
                         foreach (var trkseg in tr.trkseg ?? new trksegType[0])
                         {
-                            bool lb_hkflag = true;
+                            bool firstpoint = true;
                             foreach (var trp in trkseg.trkpt ?? new wptType[0])
                             {
                                 Trackpoint dbtrp = new Trackpoint
@@ -688,13 +688,13 @@ namespace LanraVia.Xml
                                     Info = "",
                                     Lat = (double)trp.lat,
                                     Lon = (double)trp.lon,
-                                    Fp = lb_hkflag
+                                    Fp = firstpoint
                                 };
 
                                 if (trp.eleSpecified) dbtrp.Alt = (double)trp.ele;
                                 if (trp.timeSpecified) dbtrp.Datetime = AsUtc(trp.time);
 
-                                lb_hkflag = false;
+                                firstpoint = false;
                                 this.CheckExtensions(trp.extensions, dbtrp);
                                 dbex.Track.AddPoint(dbtrp);
                             }

@@ -134,7 +134,7 @@ namespace LanraVia.Xml
             var dbex = new TrackEx(dbtr, null);
             dbtr.Name = pm.name ?? dbtr.Name;
 
-            bool lb_hkflag = true;
+            bool firstpoint = true;
             foreach (double[] c in points)
             {
                 dbex.Track.AddPoint(new Trackpoint
@@ -143,9 +143,9 @@ namespace LanraVia.Xml
                     Lat = c[1],
                     Lon = c[0],
                     Alt = c[2],
-                    Fp = lb_hkflag
+                    Fp = firstpoint
                 });
-                lb_hkflag = false;
+                firstpoint = false;
             }
             PointsStatistic.UpdateTrackStatistic(dbtr, dbex.Track);
             _marks.Add(dbex);

@@ -1249,7 +1249,6 @@ namespace LanraVia.Cyterix
         
         private string ColorToXml(int col)
         {
-            var tmp  = HelperX.Color2Argb(col);
             return $"#{col.ToString("X6")}";
         }
 

@@ -41,7 +41,6 @@ namespace LanraVia.Cyterix
             return z + i;
           }
         }
-        var dummy = cache[z];
       }
       return z;
     }

@@ -422,7 +422,7 @@ namespace LanraVia.Geo
                 y = y - 1;
             }
 
-            if (n <= (double) 15821004.1) //Pope Gregorie's year
+            if (n <= 15821004.1) //Pope Gregorie's year
             {
                 A = -2 + (y + 4716) / 4 - 1179;
             }
@@ -594,8 +594,7 @@ namespace LanraVia.Geo
             Y = Math.Sin(el);
             c = Math.Cos(el);
             X = e * Y;
-            double tmp = 0.39778;
-            ec = tmp * Y;
+            ec = 0.39778 * Y;
             zz = Math.Sqrt(1 - ec * ec);
             dec = 360 / rad * Math.Atan(ec / zz);
             xx = X;

@@ -22,8 +22,8 @@ namespace LanraVia.Cyterix
         public RenderThemeEx(IEnumerable<StyleTags> styletags)
         {
             _renderStyles = new Dictionary<int, Style>();
-            AddLineStyle(new StyleTags { Id = 100001, Tags = "map_boundingbox" }, HelperX.Rgb2Color(0, 255, 0), 1, 0);
-            AddLineStyle(new StyleTags { Id = 100002, Tags = "selected" }, HelperX.Argb2Color(128, 0, 0, 255), 15, 1000000);
+            AddLineStyle(new StyleTags { Id = Style.STYLEID_BOUNDINGBOX, Tags = "map_boundingbox" }, HelperX.Rgb2Color(0, 255, 0), 1, 0);
+            AddLineStyle(new StyleTags { Id = Style.STYLEID_SELECTED, Tags = "selected" }, HelperX.Argb2Color(128, 0, 0, 255), 15, Style.DRAWORDER_SELECTED);
             _defaultImage = HelperX.ReadImageFromResource("LanraVia.Cyterix.default_undefined.png");
             foreach (var st in styletags)
             {

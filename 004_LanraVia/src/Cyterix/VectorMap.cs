@@ -943,7 +943,7 @@ namespace LanraVia.Cyterix
             {
                 Id = 1,
                 Label = _map.Name,
-                StyleId = 100001
+                StyleId = Style.STYLEID_BOUNDINGBOX
             };
             bbline.LatLons = bblatlons;
             AddLine(bbline);

@@ -11,12 +11,12 @@ using Xunit;
 namespace LanraVia.Tests
 {
     [Collection("PlatformDependant")]
-    public class DataMendsTests : IDisposable
+    public class VectorMapAndDbNameTests : IDisposable
     {
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "lvmends_" + Guid.NewGuid().ToString("N"));
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "lvvecmap_" + Guid.NewGuid().ToString("N"));
         readonly AllDatabases _all;
 
-        public DataMendsTests()
+        public VectorMapAndDbNameTests()
         {
             PlatformDependant.AppDataRootFolder = _folder;
             _all = new AllDatabases(new MemorySettings());

@@ -203,7 +203,7 @@ namespace BraroTec.Maps
             List<IMarkEx> list;
             eDatatypes datatype;
             var dots = "...";
-            //Markpoints
+            //Maps
             datatype=eDatatypes.Map;
             list = MapPage.GetLoadedMarks(datatype, true);
             if (list.Count > 0)

@@ -24,6 +24,21 @@ namespace BraroTec
 			}
 		}
 
+		/// <summary>
+		/// Runs back when the modal page is closed by the system's back button instead of its own buttons (closing).
+		/// </summary>
+		public static void OnModalBack(Page page, Func<bool> closing, Action back)
+		{
+			EventHandler<ModalPoppedEventArgs> onPopped = null;
+			onPopped = (s, e) =>
+			{
+				if (e.Modal != page) return;
+				Application.Current.ModalPopped -= onPopped;
+				if (!closing()) back();
+			};
+			Application.Current.ModalPopped += onPopped;
+		}
+
 		public static async Task Help(string title, string helptext, string wiki_chapter=null)
 		{
 			if (string.IsNullOrEmpty (wiki_chapter)) {

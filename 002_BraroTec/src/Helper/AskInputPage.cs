@@ -69,7 +69,7 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
-            CancelOnBack(page, tcs, null, () => closing);
+            HelperXF.OnModalBack(page, () => closing, () => tcs.TrySetResult(null));
             navigation.PushModalAsync(page);
             txtEntry.Focus();
 
@@ -116,7 +116,7 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
-            CancelOnBack(page, tcs, current, () => closing);
+            HelperXF.OnModalBack(page, () => closing, () => tcs.TrySetResult(current));
             navigation.PushModalAsync(page);
             txtEntry.Focus();
 
@@ -186,7 +186,7 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
-            CancelOnBack(page, tcs, null, () => closing);
+            HelperXF.OnModalBack(page, () => closing, () => tcs.TrySetResult(null));
             navigation.PushModalAsync(page);
             txtUser.Focus();
 
@@ -242,28 +242,13 @@ namespace BraroTec.Helper
 
             var page = new ContentPage { Content = new ScrollView { Content = layout } };
 
-            CancelOnBack(page, tcs, null, () => closing);
+            HelperXF.OnModalBack(page, () => closing, () => tcs.TrySetResult(null));
             navigation.PushModalAsync(page);
             txtUser.Focus();
 
             return tcs.Task;
         }
 
-
-        /// <summary>
-        /// The dialog's page closed by the system's back button instead of its buttons gives the cancelled result.
-        /// </summary>
-        static void CancelOnBack<T>(Page page, TaskCompletionSource<T> tcs, T cancelled, Func<bool> closing)
-        {
-            EventHandler<ModalPoppedEventArgs> onPopped = null;
-            onPopped = (s, e) =>
-            {
-                if (e.Modal != page) return;
-                Application.Current.ModalPopped -= onPopped;
-                if (!closing()) tcs.TrySetResult(cancelled);
-            };
-            Application.Current.ModalPopped += onPopped;
-        }
 
         #endregion
     }

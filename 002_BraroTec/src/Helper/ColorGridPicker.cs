@@ -91,16 +91,10 @@ namespace BraroTec.Helper {
             };
 
             var cp = new ContentPage{  Content = titlebar };
-            EventHandler<ModalPoppedEventArgs> onPopped = null;
-            onPopped = (s,e) => {
-                if ( e.Modal != cp ) return;
-                Application.Current.ModalPopped -= onPopped;
-                if ( closing ) return;
-                closing = true;
+            HelperXF.OnModalBack( cp, () => closing, () => {
                 MarkInfoPage.AnotherPageIsOpen = false;
                 tcs.TrySetResult(current);
-            };
-            Application.Current.ModalPopped += onPopped;
+            });
             navigation.PushModalAsync( cp );
             return tcs.Task;
         }

@@ -130,17 +130,11 @@ namespace BraroTec.Helper
 			{
 				Content = lytcnt
 			};
-			EventHandler<ModalPoppedEventArgs> onPopped = null;
-			onPopped = (s, e) =>
+			HelperXF.OnModalBack(page, () => closing, () =>
 			{
-				if (e.Modal != page) return;
-				Application.Current.ModalPopped -= onPopped;
-				if (closing) return;
-				closing = true;
 				MarkInfoPage.AnotherPageIsOpen = false;
 				tcs.TrySetResult(current);
-			};
-			Application.Current.ModalPopped += onPopped;
+			});
 			navigation.PushModalAsync(page);
 			return tcs.Task;
 		}

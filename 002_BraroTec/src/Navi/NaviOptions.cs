@@ -104,17 +104,11 @@ namespace BraroTec.Navi
         catch (Exception) { }
         tcs.SetResult(false);
       };
-      EventHandler<ModalPoppedEventArgs> onPopped = null;
-      onPopped = (s, e) =>
+      HelperXF.OnModalBack(page, () => closing, () =>
       {
-        if (e.Modal != page) return;
-        Application.Current.ModalPopped -= onPopped;
-        if (closing) return;
-        closing = true;
         MarkInfoPage.AnotherPageIsOpen = false;
         tcs.TrySetResult(false);
-      };
-      Application.Current.ModalPopped += onPopped;
+      });
 
       StackLayout layouthor1 = new StackLayout
       {

@@ -21,6 +21,25 @@ namespace FormsHost.Tests
         }
 
         [Fact]
+        public void WaypointInfoOnTheMapOpensTheDatabaseAtItsRow()
+        {
+            var output = StartProcess.Run(StartProcess.NewDataFolder(), null, "tap Database", "tab Waypoints", "tap New waypoint", "type 11 Hut",
+                "type 14 N 47° 30.000' E 011° 15.000'", "tap Save and close", "tap 6", "tap Show on map", "tap mapdb.png", "tab Tracks", "back",
+                "map mark Hut", "answer Info", "tap 10", "wait 1", "show");
+            var shown = output.Substring(output.LastIndexOf("> show"));
+            Assert.Contains("[Waypoints]", shown);
+            Assert.Contains("Hut | visible_true.png  (selected)", shown);
+        }
+
+        [Fact]
+        public void FindMenuBeforeASearchOffersNoBlankChoice()
+        {
+            var output = StartProcess.Run(StartProcess.NewDataFolder(), null, "tap Find", "tap More", "answer 2");
+            Assert.Contains("1) Search options..." + Environment.NewLine + "  2) Cancel", output);
+            Assert.DoesNotContain("[error]", output);
+        }
+
+        [Fact]
         public void GpxImportedFromTheGpxFolderIntoATableAndExportedThere()
         {
             var data = StartProcess.NewDataFolder();

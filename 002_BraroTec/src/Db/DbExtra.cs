@@ -179,8 +179,8 @@ namespace BraroTec.Db
             Task.Delay(10).ContinueWith(t => Device.BeginInvokeOnMainThread(async () =>
             {
                 var dbpage = Instance() as DatabasePage;
-                await HelperXF.CurrentPage.Navigation.PushAsync(dbpage,App.Animate);
                 dbpage._selectMarkex = markex;
+                await HelperXF.CurrentPage.Navigation.PushAsync(dbpage,App.Animate);
             }));
         }
 

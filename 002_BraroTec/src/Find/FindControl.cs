@@ -329,7 +329,7 @@ namespace BraroTec.Find
             string findoptions = AppResources.FindOptions + "...";
 
             string findings = "";
-            string newsrch = "";
+            string newsrch = null;
             List<string> commands = new List<string>();
 
             if (_results != null && _results.Marks.Count > 0)

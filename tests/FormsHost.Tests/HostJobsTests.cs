@@ -32,6 +32,14 @@ namespace FormsHost.Tests
         }
 
         [Fact]
+        public void SharedLocationsAddedByKeyAreListedAgainLater()
+        {
+            var output = StartProcess.Run(StartProcess.NewDataFolder(), "start:" + StartProcess.FreePort(), "tap Live", "tab Shared", "tap +",
+                "pick Server Spot", "type 4 YOUR_SPOT_GLID", "tap Add key", "waitfor added", "back", "tap Live", "tab Shared", "show");
+            Assert.Contains("row 1: Segler", output.Substring(output.LastIndexOf("> show")));
+        }
+
+        [Fact]
         public void OpenedGpxFileAndUrlAreImported()
         {
             var data = StartProcess.NewDataFolder();

@@ -187,6 +187,7 @@ namespace BraroTec.Live
                     if (bNew == true)                                                      //  neue Loacation
                     {
                         newwp.IdCat = App.AllMyData.SharedLocations.GetOrCreateCategorieId(LanraVia.Localization.AppResources.TextShared, LanraVia.Db.EnumsConsts.eDatatypes.SharedLocation);
+                        App.AllMyData.SharedLocations.SaveWaypoint(newwp);
                         existingwps.Add(newwp);
                         iAdded++;
                     }

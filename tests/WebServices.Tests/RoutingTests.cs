@@ -38,6 +38,9 @@ namespace WebServices.Tests
             var navi = new NaviOsrm(new Route(), rwps);
             var status = await navi.CalcRouteAsync(rwps, new Profile(OptionFlags.EngineOSRM | OptionFlags.VehicleCar | OptionFlags.VehicleShortest), Progress);
             AssertRoute(status, navi, 60);
+            var last = navi.ResultTrack[navi.ResultTrack.Count - 1];
+            Assert.InRange(last.TotalMeters, status.LengthMeters - 1, status.LengthMeters + 1);
+            Assert.InRange(last.TotalSeconds, status.DurationSeconds - 1, status.DurationSeconds + 1);
         }
 
         [Fact]

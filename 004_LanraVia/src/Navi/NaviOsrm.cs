@@ -246,10 +246,11 @@ namespace LanraVia.Navi
                 if (_resultTrack == null && _routingResult != null)
                 {
                     _resultTrack = new Segment();
+                    double meters = 0, seconds = 0;
 
                     foreach (Leg leg in _routingResult.routes[0].legs)
                     {
-                        // Add to track
+                        // Add to track; the annotation holds one value per segment of the leg, none for the arrival's repeated point
                         int s = 0, t = 0;
                         foreach (Step step in leg.steps)
                         {
@@ -262,13 +263,17 @@ namespace LanraVia.Navi
                                     Lat = (double)coords[1],
                                     Alt = coords.Length == 3 ? coords[2] : 0,
                                 };
-                                if (s == 0) _resultTrack.Add(tp);
-                                else if (ic > 0)
+                                if (s == 0 || ic > 0)
                                 {
-                                    tp.TotalMeters = leg.annotation.distance[t];
-                                    tp.TotalSeconds = leg.annotation.duration[t];
+                                    if (ic > 0 && t < leg.annotation.distance.Length)
+                                    {
+                                        meters += leg.annotation.distance[t];
+                                        seconds += leg.annotation.duration[t];
+                                        t++;
+                                    }
+                                    tp.TotalMeters = meters;
+                                    tp.TotalSeconds = seconds;
                                     _resultTrack.Add(tp);
-                                    t++;
                                 }
                                 ic++;
                             }

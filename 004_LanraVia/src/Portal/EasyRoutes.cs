@@ -65,13 +65,14 @@ namespace LanraVia.Portal
                 }
             }
 
+            var login = "";
             if (!string.IsNullOrEmpty(thissearch.UserId))
             {
                 var v = thissearch.UserId.Split('\t');
                 if (v.Length == 2)
                 {
-                    url += "&username=" + v[0];
-                    url += "&password=" + v[1];
+                    login += "&username=" + Uri.EscapeDataString(v[0]);
+                    login += "&password=" + Uri.EscapeDataString(v[1]);
                 }
             }
 
@@ -83,7 +84,7 @@ namespace LanraVia.Portal
                 thissearch.Url += "&searchText=" + Uri.EscapeDataString(thissearch.Phrase);
             }
 
-            var res = await HelperWeb.DownloadAsyncResult(thissearch.Url, HelperWeb.eWhat.text);
+            var res = await HelperWeb.DownloadAsyncResult(thissearch.Url + login, HelperWeb.eWhat.text);
 
             SearchResults result;
             if (res.IsOk)

@@ -244,6 +244,7 @@ namespace LanraVia.Portal
             }
 
             var url = "";
+            var login = "";
             if (key == "articles" || key == "pois" || key == "json")
             {
                 var param = string.Format("&bbox={0},{1},{2},{3}", Units.FormatDouble5US(loc.West), Units.FormatDouble5US(loc.North), Units.FormatDouble5US(loc.East), Units.FormatDouble5US(loc.South));
@@ -255,8 +256,8 @@ namespace LanraVia.Portal
                     var v = thissearch.UserId.Split('\t');
                     if (v.Length == 2)
                     {
-                        url += "&username=" + v[0];
-                        url += "&password=" + v[1];
+                        login += "&username=" + Uri.EscapeDataString(v[0]);
+                        login += "&password=" + Uri.EscapeDataString(v[1]);
                     }
                 }
             }
@@ -269,7 +270,7 @@ namespace LanraVia.Portal
 
             thissearch.Url = Uri.EscapeUriString(url);
 
-            var res = await HelperWeb.DownloadAsyncResult(thissearch.Url, HelperWeb.eWhat.text);
+            var res = await HelperWeb.DownloadAsyncResult(thissearch.Url + login, HelperWeb.eWhat.text);
 
             SearchResults result;
             if (res.IsOk)

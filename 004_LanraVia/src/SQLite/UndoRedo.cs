@@ -37,9 +37,15 @@ namespace SQLite
             if (undo != null)
             {
                 DeActivate();
-                _connection.Execute(undo.UndoCommand);
-                _connection.Execute(string.Format(Undolog.DeleteCommand, undo.rowid));
-                Activate();
+                try
+                {
+                    _connection.Execute(undo.UndoCommand);
+                }
+                finally
+                {
+                    _connection.Execute(string.Format(Undolog.DeleteCommand, undo.rowid));
+                    Activate();
+                }
                 return (UndoStatus)undo.Status;
             }
             return UndoStatus.Inactive;
@@ -121,8 +127,7 @@ namespace SQLite
         {
             string set_quote = @"{0}='||quote(old.{0})||'";
             string set_normal = @"{0}='||old.{0}||'";
-            List<string> lst = columns.Select(c => string.Format((c.ColumnType == "varchar" || c.ColumnType == "blob") ? set_quote : set_normal, c.Name)).ToList();
-            lst.Remove("Id");
+            List<string> lst = columns.Where(c => c.Name != "Id").Select(c => string.Format((c.ColumnType == "varchar" || c.ColumnType == "blob") ? set_quote : set_normal, c.Name)).ToList();
             return string.Join(",", lst);
         }
         string GetValues(List<SQLiteConnection.ColumnInfo> columns)

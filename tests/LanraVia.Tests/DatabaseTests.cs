@@ -157,6 +157,17 @@ namespace LanraVia.Tests
         }
 
         [Fact]
+        public void PointCursorFindsAPointByIdBeforeItsFirstItem()
+        {
+            var db = _all.GpsOnlineLogs;
+            var track = db.GetOnlineTrack("Tracklog", true);
+            db.AddTrackPoint(track, new Coordinate(47, 11), true);
+            db.AddTrackPoint(track, new Coordinate(47.001, 11), false);
+            var second = db.GetTrackPoints(track).Last().Id;
+            Assert.Equal(47.001, new CursorPoint(db.GetTrackPoints(track), db, track).GetItem(second).Lat);
+        }
+
+        [Fact]
         public void UndoRestoresAnEditedWaypoint()
         {
             var db = NewDb("Undo");

@@ -37,6 +37,15 @@ namespace LanraVia.Tests
         }
 
         [Fact]
+        public void NormalizeTakesALatitudeOverThePoleToTheOtherSide()
+        {
+            var c = new Coordinate(100, 10);
+            c.Normalize();
+            Assert.Equal(80, c.Latitude, 9);
+            Assert.Equal(-170, c.Longitude, 9);
+        }
+
+        [Fact]
         public void AreaWithAHoleKeepsItsRingsThroughTheBlob()
         {
             var outer = new ListLatLon { new LatLon { Lat = 1, Lon = 1 }, new LatLon { Lat = 1, Lon = 5 }, new LatLon { Lat = 5, Lon = 5 } };

@@ -59,6 +59,12 @@ namespace LanraVia.Tests
         }
 
         [Fact]
+        public void StyleTagsGiveAValueAmongCommaSeparatedTags()
+        {
+            Assert.Equal("Old Road", new StyleTags { Tags = "highway=primary, name=Old Road" }.GetValue("name"));
+        }
+
+        [Fact]
         public void DatabaseNamesAreGivenAsTheNameCheckComparesThem()
         {
             _all.CreateStandardDb("Trip", EnumsConsts.eDatatypes.All);

@@ -21,9 +21,9 @@ namespace LanraVia.Cyterix
 
 		public string GetValue(string key)
 		{
-			foreach (string s in Tags.Split(' '))
+			foreach (string s in Tags.Split(','))
 			{
-				string[] kv = s.Split('=');
+				string[] kv = s.Trim().Split('=');
 				if (kv.Length == 2 && kv[0] == key)
 				{
 					return kv[1];

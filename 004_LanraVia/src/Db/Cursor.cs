@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 
 namespace LanraVia.Db
@@ -239,7 +240,7 @@ namespace LanraVia.Db
             if (CurrentItem != null && ((IMarkPoint)CurrentItem).Id == id)
                 return (IMarkPoint)CurrentItem;
 
-            return Viewmodel.GetPoint(id, Iter.Current.GetType());
+            return Viewmodel.GetPoint(id, (CurrentItem ?? Source.Cast<object>().FirstOrDefault())?.GetType());
         }
 
 

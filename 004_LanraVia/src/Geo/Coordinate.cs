@@ -108,20 +108,22 @@ namespace LanraVia.Geo
             {
                 while (Latitude < -90)
                 {
-                    Latitude += 90;
+                    Latitude = -180 - Latitude;
+                    Longitude += 180;
                 }
                 while (Latitude > 90)
                 {
-                    Latitude -= 90;
+                    Latitude = 180 - Latitude;
+                    Longitude += 180;
                 }
 
                 while (Longitude < -180)
                 {
-                    Longitude += 180;
+                    Longitude += 360;
                 }
                 while (Longitude > 180)
                 {
-                    Longitude -= 180;
+                    Longitude -= 360;
                 }
             }
         }
